@@ -1,0 +1,4 @@
+/// <summary>
+/// Handlers receive the changed object as IUIObject.
+/// </summary>
+public delegate void EZValueChangedDelegate( IUIObject obj );

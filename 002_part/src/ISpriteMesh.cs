@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Defines properties and methods we should have, while this is semi-depricated we still
+/// dont want interdependancies unless absolutly necessary.
+/// </summary>
+public interface ISpriteMesh{
+	SpriteRoot sprite{ get; set; }
+	Texture texture{ get; }
+	Material material{ get; }
+	Vector3[] vertices { get; }
+	Vector2[] uvs { get; }
+	Vector2[] uvs2 { get; }
+	bool UseUV2 { get; set; }
+	void Init();
+	void UpdateVerts();
+	void UpdateUVs();
+	void UpdateColors( Color color );
+	void Hide( bool tf );
+	bool IsHidden();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Passed to ISpriteAggregator.Aggregate as its guid2Path argument.
+/// </summary>
+public delegate string PathFromGUIDDelegate( string path );

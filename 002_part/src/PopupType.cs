@@ -1,0 +1,10 @@
+public enum PopupType
+{
+	InfoPopup,		// Showing message
+	InputPopup,		// Receiving message ( text box display )
+	QueryPopUp,		// Asking question.
+	/// <summary>
+	/// NoPopUp is 3 and follows the three popup kinds.
+	/// </summary>
+	NoPopUp
+}
