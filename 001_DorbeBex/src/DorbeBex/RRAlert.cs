@@ -1,12 +1,17 @@
 namespace DorbeBex
 {
 	/// <summary>
-	/// Adds nothing to DorbeBexBase; it acts only as a type for platform versions to extend.
+	/// Native alert box with one button; platform versions show it.
 	/// </summary>
 	public class RRAlert : DorbeBexBase
 	{
 		public RRAlert()
 		{
+		}
+
+		public virtual void showAlertWithTitleMessageAndButton(string aTitle, string aMessage, string aButton)
+		{
+			EmptyMethod();
 		}
 	}
 }

@@ -104,7 +104,7 @@ namespace DorbeBex
             }
             else
             {
-                Utils.logObject(aResult);
+                Prime31.Utils.logObject(aResult);
                 if (OnFacebookSharedSucceededEvent != null)
                 {
                     OnFacebookSharedSucceededEvent();
@@ -130,7 +130,7 @@ namespace DorbeBex
             Debug.Log("Successfully logged in to Facebook");
 			if (isLogging)
 			{
-				Facebook.instance.getSessionPermissionsOnServer(onFacebookPermissionHandler);
+				Prime31.Facebook.instance.getSessionPermissionsOnServer(onFacebookPermissionHandler);
 			}
 			
 			if (OnFacebookLoginSuccessfulEvent != null)

@@ -305,13 +305,14 @@ public class RRFyber : MonoBehaviour, IRRMediation
 
     public bool DisplayVideoAd()
 	{
+		bool isStarted = rewardedVideoAd != null;
 		if (rewardedVideoAd != null)
 			rewardedVideoAd.Start();		
 
 		// NOTE: Fyber uses reference to current video. Should be set to null after started.
 		rewardedVideoAd = null;
 
-		return rewardedVideoAd != null;
+		return isStarted;
 	}
 
 	public bool HasVideoAdLoaded()
@@ -337,13 +338,14 @@ public class RRFyber : MonoBehaviour, IRRMediation
 
 	public bool	PresentOffer()
 	{
+		bool isStarted = ofwAd != null;
 		if (ofwAd != null)
 			ofwAd.Start();
 
 		// NOTE: Fyber uses reference to current ad. Should be set to null after started.
 		ofwAd = null;
 
-        return ofwAd != null;
+        return isStarted;
 	}
 
 	public bool	HasOfferLoaded()

@@ -1,0 +1,7 @@
+namespace DorbeBex
+{
+	public enum RRAppPermissionType
+	{
+		LOCATION,
+	}
+}

@@ -1,0 +1,11 @@
+namespace RRMediation
+{
+	public enum AdType
+	{
+		None,
+		Banner,
+		MediumBanner,
+		Interstitial,
+		Video,
+	}
+}

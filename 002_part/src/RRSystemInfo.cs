@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class RRSystemInfo
+{
+	public static string deviceUniqueIdentifier
+	{
+		get { return SystemInfo.deviceUniqueIdentifier; }
+	}
+}
