@@ -1,0 +1,189 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// Stand-in for the EZ GUI toolkit: the input hub. Taps come from the Player (no touch screen):
+// Press/Release/Tap hand a control PRESS, then NO_CHANGE each frame while held, then TAP on
+// release. A locked (LockInput) or blocked UIManager refuses them. Also lists the active texts
+// and controls of the scene for the Player's `screen`.
+public class UIManager : MonoBehaviour
+{
+	public static bool isMultitouchEnabled = true;
+	private static UIManager s_instance;
+	private int m_inputLocks;
+	private bool m_blockInput;
+	private UIControlBase m_held;
+
+	// Created on first use, kept across scene loads.
+	public static UIManager instance
+	{
+		get
+		{
+			if (s_instance == null)
+			{
+				s_instance = FindObjectOfType<UIManager>();
+				if (s_instance == null)
+					s_instance = new GameObject("UIManager").AddComponent<UIManager>();
+				DontDestroyOnLoad(s_instance.gameObject);
+			}
+			return s_instance;
+		}
+	}
+
+	// True while input is blocked or locked.
+	public bool blockInput
+	{
+		get { return m_blockInput || m_inputLocks > 0; }
+		set { m_blockInput = value; }
+	}
+
+	public void LockInput()
+	{
+		m_inputLocks++;
+	}
+
+	public void UnlockInput()
+	{
+		UnlockInput(false);
+	}
+
+	// Takes back one lock, or every lock when unlockAll.
+	public void UnlockInput(bool unlockAll)
+	{
+		m_inputLocks = unlockAll ? 0 : Mathf.Max(0, m_inputLocks - 1);
+	}
+
+	public void ClearInputLock()
+	{
+		m_inputLocks = 0;
+	}
+
+	public bool Press(GameObject go, out string why)
+	{
+		UIControlBase ctl = Accepting(go, out why);
+		if (ctl == null)
+			return false;
+		m_held = ctl;
+		Send(ctl, POINTER_INFO.INPUT_EVENT.PRESS);
+		return true;
+	}
+
+	public bool Release(GameObject go, out string why)
+	{
+		UIControlBase ctl = Accepting(go, out why);
+		if (ctl == null)
+			return false;
+		if (m_held == ctl)
+			m_held = null;
+		Send(ctl, POINTER_INFO.INPUT_EVENT.TAP);
+		return true;
+	}
+
+	public bool Tap(GameObject go, out string why)
+	{
+		return Press(go, out why) && Release(go, out why);
+	}
+
+	public bool Tap(GameObject go)
+	{
+		string why;
+		return Tap(go, out why);
+	}
+
+	private void Update()
+	{
+		if (m_held != null && m_held.TakesInput && !blockInput)
+			Send(m_held, POINTER_INFO.INPUT_EVENT.NO_CHANGE);
+	}
+
+	private UIControlBase Accepting(GameObject go, out string why)
+	{
+		UIControlBase ctl = go != null ? go.GetComponent<UIControlBase>() : null;
+		if (ctl == null)
+			why = "no EZ GUI control";
+		else if (blockInput)
+			why = "input is locked";
+		else if (!ctl.gameObject.activeInHierarchy || !ctl.enabled)
+			why = "object is inactive";
+		else if (ctl.IsHidden())
+			why = "control is hidden";
+		else if (!ctl.controlIsEnabled)
+			why = "control is disabled";
+		else
+			return ctl;
+		return null;
+	}
+
+	private static void Send(UIControlBase ctl, POINTER_INFO.INPUT_EVENT evt)
+	{
+		POINTER_INFO ptr = new POINTER_INFO();
+		ptr.evt = evt;
+		ctl.OnInput(ref ptr);
+	}
+
+	#region Scene listing for the Player
+
+	// Path from the scene root, e.g. "MAIN_MENU_1136/BTN_CONTINUE".
+	public static string PathOf(Transform t)
+	{
+		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+	}
+
+	// Every active object, roots in the engine's order, each followed by its children.
+	public static List<GameObject> ActiveObjects()
+	{
+		List<GameObject> list = new List<GameObject>();
+		foreach (Transform t in FindObjectsOfType<Transform>())
+			if (t.parent == null)
+				AddActive(t, list);
+		return list;
+	}
+
+	private static void AddActive(Transform t, List<GameObject> list)
+	{
+		if (!t.gameObject.activeSelf)
+			return;
+		list.Add(t.gameObject);
+		for (int i = 0; i < t.childCount; i++)
+			AddActive(t.GetChild(i), list);
+	}
+
+	// The active object of that name or path (or path ending); of several, the last one whose
+	// control takes input, else the last.
+	public static GameObject FindActive(string nameOrPath)
+	{
+		GameObject last = null, lastTaking = null;
+		foreach (GameObject go in ActiveObjects())
+		{
+			string path = PathOf(go.transform);
+			if (go.name != nameOrPath && path != nameOrPath && !path.EndsWith("/" + nameOrPath))
+				continue;
+			last = go;
+			UIControlBase ctl = go.GetComponent<UIControlBase>();
+			if (ctl != null && ctl.TakesInput)
+				lastTaking = go;
+		}
+		return lastTaking != null ? lastTaking : last;
+	}
+
+	// "path: text" for every shown SpriteText, then the path of every shown control (marked
+	// when disabled).
+	public static List<string> ScreenLines()
+	{
+		List<string> texts = new List<string>();
+		List<string> controls = new List<string>();
+		foreach (GameObject go in ActiveObjects())
+		{
+			string path = PathOf(go.transform);
+			foreach (SpriteText st in go.GetComponents<SpriteText>())
+				if (st.enabled && !st.IsHidden())
+					texts.Add(path + ": " + st.Text.Replace("\n", "\\n"));
+			UIControlBase ctl = go.GetComponent<UIControlBase>();
+			if (ctl != null && ctl.enabled && !ctl.IsHidden())
+				controls.Add(path + (ctl.controlIsEnabled ? "" : " (disabled)"));
+		}
+		texts.AddRange(controls);
+		return texts;
+	}
+
+	#endregion
+}
