@@ -98,6 +98,7 @@ public class UIManager : MonoBehaviour
 	private UIControlBase Accepting(GameObject go, out string why)
 	{
 		UIControlBase ctl = go != null ? go.GetComponent<UIControlBase>() : null;
+		why = null;
 		if (ctl == null)
 			why = "no EZ GUI control";
 		else if (blockInput)
