@@ -1,0 +1,110 @@
+// Stand-in for the SmartFox 2X client API (Sfs2X.Entities.Data.SFSObject). Values keep their type; a missing
+// key or a value of another type throws on Get. ToJson/FromJson are the stand-in's wire form:
+// {"key":[tag,value],...} with tags b i l f d s o ia fa sa.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+
+namespace Sfs2X.Entities.Data
+{
+	public class SFSObject : ISFSObject
+	{
+		private readonly Dictionary<string, object> m_data = new Dictionary<string, object>();
+
+		public static SFSObject NewInstance() { return new SFSObject(); }
+
+		public bool ContainsKey(string key) { return m_data.ContainsKey(key); }
+		public void RemoveElement(string key) { m_data.Remove(key); }
+		public string[] GetKeys() { return m_data.Keys.ToArray(); }
+		public int Size() { return m_data.Count; }
+
+		public void PutBool(string key, bool val) { m_data[key] = val; }
+		public void PutInt(string key, int val) { m_data[key] = val; }
+		public void PutLong(string key, long val) { m_data[key] = val; }
+		public void PutFloat(string key, float val) { m_data[key] = val; }
+		public void PutDouble(string key, double val) { m_data[key] = val; }
+		public void PutUtfString(string key, string val) { m_data[key] = val; }
+		public void PutSFSObject(string key, ISFSObject val) { m_data[key] = val; }
+		public void PutIntArray(string key, int[] val) { m_data[key] = val; }
+		public void PutFloatArray(string key, float[] val) { m_data[key] = val; }
+		public void PutUtfStringArray(string key, string[] val) { m_data[key] = val; }
+
+		public bool GetBool(string key) { return (bool)m_data[key]; }
+		public int GetInt(string key) { return (int)m_data[key]; }
+		public long GetLong(string key) { return (long)m_data[key]; }
+		public float GetFloat(string key) { return (float)m_data[key]; }
+		public double GetDouble(string key) { return (double)m_data[key]; }
+		public string GetUtfString(string key) { return (string)m_data[key]; }
+		public ISFSObject GetSFSObject(string key) { return (ISFSObject)m_data[key]; }
+		public int[] GetIntArray(string key) { return (int[])m_data[key]; }
+		public float[] GetFloatArray(string key) { return (float[])m_data[key]; }
+		public string[] GetUtfStringArray(string key) { return (string[])m_data[key]; }
+
+		#region Wire form
+
+		internal string ToJson()
+		{
+			MemoryStream ms = new MemoryStream();
+			using (Utf8JsonWriter w = new Utf8JsonWriter(ms)) Write(w);
+			return Encoding.UTF8.GetString(ms.ToArray());
+		}
+
+		internal static SFSObject FromJson(string json)
+		{
+			using (JsonDocument doc = JsonDocument.Parse(json)) return Read(doc.RootElement);
+		}
+
+		private void Write(Utf8JsonWriter w)
+		{
+			w.WriteStartObject();
+			foreach (KeyValuePair<string, object> kv in m_data)
+			{
+				w.WriteStartArray(kv.Key);
+				switch (kv.Value)
+				{
+					case bool b: w.WriteStringValue("b"); w.WriteBooleanValue(b); break;
+					case int i: w.WriteStringValue("i"); w.WriteNumberValue(i); break;
+					case long l: w.WriteStringValue("l"); w.WriteNumberValue(l); break;
+					case float f: w.WriteStringValue("f"); w.WriteNumberValue(f); break;
+					case double d: w.WriteStringValue("d"); w.WriteNumberValue(d); break;
+					case string s: w.WriteStringValue("s"); w.WriteStringValue(s); break;
+					case SFSObject o: w.WriteStringValue("o"); o.Write(w); break;
+					case int[] ia: w.WriteStringValue("ia"); w.WriteStartArray(); foreach (int x in ia) w.WriteNumberValue(x); w.WriteEndArray(); break;
+					case float[] fa: w.WriteStringValue("fa"); w.WriteStartArray(); foreach (float x in fa) w.WriteNumberValue(x); w.WriteEndArray(); break;
+					case string[] sa: w.WriteStringValue("sa"); w.WriteStartArray(); foreach (string x in sa) w.WriteStringValue(x); w.WriteEndArray(); break;
+					default: w.WriteNullValue(); break;
+				}
+				w.WriteEndArray();
+			}
+			w.WriteEndObject();
+		}
+
+		private static SFSObject Read(JsonElement e)
+		{
+			SFSObject obj = new SFSObject();
+			foreach (JsonProperty p in e.EnumerateObject())
+			{
+				if (p.Value.GetArrayLength() < 2) continue;
+				JsonElement v = p.Value[1];
+				switch (p.Value[0].GetString())
+				{
+					case "b": obj.m_data[p.Name] = v.GetBoolean(); break;
+					case "i": obj.m_data[p.Name] = v.GetInt32(); break;
+					case "l": obj.m_data[p.Name] = v.GetInt64(); break;
+					case "f": obj.m_data[p.Name] = v.GetSingle(); break;
+					case "d": obj.m_data[p.Name] = v.GetDouble(); break;
+					case "s": obj.m_data[p.Name] = v.GetString(); break;
+					case "o": obj.m_data[p.Name] = Read(v); break;
+					case "ia": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetInt32()).ToArray(); break;
+					case "fa": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetSingle()).ToArray(); break;
+					case "sa": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetString()).ToArray(); break;
+				}
+			}
+			return obj;
+		}
+
+		#endregion
+	}
+}
