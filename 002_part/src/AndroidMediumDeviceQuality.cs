@@ -67,7 +67,7 @@ public class AndroidMediumDeviceQuality : BaseDeviceQuality {
 	/// compute than four.
 	/// </summary>
 	protected override SkinQuality _SkinQuality {
-		get { return SkinQuality.Bones2; }
+		get { return SkinQuality.Bone2; }
 	}
 	
 	protected override bool _HasExtraGroup {

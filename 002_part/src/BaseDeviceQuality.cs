@@ -215,9 +215,9 @@ public abstract class BaseDeviceQuality
 	
 	public bool HasKamcord { get { return m_HasKamcord; } }
 	/// <summary>
-	/// The bool is exposed as a ToggleValue, mapping true to Yes and false to No.
+	/// The bool is exposed as a ToggleValue, mapping true to ON and false to OFF.
 	/// </summary>
-	public ToggleValue HasDefaultKamcordOn { get { return m_HasDefaultKamcordOn ? ToggleValue.Yes : ToggleValue.No; } }
+	public ToggleValue HasDefaultKamcordOn { get { return m_HasDefaultKamcordOn ? ToggleValue.ON : ToggleValue.OFF; } }
 	public uint KamcordFPS { get { return m_KamcordFPS; } }
 	public int GameFPS { get { return m_gameFPS; } }
 	

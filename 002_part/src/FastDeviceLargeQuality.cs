@@ -38,7 +38,7 @@ public class FastDeviceLargeQuality : BaseDeviceQuality
 	/// Bones4 lets up to four bones influence each skinned vertex, the highest setting on
 	/// UnityEngine.SkinQuality.
 	/// </summary>
-	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bones4; } }
+	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bone4; } }
 	protected override bool _HasExtraGroup { get { return true; } }
 	protected override bool _GroundHasSpecular { get { return true; } }
 	protected override bool _PlayerDiffuseFast { get { return false; } }

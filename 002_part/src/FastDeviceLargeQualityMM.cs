@@ -39,8 +39,8 @@ public class FastDeviceLargeQualityMM : BaseDeviceQuality
     /// skinned with at most two, and the local player below with four, so other riders cost less to
     /// skin than your own.
     /// </summary>
-    protected override UnityEngine.SkinQuality _SkinQualityRemote { get { return UnityEngine.SkinQuality.Bones2; } }
-    protected override UnityEngine.SkinQuality _SkinQuality { get { return UnityEngine.SkinQuality.Bones4; } }
+    protected override UnityEngine.SkinQuality _SkinQualityRemote { get { return UnityEngine.SkinQuality.Bone2; } }
+    protected override UnityEngine.SkinQuality _SkinQuality { get { return UnityEngine.SkinQuality.Bone4; } }
 
     /// <summary>
     /// False means this profile uses the normal level textures rather than a low-resolution set.

@@ -87,7 +87,7 @@ public class FastDeviceQualityMM : BaseDeviceQuality
 			// Remote players are skinned with 2 bones per vertex. That is half the bone count of
 			// the local player's skin below, which saves skinning work for players who are seen
 			// less closely.
-			return SkinQuality.Bones2;
+			return SkinQuality.Bone2;
 		}
 	}
 	
@@ -97,7 +97,7 @@ public class FastDeviceQualityMM : BaseDeviceQuality
 		{
 			// The local player gets 4 bones per vertex, the highest of the two skin settings in
 			// this profile.
-			return SkinQuality.Bones4;
+			return SkinQuality.Bone4;
 		}
 	}
 	

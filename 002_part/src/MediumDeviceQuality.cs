@@ -36,7 +36,7 @@ public class MediumDeviceQuality : BaseDeviceQuality
     /// <summary>
     /// Skinning is limited to two bone influences per vertex.
     /// </summary>
-    protected override SkinQuality _SkinQuality { get { return SkinQuality.Bones2; } }
+    protected override SkinQuality _SkinQuality { get { return SkinQuality.Bone2; } }
 
     protected override bool _HasExtraGroup { get { return false; } }
     protected override bool _GroundHasSpecular { get { return false; } }

@@ -39,12 +39,12 @@ public class MediumDeviceQualityMM : BaseDeviceQuality
 	/// Remote players use the same two-bone skinning as the local player, so both look the same at
 	/// this tier.
 	/// </summary>
-	protected override SkinQuality _SkinQualityRemote { get { return SkinQuality.Bones2; } }
+	protected override SkinQuality _SkinQualityRemote { get { return SkinQuality.Bone2; } }
 	/// <summary>
 	/// Two bones per vertex for the local player's skinned meshes, which is cheaper than four-bone
 	/// skinning.
 	/// </summary>
-	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bones2; } }
+	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bone2; } }
 	
 	/// <summary>
 	/// Enables the lower-resolution level variants for this tier.

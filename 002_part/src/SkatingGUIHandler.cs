@@ -1,12 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// The HUD has two modes. In normal mode the stick and buttons take input; in edit mode the layout
-/// is changed while the game is paused.
-/// </summary>
-public enum eUIMode {normal,edit };
-
-/// <summary>
 /// Drives the touch HUD (stick and trick buttons), tilt steering and gamepad or keyboard steering,
 /// and writes the results into the SkatingEngine each frame. It also owns pausing and resuming,
 /// recorder control, pickup indicators and the music bars. Init must run before any other member,

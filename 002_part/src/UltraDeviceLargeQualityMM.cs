@@ -79,7 +79,7 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// Keys must match the material names the New York level looks up. A name that is missing here is
   /// simply absent from the table, and this class gives it no fallback tier.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> NewYorkQuality
+  public override Dictionary<string,MaterialQuality> NewYorkQuality
   {
     get
     {
@@ -88,32 +88,32 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
       // life of this instance.
       if(m_cachedNewYorkQuality == null)
       {
-        m_cachedNewYorkQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
+        m_cachedNewYorkQuality = new Dictionary<string,MaterialQuality>();
         // Dictionary.Add throws ArgumentException on a duplicate key, so each material name may
         // appear only once per table. "pickups_coins" is repeated in every level, which is fine
         // because each level has its own dictionary.
-        m_cachedNewYorkQuality.Add("newyork_alpha",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_buildings_brooklyn",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_buildings_shops",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_buildings_timessquare",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_buildings_wallstreet",   	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_graffitisalpha",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_ground_tiles",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_metro",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_props",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_ramps",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_road",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_sky",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("pickups_coins",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedNewYorkQuality.Add("newyork_billboards",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_alpha",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_buildings_brooklyn",	new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_buildings_shops",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_buildings_timessquare",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_buildings_wallstreet",   	new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_graffitisalpha",	new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_ground_tiles",	new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_metro",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_props",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_ramps",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_road",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_sky",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("pickups_coins",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedNewYorkQuality.Add("newyork_billboards",	new MaterialQuality(eFolderQuality.Large));
         
         //- lightmap
-        m_cachedNewYorkQuality.Add("newyork_props_LM",		    new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedNewYorkQuality.Add("newyork_buildings01_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedNewYorkQuality.Add("newyork_buildings02_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedNewYorkQuality.Add("newyork_buildings03_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedNewYorkQuality.Add("newyork_ground_LM",		  new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedNewYorkQuality.Add("newyork_road_LM",		    new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_props_LM",		    new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_buildings01_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_buildings02_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_buildings03_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_ground_LM",		  new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedNewYorkQuality.Add("newyork_road_LM",		    new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedNewYorkQuality;
@@ -124,30 +124,30 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// The army base table follows the same pattern: Large for surface materials and XLarge for the
   /// three lightmaps. Keys must match the level's material names exactly.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> ArmyBaseQuality
+  public override Dictionary<string,MaterialQuality> ArmyBaseQuality
   {
     get
     {
       if(m_cachedArmyBaseQuality == null)
       {
-        m_cachedArmyBaseQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedArmyBaseQuality.Add("armybase_alpha",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_billboards",	  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_buildingbrick",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_concrete01",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_concrete02",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_concrete03",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_flare",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_ground",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_plane",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_props",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("armybase_sky",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedArmyBaseQuality.Add("pickups_coins",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedArmyBaseQuality.Add("armybase_alpha",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_billboards",	  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_buildingbrick",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_concrete01",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_concrete02",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_concrete03",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_flare",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_ground",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_plane",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_props",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("armybase_sky",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedArmyBaseQuality.Add("pickups_coins",			new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedArmyBaseQuality.Add("armybase_alpha_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedArmyBaseQuality.Add("armybase_ground_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedArmyBaseQuality.Add("armybase_props_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedArmyBaseQuality.Add("armybase_alpha_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedArmyBaseQuality.Add("armybase_ground_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedArmyBaseQuality.Add("armybase_props_LM",	new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedArmyBaseQuality;
@@ -158,30 +158,30 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// The log resort table lists three ground tiles plus the ends tile at Large, but they share a
   /// single ground lightmap at XLarge.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> LogResortQuality
+  public override Dictionary<string,MaterialQuality> LogResortQuality
   {
     get
     {
       if(m_cachedLogResortQuality == null)
       {
-        m_cachedLogResortQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedLogResortQuality.Add("logresort_alpha",		  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_buildings_01",	  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_buildings_02",	  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_billboards",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_groundtile_01",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_groundtile_02",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_groundtile_03",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_groundtile_ends",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_ramps",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("logresort_sky",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedLogResortQuality.Add("pickups_coins",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedLogResortQuality.Add("logresort_alpha",		  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_buildings_01",	  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_buildings_02",	  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_billboards",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_groundtile_01",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_groundtile_02",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_groundtile_03",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_groundtile_ends",	new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_ramps",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("logresort_sky",			new MaterialQuality(eFolderQuality.Large));
+        m_cachedLogResortQuality.Add("pickups_coins",			new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedLogResortQuality.Add("logresort_ground_LM",   		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedLogResortQuality.Add("logresort_buildings_01_LM",   	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedLogResortQuality.Add("logresort_buildings_02_LM",   	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedLogResortQuality.Add("logresort_ramps_LM",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedLogResortQuality.Add("logresort_ground_LM",   		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedLogResortQuality.Add("logresort_buildings_01_LM",   	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedLogResortQuality.Add("logresort_buildings_02_LM",   	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedLogResortQuality.Add("logresort_ramps_LM",		new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedLogResortQuality;
@@ -192,28 +192,28 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// In the campus table, campus_buildings and campus_buildings02 are both Large, and only one
   /// buildings lightmap entry is listed for them.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> CampusQuality
+  public override Dictionary<string,MaterialQuality> CampusQuality
   {
     get
     {
       if(m_cachedCampusQuality == null)
       {
-        m_cachedCampusQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedCampusQuality.Add("campus_alpha",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_billboards",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_buildings",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_buildings02",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_ground",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_ground02",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_props",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("campus_sky",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedCampusQuality.Add("pickups_coins",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedCampusQuality.Add("campus_alpha",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_billboards",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_buildings",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_buildings02",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_ground",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_ground02",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_props",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("campus_sky",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedCampusQuality.Add("pickups_coins",  			new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedCampusQuality.Add("campus_alpha_LM",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedCampusQuality.Add("campus_ground_LM",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedCampusQuality.Add("campus_buildings_LM",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedCampusQuality.Add("campus_props_LM",			new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedCampusQuality.Add("campus_alpha_LM",  			new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedCampusQuality.Add("campus_ground_LM",  			new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedCampusQuality.Add("campus_buildings_LM",  		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedCampusQuality.Add("campus_props_LM",			new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedCampusQuality;
@@ -224,28 +224,28 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// The ghost town table has nine level materials plus coins at Large and three lightmaps at
   /// XLarge.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> GhostTownQuality
+  public override Dictionary<string,MaterialQuality> GhostTownQuality
   {
     get
     {
       if(m_cachedGhostTownQuality == null)
       {
-        m_cachedGhostTownQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedGhostTownQuality.Add("ghosttown_alpha",  		    new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_billboards",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_building_A",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_building_B",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_ground",  		  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_houses",  		  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_props",  	  	  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_sky",  		    new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("ghosttown_terrain",  		  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedGhostTownQuality.Add("pickups_coins",  			    new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedGhostTownQuality.Add("ghosttown_alpha",  		    new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_billboards",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_building_A",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_building_B",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_ground",  		  new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_houses",  		  new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_props",  	  	  new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_sky",  		    new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("ghosttown_terrain",  		  new MaterialQuality(eFolderQuality.Large));
+        m_cachedGhostTownQuality.Add("pickups_coins",  			    new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedGhostTownQuality.Add("ghosttown_alpha_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedGhostTownQuality.Add("ghosttown_ground_LM",	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedGhostTownQuality.Add("ghosttown_props_LM",  new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedGhostTownQuality.Add("ghosttown_alpha_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedGhostTownQuality.Add("ghosttown_ground_LM",	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedGhostTownQuality.Add("ghosttown_props_LM",  new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedGhostTownQuality;
@@ -256,29 +256,29 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// The train station table splits its ground lightmap into two entries (ground01_LM and
   /// ground02_LM), while its diffuse table has a single ground material.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> TrainStationQuality
+  public override Dictionary<string,MaterialQuality> TrainStationQuality
   {
     get
     {
       if(m_cachedTrainStationQuality == null)
       {
-        m_cachedTrainStationQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedTrainStationQuality.Add("trainstation_alpha",  			  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_billboards",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_buildings",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_ground",  			  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_lightbeam",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_props",  				  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_sky",  		      new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_trains",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("trainstation_walls",  				new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedTrainStationQuality.Add("pickups_coins",  					  new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedTrainStationQuality.Add("trainstation_alpha",  			  new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_billboards",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_buildings",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_ground",  			  new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_lightbeam",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_props",  				  new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_sky",  		      new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_trains",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("trainstation_walls",  				new MaterialQuality(eFolderQuality.Large));
+        m_cachedTrainStationQuality.Add("pickups_coins",  					  new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedTrainStationQuality.Add("trainstation_alpha_LM",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedTrainStationQuality.Add("trainstation_ground01_LM",  	  new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedTrainStationQuality.Add("trainstation_ground02_LM",  	  new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedTrainStationQuality.Add("trainstation_props_LM",		    new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedTrainStationQuality.Add("trainstation_alpha_LM",  		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedTrainStationQuality.Add("trainstation_ground01_LM",  	  new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedTrainStationQuality.Add("trainstation_ground02_LM",  	  new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedTrainStationQuality.Add("trainstation_props_LM",		    new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedTrainStationQuality;
@@ -289,28 +289,28 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// In the mall table, structures has both a diffuse entry at Large and a lightmap entry at
   /// XLarge. Renaming one does not rename the other.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> MallQuality
+  public override Dictionary<string,MaterialQuality> MallQuality
   {
     get
     {
       if(m_cachedMallQuality == null)
       {
-        m_cachedMallQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedMallQuality.Add("mall_alpha",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_billboards",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_construction",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_ground",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_props",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_sky",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_storefront",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("mall_structures",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedMallQuality.Add("pickups_coins",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedMallQuality.Add("mall_alpha",		new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_billboards",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_construction",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_ground",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_props",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_sky",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_storefront",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("mall_structures",  	new MaterialQuality(eFolderQuality.Large));
+        m_cachedMallQuality.Add("pickups_coins",  	new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedMallQuality.Add("mall_alpha_LM",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedMallQuality.Add("mall_ground_LM",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedMallQuality.Add("mall_props_LM",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedMallQuality.Add("mall_structures_LM",  	new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedMallQuality.Add("mall_alpha_LM",  	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedMallQuality.Add("mall_ground_LM",  	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedMallQuality.Add("mall_props_LM",  	new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedMallQuality.Add("mall_structures_LM",  	new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedMallQuality;
@@ -322,30 +322,30 @@ public class UltraDeviceLargeQualityMM : BaseDeviceQuality
   /// new material here usually needs both a diffuse entry and a lightmap entry, if it is
   /// lightmapped.
   /// </summary>
-  public override Dictionary<string,BaseDeviceQuality.MaterialQuality> FunFairBeachQuality
+  public override Dictionary<string,MaterialQuality> FunFairBeachQuality
   {
     get
     {
       if(m_cachedFunFairBeachQuality == null)
       {
-        m_cachedFunFairBeachQuality = new Dictionary<string,BaseDeviceQuality.MaterialQuality>();
-        m_cachedFunFairBeachQuality.Add("funfairbeach_alpha",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_billboards",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_buildings",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_graffitisalpha",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_ground",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_ground02",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_props",  				new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_shops",  				new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_shops02",  			new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_sky",  				new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
-        m_cachedFunFairBeachQuality.Add("pickups_coins",  				new BaseDeviceQuality.MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality = new Dictionary<string,MaterialQuality>();
+        m_cachedFunFairBeachQuality.Add("funfairbeach_alpha",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_billboards",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_buildings",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_graffitisalpha",  		new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_ground",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_ground02",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_props",  				new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_shops",  				new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_shops02",  			new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_sky",  				new MaterialQuality(eFolderQuality.Large));
+        m_cachedFunFairBeachQuality.Add("pickups_coins",  				new MaterialQuality(eFolderQuality.Large));
         
         //-- lightmap
-        m_cachedFunFairBeachQuality.Add("funfairbeach_props_LM",		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_ground_LM",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_ground02_LM",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
-        m_cachedFunFairBeachQuality.Add("funfairbeach_shops_LM",  		new BaseDeviceQuality.MaterialQuality(eFolderQuality.XLarge));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_props_LM",		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_ground_LM",  		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_ground02_LM",  		new MaterialQuality(eFolderQuality.XLarge));
+        m_cachedFunFairBeachQuality.Add("funfairbeach_shops_LM",  		new MaterialQuality(eFolderQuality.XLarge));
       }
 
       return m_cachedFunFairBeachQuality;

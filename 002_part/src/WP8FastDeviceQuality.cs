@@ -32,7 +32,7 @@ public class WP8FastDeviceQuality : BaseDeviceQuality
 	/// Bones4 lets each skinned vertex be weighted by up to four bones, the highest of Unity's
 	/// fixed SkinQuality levels.
 	/// </summary>
-	protected override SkinQuality _SkinQuality						{ get { return SkinQuality.Bones4;  } }
+	protected override SkinQuality _SkinQuality						{ get { return SkinQuality.Bone4;  } }
 	protected override bool _HasExtraGroup							{ get { return true; } }
 
 	/// <summary>

@@ -32,8 +32,8 @@ public class WP8FastDeviceQualityMM : BaseDeviceQuality
 	/// Remote players are skinned at the same four-bone quality as the local player. This differs
 	/// from a profile that lowers quality for remote characters.
 	/// </summary>
-	protected override SkinQuality _SkinQualityRemote { get { return SkinQuality.Bones4; } }
-	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bones4; } }
+	protected override SkinQuality _SkinQualityRemote { get { return SkinQuality.Bone4; } }
+	protected override SkinQuality _SkinQuality { get { return SkinQuality.Bone4; } }
 	/// <summary>
 	/// Only the full-resolution levels are used on this device.
 	/// </summary>

@@ -78,7 +78,7 @@ public class WP8SlowDeviceQualityMM : BaseDeviceQuality
 		{
 			// Bones2 limits each vertex to two bone influences, which is cheaper to skin than
 			// higher settings.
-			return SkinQuality.Bones2;
+			return SkinQuality.Bone2;
 		}
 	}
 
@@ -86,7 +86,7 @@ public class WP8SlowDeviceQualityMM : BaseDeviceQuality
 	{
 		get
 		{
-			return SkinQuality.Bones2;
+			return SkinQuality.Bone2;
 		}
 	}
 

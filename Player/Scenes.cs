@@ -1,0 +1,33 @@
+// The scenes the player can load: one registration method a scene, each building the scene's root objects
+// and the scripts on them (what the Unity scene file held). Later issues add the game's scenes here.
+using UnityEngine;
+
+namespace Player
+{
+	public static class Scenes
+	{
+		/// <summary>The scene the player opens first.</summary>
+		public const string First = "Loader";
+
+		public static void RegisterAll()
+		{
+			Host.RegisterScene(First, Loader);
+		}
+
+		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
+		public static GameObject MainCamera()
+		{
+			GameObject cam = new GameObject("Main Camera");
+			cam.tag = "MainCamera";
+			cam.AddComponent<Camera>();
+			cam.AddComponent<AudioListener>();
+			return cam;
+		}
+
+		/// <summary>The loader scene (its loader scripts join with their issue).</summary>
+		static void Loader()
+		{
+			MainCamera();
+		}
+	}
+}

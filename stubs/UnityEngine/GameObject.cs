@@ -1,0 +1,205 @@
+// Stand-in for UnityEngine.GameObject: hierarchy node with components, activation, tags, Find and messages.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> m_components = new List<Component>();
+		internal Transform m_transform;
+		internal bool m_activeSelf = true;
+		internal bool m_isAsset;
+		internal bool m_dontDestroyOnLoad;
+		internal string m_tag = "Untagged";
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name)
+		{
+			m_name = name ?? "";
+			m_isAsset = Engine.s_buildingAsset > 0;
+			m_transform = new Transform();
+			m_transform.m_gameObject = this;
+			m_components.Add(m_transform);
+			if (!m_isAsset) Engine.Register(this);
+		}
+		public GameObject(string name, params Type[] components) : this(name)
+		{
+			foreach (Type t in components) AddComponent(t);
+		}
+
+		public GameObject gameObject { get { return this; } }
+		public Transform transform { get { return m_transform; } }
+		public int layer { get; set; }
+		public bool isStatic { get; set; }
+		public string tag { get { return m_tag; } set { m_tag = value; } }
+		public bool CompareTag(string t) { return m_tag == t; }
+		public bool activeSelf { get { return m_activeSelf; } }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (m_isAsset || m_destroyed) return false;
+				for (Transform t = m_transform; t != null; t = t.m_parent)
+					if (!t.m_gameObject.m_activeSelf) return false;
+				return true;
+			}
+		}
+		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public void SetActive(bool value)
+		{
+			if (m_activeSelf == value) return;
+			m_activeSelf = value;
+			Engine.Refresh(this);
+		}
+		[Obsolete] public void SetActiveRecursively(bool state)
+		{
+			foreach (Transform t in Engine.Tree(m_transform, true)) t.m_gameObject.m_activeSelf = state;
+			Engine.Refresh(this);
+		}
+
+		#region Components
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type)
+		{
+			if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
+			{
+				Debug.LogError("AddComponent asking for invalid type " + (type == null ? "null" : type.Name));
+				return null;
+			}
+			if (type == typeof(Transform)) return null;
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.m_gameObject = this;
+			m_components.Add(c);
+			Engine.OnComponentAdded(c);
+			return c;
+		}
+		public Component AddComponent(string className)
+		{
+			Type t = Engine.FindComponentType(className);
+			if (t == null) { Debug.LogError("AddComponent: class '" + className + "' not found"); return null; }
+			return AddComponent(t);
+		}
+
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in m_components) if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in m_components) if (!c.m_destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
+			return null;
+		}
+		public T[] GetComponents<T>() { return Engine.Collect<T>(this, false, true, false); }
+		public Component[] GetComponents(Type type) { return (Component[])Engine.Collect(this, type, false, true, false); }
+		public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
+
+		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+		public T GetComponentInChildren<T>(bool includeInactive) { T[] a = Engine.Collect<T>(this, true, includeInactive, true); return a.Length > 0 ? a[0] : default(T); }
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+		public Component GetComponentInChildren(Type type, bool includeInactive) { Array a = Engine.Collect(this, type, true, includeInactive, true); return a.Length > 0 ? (Component)a.GetValue(0) : null; }
+		public T[] GetComponentsInChildren<T>() { return Engine.Collect<T>(this, true, false, false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Engine.Collect<T>(this, true, includeInactive, false); }
+		public Component[] GetComponentsInChildren(Type type) { return (Component[])Engine.Collect(this, type, true, false, false); }
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return (Component[])Engine.Collect(this, type, true, includeInactive, false); }
+
+		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
+		public Component GetComponentInParent(Type type)
+		{
+			for (Transform t = m_transform; t != null; t = t.m_parent)
+			{
+				if (!t.m_gameObject.activeInHierarchy) continue;
+				Component c = t.m_gameObject.GetComponent(type);
+				if (c != null) return c;
+			}
+			return null;
+		}
+		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
+		public T[] GetComponentsInParent<T>(bool includeInactive)
+		{
+			List<T> r = new List<T>();
+			for (Transform t = m_transform; t != null; t = t.m_parent)
+				if (includeInactive || t.m_gameObject.activeInHierarchy) r.AddRange(t.m_gameObject.GetComponents<T>());
+			return r.ToArray();
+		}
+		#endregion
+
+		#region Messages
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			bool got = false;
+			foreach (Transform t in Engine.Tree(m_transform, false)) got |= Engine.Send(t.m_gameObject, methodName, parameter);
+			if (!got && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			bool got = false;
+			for (Transform t = m_transform; t != null; t = t.m_parent) got |= Engine.Send(t.m_gameObject, methodName, value);
+			if (!got && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+		}
+		#endregion
+
+		#region Find
+		/// <summary>Finds an active object by name, or by path "A/B" (a leading '/' anchors it at a root).</summary>
+		public static GameObject Find(string name)
+		{
+			if (name == null) return null;
+			bool rooted = name.StartsWith("/");
+			string[] parts = name.Trim('/').Split('/');
+			foreach (GameObject go in Engine.SceneObjects())
+			{
+				if (go.m_name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
+				Transform t = go.m_transform;
+				int i = parts.Length - 2;
+				for (; i >= 0; i--)
+				{
+					t = t.m_parent;
+					if (t == null || t.m_gameObject.m_name != parts[i]) break;
+				}
+				if (i < 0 && (!rooted || t.m_parent == null)) return go;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			foreach (GameObject go in Engine.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) return go;
+			return null;
+		}
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> r = new List<GameObject>();
+			foreach (GameObject go in Engine.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) r.Add(go);
+			return r.ToArray();
+		}
+		public static GameObject CreatePrimitive(PrimitiveType type)
+		{
+			GameObject go = new GameObject(type.ToString());
+			go.AddComponent<MeshFilter>();
+			go.AddComponent<MeshRenderer>();
+			return go;
+		}
+		#endregion
+	}
+
+	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+}

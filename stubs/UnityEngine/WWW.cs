@@ -1,0 +1,151 @@
+// Stand-ins for Unity's WWW, WWWForm and Security: real HTTP requests (HttpClient) and a real TCP probe.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public sealed class WWWForm
+	{
+		readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
+		readonly List<Tuple<string, byte[], string, string>> m_files = new List<Tuple<string, byte[], string, string>>();
+		const string Boundary = "----UnityFormBoundary7d93b2";
+		public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
+		public void AddField(string fieldName, string value, Encoding e) { AddField(fieldName, value); }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, "file.dat", "application/octet-stream"); }
+		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, "application/octet-stream"); }
+		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType) { m_files.Add(Tuple.Create(fieldName, contents, fileName, mimeType)); }
+		public Dictionary<string, string> headers
+		{
+			get
+			{
+				Dictionary<string, string> h = new Dictionary<string, string>();
+				h["Content-Type"] = m_files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + Boundary + "\"";
+				return h;
+			}
+		}
+		public byte[] data
+		{
+			get
+			{
+				if (m_files.Count == 0)
+				{
+					StringBuilder b = new StringBuilder();
+					foreach (KeyValuePair<string, string> f in m_fields)
+						b.Append(b.Length > 0 ? "&" : "").Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
+					return Encoding.UTF8.GetBytes(b.ToString());
+				}
+				MemoryStream m = new MemoryStream();
+				Action<string> w = s => { byte[] x = Encoding.UTF8.GetBytes(s); m.Write(x, 0, x.Length); };
+				foreach (KeyValuePair<string, string> f in m_fields)
+					w("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+				foreach (Tuple<string, byte[], string, string> f in m_files)
+				{
+					w("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Item1 + "\"; filename=\"" + f.Item3 + "\"\r\nContent-Type: " + f.Item4 + "\r\n\r\n");
+					m.Write(f.Item2, 0, f.Item2.Length);
+					w("\r\n");
+				}
+				w("--" + Boundary + "--\r\n");
+				return m.ToArray();
+			}
+		}
+	}
+
+	/// <summary>An HTTP request started at construction; isDone when the answer (or failure) is in.</summary>
+	public sealed class WWW : IDisposable
+	{
+		static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+		readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
+		volatile bool m_done;
+		byte[] m_bytes = new byte[0];
+		string m_error;
+		Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
+		public string url { get; private set; }
+
+		public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
+		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
+		public WWW(string url, byte[] postData) : this(url, postData, (Dictionary<string, string>)null) { }
+		public WWW(string url, byte[] postData, Hashtable headers) : this(url, postData, ToDict(headers)) { }
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		{
+			this.url = url;
+			HttpRequestMessage req;
+			try { req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url); }
+			catch (Exception e) { m_error = e.Message; m_done = true; return; }
+			if (postData != null)
+			{
+				req.Content = new ByteArrayContent(postData);
+				req.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+			}
+			if (headers != null)
+				foreach (KeyValuePair<string, string> h in headers)
+				{
+					if (req.Content != null && h.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase)) { req.Content.Headers.Remove("Content-Type"); req.Content.Headers.TryAddWithoutValidation(h.Key, h.Value); }
+					else req.Headers.TryAddWithoutValidation(h.Key, h.Value);
+				}
+			Task.Run(() => Send(req));
+		}
+		static Dictionary<string, string> ToDict(Hashtable h)
+		{
+			if (h == null) return null;
+			Dictionary<string, string> d = new Dictionary<string, string>();
+			foreach (DictionaryEntry e in h) d[e.Key.ToString()] = e.Value == null ? "" : e.Value.ToString();
+			return d;
+		}
+		async Task Send(HttpRequestMessage req)
+		{
+			try
+			{
+				using (HttpResponseMessage resp = await s_client.SendAsync(req, m_cancel.Token))
+				{
+					m_bytes = await resp.Content.ReadAsByteArrayAsync();
+					Dictionary<string, string> h = new Dictionary<string, string>();
+					h["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
+					foreach (KeyValuePair<string, IEnumerable<string>> kv in resp.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
+					foreach (KeyValuePair<string, IEnumerable<string>> kv in resp.Content.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
+					m_responseHeaders = h;
+					if (!resp.IsSuccessStatusCode) m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
+				}
+			}
+			catch (Exception e) { m_error = e is OperationCanceledException ? "Request aborted" : e.Message; }
+			m_done = true;
+		}
+
+		public bool isDone { get { return m_done; } }
+		public float progress { get { return m_done ? 1f : 0f; } }
+		public float uploadProgress { get { return m_done ? 1f : 0f; } }
+		public string error { get { return m_done ? m_error : null; } }
+		public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
+		public string text { get { return m_done ? Encoding.UTF8.GetString(m_bytes) : ""; } }
+		public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
+		public Texture2D texture { get { return new Texture2D(2, 2); } }
+		/// <summary>Lets a frame wait (real time, bounded) for the answer, so runs don't depend on machine speed.</summary>
+		internal void Wait(int ms) { SpinWait.SpinUntil(() => m_done, ms); }
+		public void Dispose() { if (!m_done) m_cancel.Cancel(); }
+
+		public static string EscapeURL(string s) { return s == null ? null : Uri.EscapeDataString(s).Replace("%20", "+"); }
+		public static string UnEscapeURL(string s) { return s == null ? null : Uri.UnescapeDataString(s.Replace("+", " ")); }
+	}
+
+	public sealed class Security
+	{
+		/// <summary>Tries a TCP connection to ip:port within the timeout; true when the server answers.</summary>
+		public static bool PrefetchSocketPolicy(string ip, int atPort) { return PrefetchSocketPolicy(ip, atPort, 3000); }
+		public static bool PrefetchSocketPolicy(string ip, int atPort, int timeout)
+		{
+			try
+			{
+				using (TcpClient c = new TcpClient())
+					return c.ConnectAsync(ip, atPort).Wait(timeout) && c.Connected;
+			}
+			catch (Exception) { return false; }
+		}
+	}
+}
