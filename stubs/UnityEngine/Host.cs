@@ -38,6 +38,7 @@ namespace UnityEngine
 			Application.s_openedURLs.Clear();
 			Application.s_quitRequested = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			Application.s_language = SystemLanguage.English;
 			Screen.s_width = 1136; Screen.s_height = 640;
 			TouchScreenKeyboard.s_open = null;
 			s_errors.Clear();
