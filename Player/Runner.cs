@@ -2,11 +2,12 @@
 //   frames N       run N frames
 //   key NAME       one frame with that key down (KeyCode name or Unity key name)
 //   type TEXT      answer the on-screen keyboard
-//   screen         print the scene's name (and, with the UI toolkit, its texts and controls)
-//   tap NAME_OR_PATH  press and release the UI control on that active object, then one frame
+//   screen         print the scene's name, its shown texts (path: text) and its shown controls (path)
+//   tap NAME_OR_PATH  press and release the EZ GUI control on that active object through UIManager, then one frame
 //   quit           OnApplicationQuit, save PlayerPrefs, stop
 // Unknown commands or objects are reported and the run goes on.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -61,16 +62,48 @@ namespace Player
 			return true;
 		}
 
-		/// <summary>The screen report. The UI toolkit issue adds every active SpriteText as "path: text" and every active control's path.</summary>
+		/// <summary>The scene's name, then every shown SpriteText of an active object as "path: text", then the path of every
+		/// shown control (marked when disabled).</summary>
 		static void Screen(TextWriter output)
 		{
 			output.WriteLine("scene: " + Application.loadedLevelName);
+			List<string> controls = new List<string>();
+			foreach (GameObject go in Host.Objects())
+			{
+				if (!go.activeInHierarchy) continue;
+				string path = Host.PathOf(go);
+				foreach (SpriteText st in go.GetComponents<SpriteText>())
+					if (st.enabled && !st.IsHidden()) output.WriteLine(path + ": " + st.Text.Replace("\n", "\\n"));
+				UIControlBase ctl = go.GetComponent<UIControlBase>();
+				if (ctl != null && ctl.enabled && !ctl.IsHidden()) controls.Add(path + (ctl.controlIsEnabled ? "" : " (disabled)"));
+			}
+			foreach (string c in controls) output.WriteLine(c);
 		}
 
-		/// <summary>Press and release through UIManager, then one frame: added with the UI toolkit (EZGUI) stand-in.</summary>
+		/// <summary>Press and release the EZ GUI control of that active object through UIManager, then one frame.</summary>
 		static void Tap(string target, TextWriter output)
 		{
-			output.WriteLine("tap: no UI toolkit");
+			GameObject go = FindActive(target);
+			string why;
+			if (go == null) output.WriteLine("tap: no active object " + target);
+			else if (!UIManager.instance.Tap(go, out why)) output.WriteLine("tap: " + target + ": " + why);
+			else Host.Frame();
+		}
+
+		/// <summary>The active object of that name, path or path ending; of several, the last whose control takes input, else the last.</summary>
+		public static GameObject FindActive(string nameOrPath)
+		{
+			GameObject last = null, lastTaking = null;
+			foreach (GameObject go in Host.Objects())
+			{
+				if (!go.activeInHierarchy) continue;
+				string path = Host.PathOf(go);
+				if (go.name != nameOrPath && path != nameOrPath && !path.EndsWith("/" + nameOrPath)) continue;
+				last = go;
+				UIControlBase ctl = go.GetComponent<UIControlBase>();
+				if (ctl != null && ctl.TakesInput) lastTaking = go;
+			}
+			return lastTaking != null ? lastTaking : last;
 		}
 	}
 }

@@ -6,6 +6,7 @@ public class SpriteText : MonoBehaviour
 {
 	public float characterSize = 1f;
 	public Color color = Color.white;
+	[SerializeField]
 	private string m_text = string.Empty;
 	private bool m_hidden;
 

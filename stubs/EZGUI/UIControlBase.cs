@@ -9,6 +9,7 @@ public abstract class UIControlBase : SpriteRoot, IUIObject
 	public string methodToInvoke = string.Empty;
 	public POINTER_INFO.INPUT_EVENT whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
 	public Vector3 touchScaleFactor = Vector3.one;
+	[SerializeField]
 	protected bool m_controlIsEnabled = true;
 	private EZInputDelegate m_inputDelegate;
 	private EZValueChangedDelegate m_changeDelegate;

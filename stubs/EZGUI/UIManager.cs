@@ -1,10 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 // Stand-in for the EZ GUI toolkit: the input hub. Taps come from the Player (no touch screen):
 // Press/Release/Tap hand a control PRESS, then NO_CHANGE each frame while held, then TAP on
-// release. A locked (LockInput) or blocked UIManager refuses them. Also lists the active texts
-// and controls of the scene for the Player's `screen`.
+// release. A locked (LockInput) or blocked UIManager refuses them.
 public class UIManager : MonoBehaviour
 {
 	public static bool isMultitouchEnabled = true;
@@ -120,71 +118,4 @@ public class UIManager : MonoBehaviour
 		ptr.evt = evt;
 		ctl.OnInput(ref ptr);
 	}
-
-	#region Scene listing for the Player
-
-	// Path from the scene root, e.g. "MAIN_MENU_1136/BTN_CONTINUE".
-	public static string PathOf(Transform t)
-	{
-		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
-	}
-
-	// Every active object, roots in the engine's order, each followed by its children.
-	public static List<GameObject> ActiveObjects()
-	{
-		List<GameObject> list = new List<GameObject>();
-		foreach (Transform t in FindObjectsOfType<Transform>())
-			if (t.parent == null)
-				AddActive(t, list);
-		return list;
-	}
-
-	private static void AddActive(Transform t, List<GameObject> list)
-	{
-		if (!t.gameObject.activeSelf)
-			return;
-		list.Add(t.gameObject);
-		for (int i = 0; i < t.childCount; i++)
-			AddActive(t.GetChild(i), list);
-	}
-
-	// The active object of that name or path (or path ending); of several, the last one whose
-	// control takes input, else the last.
-	public static GameObject FindActive(string nameOrPath)
-	{
-		GameObject last = null, lastTaking = null;
-		foreach (GameObject go in ActiveObjects())
-		{
-			string path = PathOf(go.transform);
-			if (go.name != nameOrPath && path != nameOrPath && !path.EndsWith("/" + nameOrPath))
-				continue;
-			last = go;
-			UIControlBase ctl = go.GetComponent<UIControlBase>();
-			if (ctl != null && ctl.TakesInput)
-				lastTaking = go;
-		}
-		return lastTaking != null ? lastTaking : last;
-	}
-
-	// "path: text" for every shown SpriteText, then the path of every shown control (marked
-	// when disabled).
-	public static List<string> ScreenLines()
-	{
-		List<string> texts = new List<string>();
-		List<string> controls = new List<string>();
-		foreach (GameObject go in ActiveObjects())
-		{
-			string path = PathOf(go.transform);
-			foreach (SpriteText st in go.GetComponents<SpriteText>())
-				if (st.enabled && !st.IsHidden())
-					texts.Add(path + ": " + st.Text.Replace("\n", "\\n"));
-			UIControlBase ctl = go.GetComponent<UIControlBase>();
-			if (ctl != null && ctl.enabled && !ctl.IsHidden())
-				controls.Add(path + (ctl.controlIsEnabled ? "" : " (disabled)"));
-		}
-		texts.AddRange(controls);
-		return texts;
-	}
-
-	#endregion
 }
