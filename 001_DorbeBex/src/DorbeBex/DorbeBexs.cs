@@ -37,6 +37,7 @@ namespace DorbeBex
 		private RRAlert m_alert;
 		private RRDailyReward m_dailyReward;
 		private RRVersionCheck m_versionCheck;
+		private RRAppPermission m_appPermission;
 
 		void Awake()
 		{
@@ -54,6 +55,8 @@ namespace DorbeBex
 			m_alert = gameObject.AddComponent<RRAlertAndroid>();
 			m_dailyReward = gameObject.AddComponent<RRDailyReward>();
 			m_versionCheck = gameObject.AddComponent<RRVersionCheck>();
+			// The tree has no Android version of this module.
+			m_appPermission = gameObject.AddComponent<RRAppPermission>();
 		}
 
 		public RRIAP IAP { get { return m_iap; } }
@@ -68,6 +71,7 @@ namespace DorbeBex
 		public RRAlert Alert { get { return m_alert; } }
 		public RRDailyReward DailyReward { get { return m_dailyReward; } }
 		public RRVersionCheck VersionCheck { get { return m_versionCheck; } }
+		public RRAppPermission AppPermission { get { return m_appPermission; } }
 
 		#endregion
 
