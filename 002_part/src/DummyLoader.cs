@@ -9,6 +9,7 @@ public class DummyLoader : MonoBehaviour {
     private bool isLoading = false;
     
     private void Start() {
+        CONST.InitGlobal();
     }
 
     private void Update() {

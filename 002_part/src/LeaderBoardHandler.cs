@@ -391,7 +391,7 @@ public class LeaderBoardHandler : UIController {
 	private void OnPrevStage() {
 		PlaySoundById(UISound.CLICK_SOUND);
 
-		if (CONST.APP_TYPE == CONST.eAPP_TYPE.LITE) {
+		if (CONST.APP_TYPE == AppType.lite) {
 			// Adding Length before % keeps the result non-negative, since C# % keeps the sign of
 			// the dividend. For example, (0 - 1 + 6) % 6 = 5.
 			progressIndex = (progressIndex - 1 + m_liteProgress.Length) % m_liteProgress.Length;
@@ -414,7 +414,7 @@ public class LeaderBoardHandler : UIController {
 	private void OnNextStage() {
 		PlaySoundById(UISound.CLICK_SOUND);
 
-		if (CONST.APP_TYPE == CONST.eAPP_TYPE.LITE) {
+		if (CONST.APP_TYPE == AppType.lite) {
 			progressIndex = (progressIndex + 1) % m_liteProgress.Length;
 			currentIndex = m_liteProgress[progressIndex];
 		} else {

@@ -810,7 +810,7 @@ public class OptionMenuHandler : UIController
 		AdjustProfile( profilesGO, 0 );
 
 		int localChallengeCount = 7;
-		if ( CONST.APP_TYPE == AppType.FREE )
+		if ( CONST.APP_TYPE == AppType.lite )
 		{
 			localChallengeCount = 3;
 		}

@@ -296,7 +296,7 @@ public class SessionResultHandler:UIController {
 		{
 			return RRMediation.eSceneAdSize.RR_6_SIZE_TV;
 		}
-		else if (CONST.GetResolutionText () == "960" && CONST.GAME_MODE == GameMode.NormalMode)
+		else if (CONST.GetResolutionText () == "960" && CONST.GAME_MODE == GameMode.Career)
 		{
 			// At 960 resolution in normal mode the TV banner size is used as well.
 			return RRMediation.eSceneAdSize.RR_6_SIZE_TV;
@@ -352,7 +352,7 @@ public class SessionResultHandler:UIController {
 
 
         }
-        else if (SkatingScore.VALID_SESSION && CONST.GAME_MODE == GameMode.NormalMode)
+        else if (SkatingScore.VALID_SESSION && CONST.GAME_MODE == GameMode.Career)
         {
             // Only a valid normal-mode session goes through the high score, achievement and unlock
             // popups; every other case goes straight to the roll. The first-time session info path
@@ -637,7 +637,7 @@ public class SessionResultHandler:UIController {
 	private void OnBuyPts() {
         SkatingScore.VALID_SESSION = false;
         this.PlaySoundById(UISound.CLICK_SOUND);
-        if (CONST.GAME_MODE == GameMode.NormalMode && currentProfile.CanShowCongrats())
+        if (CONST.GAME_MODE == GameMode.Career && currentProfile.CanShowCongrats())
         {
             CongratsHandler.NEXT_SCENE = CONST.SKATE_SHOP;
             StartCoroutine(LoadLevelByName(CONST.CONGRATS));
@@ -651,7 +651,7 @@ public class SessionResultHandler:UIController {
 
     private void ShowAd() {
         
-		if (CONST.APP_TYPE == RRAppType.PROD) {
+		if (CONST.APP_TYPE == AppType.lite) {
 			if (DorbeBex.DorbeBexs.GetInstance().MediationController.IsImplemented () && DorbeBex.DorbeBexs.GetInstance().MediationController.IsVideoAdLoaded ()) {
 		
 				PopUpController.GetInstance ().ShowLargeYesNoPopup (string.Format (Language.Get ("reward_popup_sessionresults_desc"), 
@@ -716,7 +716,7 @@ public class SessionResultHandler:UIController {
             this.PlaySoundById(UISound.CONTINUE_SOUND);
             // In normal mode a pending congrats screen is shown first, with NEXT_SCENE naming the
             // scene to load after it.
-            if (CONST.GAME_MODE == GameMode.NormalMode && currentProfile.CanShowCongrats())
+            if (CONST.GAME_MODE == GameMode.Career && currentProfile.CanShowCongrats())
             {
                 CongratsHandler.NEXT_SCENE = CONST.MAIN_MENU;
                 StartCoroutine(LoadLevelByName(CONST.CONGRATS));
@@ -739,7 +739,7 @@ public class SessionResultHandler:UIController {
         {
             SkatingScore.VALID_SESSION = false;
             this.PlaySoundById(UISound.CONTINUE_SOUND);
-            if (CONST.GAME_MODE == GameMode.NormalMode && currentProfile.CanShowCongrats())
+            if (CONST.GAME_MODE == GameMode.Career && currentProfile.CanShowCongrats())
             {
                 CongratsHandler.NEXT_SCENE = CONST.CHARA_MOD;
                 StartCoroutine(LoadLevelByName(CONST.CONGRATS));
@@ -763,7 +763,7 @@ public class SessionResultHandler:UIController {
             SkatingScore.VALID_SESSION = false;
             // Called before the scene load; OnCharacter goes to the same scene without it.
             CharacterRoomHandler.ForceBoardState();
-            if (CONST.GAME_MODE == GameMode.NormalMode && currentProfile.CanShowCongrats())
+            if (CONST.GAME_MODE == GameMode.Career && currentProfile.CanShowCongrats())
             {
                 CongratsHandler.NEXT_SCENE = CONST.CHARA_MOD;
                 StartCoroutine(LoadLevelByName(CONST.CONGRATS));
@@ -804,7 +804,7 @@ public class SessionResultHandler:UIController {
         else
         {
             PlaySoundById(UISound.CONTINUE_SOUND);
-            if (CONST.GAME_MODE == GameMode.NormalMode)
+            if (CONST.GAME_MODE == GameMode.Career)
             {
                 if (currentProfile.CanShowCongrats())// show congrats after earning cash 
                 {
@@ -1295,7 +1295,7 @@ public class SessionResultHandler:UIController {
    this.RollCareerTotal();
 
 
-   if(CONST.GAME_MODE==GameMode.NormalMode){
+   if(CONST.GAME_MODE==GameMode.Career){
         string NormalLeaderboard_BestCareerCombo = "YOUR_BEST_COMBO_LEADERBOARD_ID";
         string NormalLeaderboard_BestCareerScore = "YOUR_BEST_CAREER_SCORE_LEADERBOARD_ID";
 		// Leaderboard scores are reported only in normal mode and only when authenticated. The
@@ -1322,7 +1322,7 @@ public class SessionResultHandler:UIController {
 	}
 	
 	private void SubmitLocalScore() {
-        if (CONST.GAME_MODE == GameMode.NormalMode)
+        if (CONST.GAME_MODE == GameMode.Career)
 		{
             SkatingScore.SaveLocalScore(currentProfile.Name, currentProfile.LevelIndex, SkatingScore.TOTAL_SCORE.Data);
             SkatingScore.SaveLocalCombo(currentProfile.Name, SkatingScore.BEST_COMBO.Data);
@@ -1342,7 +1342,7 @@ public class SessionResultHandler:UIController {
         // other than Vector3.zero, then hides the leaderboard button. Character, board and exit
         // are shifted right by the board-to-character gap scaled by the prefab's localScale.x.
         // Example: centres at x 2.0 and 1.2 with scale 0.5 move each button by 0.4.
-        if(CONST.GAME_MODE != GameMode.NormalMode && !this.m_didOffset && this.boardBtn!=null && this.boardBtn.GetCenterPoint()!=Vector3.zero){
+        if(CONST.GAME_MODE != GameMode.Career && !this.m_didOffset && this.boardBtn!=null && this.boardBtn.GetCenterPoint()!=Vector3.zero){
             m_didOffset = true;
             this.lbBtn.gameObject.SetActive(false);
             float dist = Mathf.Abs(this.boardBtn.GetCenterPoint().x - this.charBtn.GetCenterPoint().x);

@@ -41,7 +41,7 @@ public class SkatingAchievementHandler : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		lastCollider =GetComponent<Collider>();
 		Debug.Log(other.gameObject.name);
-		if(CONST.GAME_MODE == GameMode.video 
+		if(CONST.GAME_MODE == GameMode.Career 
 			&& other.gameObject.tag == AchievementTag.PickupItem.ToString()
 		   &&!hasDonePickpAchiev){
 			if(CONST.GetDeviceQuality(false).PickupItemVanish){
@@ -70,7 +70,7 @@ public class SkatingAchievementHandler : MonoBehaviour {
 			UnlockItems(other.gameObject.name);
 			Destroy(other.gameObject);
 
-		}else if(CONST.GAME_MODE == GameMode.video
+		}else if(CONST.GAME_MODE == GameMode.Career
 		    && other.gameObject.tag == AchievementTag.SecretArea.ToString()
 		   &&!hasDoneScretAchiev){
 			Debug.Log("Secret Area done!");
@@ -83,7 +83,7 @@ public class SkatingAchievementHandler : MonoBehaviour {
 				engine.score_script.add_to_msgQ(new MSGPack("LocationUnlocked",UIMSGPriority.P6));
 				profile.UnlockLevel((profile.LevelIndex+1),false);
 			}
-		}else if(CONST.GAME_MODE == GameMode.video
+		}else if(CONST.GAME_MODE == GameMode.Career
 			&& other.gameObject.tag == AchievementTag.SpecialTrick.ToString()
 		   &&!hasDoneTrcikAchiev){
 			trickAreaCount++;

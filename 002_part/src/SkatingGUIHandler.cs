@@ -150,7 +150,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         CONST.STEERING_VALUE = CONST.TIGHTNESS_FACTOR[(int)trucks_type];
         
         Debug.Log("CONST.STEERING_VALUE-> "+CONST.STEERING_VALUE);
-		if (CONST.GAME_MODE != GameMode.Challenge)
+		if (CONST.GAME_MODE != GameMode.Career)
         {
 			hide_pickup_item();
 		}
@@ -323,7 +323,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         UI_TEXT_GO.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
         Destroy(CINEMATIC_GO);
         SkatingScoreHandler.INSTANCE.StartGame();
-        if (CONST.GAME_MODE != GameMode.Challenge)
+        if (CONST.GAME_MODE != GameMode.Career)
         {
             hide_pickup_item();
         }

@@ -514,9 +514,9 @@ public class SkatingScoreHandler : MonoBehaviour {
 		}
 		
 		if( gComboToBank.Data >= PLAYER_CONST.MIN_COMBO_ACHI_SCORE &&
-			CONST.GAME_MODE == GameMode.SkateAndDestroy )
+			CONST.GAME_MODE == GameMode.Career )
 		{
-			// Each achievement is granted once per level and only in SkateAndDestroy. A count of 4
+			// Each achievement is granted once per level and only in career. A count of 4
 			// cleared achievements unlocks the next level, if it can be unlocked.
 			if( currentProfile.HasAchievedByLevel(UnlockKey.Achievement_MinCombo,currentProfile.LevelIndex) == false )
 			{
@@ -542,7 +542,7 @@ public class SkatingScoreHandler : MonoBehaviour {
 			UISoundController.GetInstance().PlaySoundById(UISound.POINT_ADDED);
 
 			if( gTotalScore.Data >= PLAYER_CONST.MIN_ACHI_SCORE &&
-				CONST.GAME_MODE == GameMode.SkateAndDestroy )
+				CONST.GAME_MODE == GameMode.Career )
 			{
 				if( currentProfile.HasAchievedByLevel(UnlockKey.Achievement_MinScore,currentProfile.LevelIndex) == false )
 				{

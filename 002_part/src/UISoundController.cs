@@ -256,7 +256,7 @@ public class UISoundController : MonoBehaviour {
 	
 	void OnApplicationPause(bool pause) 
 	{
-		if (CONST.GAME_STATE != GAME_STATE.MAIN_MENU && GAME_SETTINGS.IsOwnMusicPlaying == 1) {
+		if (CONST.GAME_STATE != GameState.UI && GAME_SETTINGS.IsOwnMusicPlaying == 1) {
 		}
 	}
 }

@@ -1,0 +1,20 @@
+/// <summary>
+/// The UI sounds that UISoundController.PlaySoundById plays.
+/// </summary>
+public enum UISound
+{
+	BUTTON_SOUND,
+	CLICK_SOUND,
+	CHANGE_SELECTION_SOUND,
+	LOCKED_SOUND,
+	POPUP_APPEAR,
+	POPUP_CLOSE,
+	PURCHASE_CONFIRM,
+	ATTRIBUTE_FULL,
+	BONUS_GIVEN,
+	TOTAL_BONUS,
+	CONTINUE_SOUND,
+	BACK_SOUND,
+	ITEM_PICKED,
+	POINT_ADDED
+}
