@@ -47,6 +47,28 @@ public class CONST
 	public const string KEY_PLAYER_PROFILE			= "player_profile_";
 	public const string KEY_PLAYER_CURRENT_PROFILE	= "player_current_profile";
 	public const string KEY_PLAYER_EXP_POINT		= "player_exp_point_";
+	public const string KEY_PLAYER_CAREER_PTS		= "player_career_pts_";
+	public const string KEY_PLAYER_LEVEL_INDEX		= "player_level_index_";
+	public const string KEY_PLAYER_CHARACTER		= "player_character_";
+	public const string KEY_PLAYER_BOARD			= "player_board_";
+	public const string KEY_PLAYER_TRUCK			= "player_truck_";
+	public const string KEY_PLAYER_WHEEL			= "player_wheel_";
+	public const string KEY_PLAYER_STANCE			= "player_stance_";
+	public const string KEY_PLAYER_OUTFIT			= "player_outfit_";
+	public const string KEY_PLAYER_SPEED			= "player_speed_";
+	public const string KEY_PLAYER_OLLIE			= "player_ollie_";
+	public const string KEY_PLAYER_BALANCE			= "player_balance_";
+	public const string KEY_PLAYER_SPIN				= "player_spin_";
+	public const string KEY_PLAYER_EMAIL			= "player_email_";
+	public const string KEY_PLAYER_FB_EMAIL			= "player_fb_email_";
+	public const string KEY_PLAYER_ACHIEVEMENT		= "player_achievement_";
+	public const string KEY_PLAYER_PICKUP			= "player_pickup_";
+	public const string KEY_PLAYER_CONGRATS			= "player_congrats_";
+	public const string KEY_PLAYER_CHAR_TIP			= "player_char_tip_";
+	public const string KEY_PLAYER_ITEM_TIP			= "player_item_tip_";
+	public const string KEY_PLAYER_SESSION_INFO		= "player_session_info_";
+	public const string KEY_PLAYER_TWITTER_BONUS	= "player_twitter_bonus_";
+	public const string KEY_PLAYER_REWARD_POPUP		= "player_reward_popup_";
 	public const string KEY_MUSIC_LEVEL				= "music_level";
 	public const string KEY_SOUND_LEVEL				= "sound_level";
 	public const string KEY_QUALITY_LEVEL			= "quality_level";
@@ -318,7 +340,7 @@ public class CONST
 
 	public static RRInput.InputMode GetInputMode()
 	{
-		return RRInput.AnyActiveController() ? RRInput.InputMode.Controller : RRInput.InputMode.Touch;
+		return RRInput.Instance.CurrentInputMode;
 	}
 
 	/// <summary>

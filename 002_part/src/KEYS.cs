@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Server addresses, web-service URLs and keys, read from the ServerSettings text asset
-/// (one NAME=value a line). Fields are writable so a test can point them elsewhere.
+/// Server addresses, web-service URLs and keys: an environment variable of the same name, else the
+/// ServerSettings text asset (one NAME=value a line). Fields are writable so a test can point them
+/// elsewhere.
 /// </summary>
 public static class KEYS
 {
@@ -12,8 +13,8 @@ public static class KEYS
 	private static Dictionary<string, string> m_settings;
 
 	/// <summary>Game server (multiplayer) host and port.</summary>
-	public static string SERVER_HOST		= Get("SERVER_HOST");
-	public static int SERVER_PORT			= int.Parse(Get("SERVER_PORT"));
+	public static string GAME_SERVER_HOST	= Get("GAME_SERVER_HOST");
+	public static int GAME_SERVER_PORT		= int.Parse(Get("GAME_SERVER_PORT"));
 	public static string SCORE_URL_LIVE		= Get("SCORE_URL_LIVE");
 	public static string EMAIL_URL_LIVE		= Get("EMAIL_URL_LIVE");
 	public static string VERSION_URL		= Get("VERSION_URL");
@@ -21,6 +22,11 @@ public static class KEYS
 
 	private static string Get(string name)
 	{
+		string env = System.Environment.GetEnvironmentVariable(name);
+		if (!string.IsNullOrEmpty(env))
+		{
+			return env;
+		}
 		if (m_settings == null)
 		{
 			m_settings = new Dictionary<string, string>();
