@@ -3410,7 +3410,7 @@ public class CharacterRoomHandler : UIController {
         }
         if (CanUseCaurrentNav && navButtonList.Count > 0 && CanBeActiveNav())
         {
-            if (direction == RRInput.eInputNavigation.DOWN)
+            if (direction == RRInput.eInputNavigation.Down)
             {
                 if (currentNav.CallBack == "OnUpgrade" || currentNav.CallBack == "OnRightArrow" || currentNav.CallBack == "OnLeftArrow")
                 {

@@ -760,7 +760,7 @@ public class LeaderBoardHandler : UIController {
 
 			// DOWN from a stage arrow moves to the toggle of the current mode rather than the
 			// static link.
-			if ((currentNav.CallBack == "OnPrevStage" || currentNav.CallBack == "OnNextStage") && direction == RRInput.eInputNavigation.DOWN) {
+			if ((currentNav.CallBack == "OnPrevStage" || currentNav.CallBack == "OnNextStage") && direction == RRInput.eInputNavigation.Down) {
 				SetUIControlState(currentNav.owner,false);
 				if (currentState == LBState.Local) {
 					SetNavBy(localBTN.gameObject);
