@@ -55,7 +55,7 @@ public class UnlockController : MonoBehaviour
 		PlayerPrefsExt.SetInt (CONST.KEY_LB_DEFAULT, 1); // Default global leaderboard
 		PlayerPrefsExt.SetInt (CONST.KEY_STEERING_MODE, 0); // Default drag steering
 		PlayerPrefsExt.SetInt (CONST.KEY_TRUCKS_TYPE, 2); // Default hi accuracy trucks
-		PlayerPrefsExt.SetInt(CONST.KEY_VIDEO_RECORD, (CONST.GetDeviceQuality(false).HasDefaultKamcordOn) ? 1 : 0);
+		PlayerPrefsExt.SetInt(CONST.KEY_VIDEO_RECORD, (CONST.GetDeviceQuality(false).HasDefaultKamcordOn == ToggleValue.ON) ? 1 : 0);
 	}
 	
 	public void LockItem(int index, UnlockKey key)
