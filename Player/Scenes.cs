@@ -24,10 +24,11 @@ namespace Player
 			return cam;
 		}
 
-		/// <summary>The loader scene (its loader scripts join with their issue).</summary>
+		/// <summary>The loader scene: the loading screen, and the loader that then opens CONST.KEY_CURRENT_SCENE.</summary>
 		static void Loader()
 		{
 			MainCamera();
+			new GameObject("DummyLoader").AddComponent<DummyLoader>();
 		}
 	}
 }

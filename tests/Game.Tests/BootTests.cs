@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class BootTests
+{
+	// Pending: LoadingScreenHandler joins the loader scene with issue 5 (it needs DorbeBexs, RREtcetera),
+	// and the MainMenu scene is registered with issue 4.
+	[Fact(Skip = "pending: LoadingScreenHandler in the loader scene (issue 5) and the MainMenu scene (issue 4)")]
+	public void FirstRun_LoadingScreenShowsTipThenLoaderOpensMainMenu()
+	{
+		Runner.Boot(Path.Combine(Path.GetTempPath(), "boot_" + Guid.NewGuid().ToString("N")));
+		Runner.Run("frames 1", TextWriter.Null);
+
+		// A stored index of 0 (first run) shows the second layout and stores 1.
+		GameObject tips = GameObject.Find("TIPS");
+		Assert.NotNull(tips);
+		Assert.StartsWith("LOADING_02_" + CONST.GetResolutionText(), tips.transform.parent.name);
+		Assert.Equal(1, PlayerPrefs.GetInt(CONST.KEY_LOADING_INDEX, 0));
+		string tip = tips.GetComponent<SpriteText>().Text;
+		Assert.Contains(tip, EN_LANG.TIPS_STRING.Select(key => Language.Get(key).ToUpper()));
+		Assert.Equal(tip.ToUpper(), tip);
+
+		Runner.Run("frames 30", TextWriter.Null);
+		Assert.Equal(CONST.MAIN_MENU, Application.loadedLevelName);
+	}
+}
