@@ -45,6 +45,21 @@ public class Utils
 		return null;
 	}
 
+	/// <summary>
+	/// Points the UIButton on the named descendant at script's method. Null when absent.
+	/// </summary>
+	public static UIButton QuickButtonSetup(GameObject parent, string name, MonoBehaviour script, string method, bool includeInactive = true)
+	{
+		GameObject go = FindChildByName(parent, name, includeInactive);
+		UIButton button = (go != null) ? go.GetComponent<UIButton>() : null;
+		if (button != null)
+		{
+			button.scriptWithMethodToInvoke = script;
+			button.methodToInvoke = method;
+		}
+		return button;
+	}
+
 	#endregion
 
 	#region Resources

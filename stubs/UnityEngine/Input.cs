@@ -39,7 +39,19 @@ namespace UnityEngine
 		public static bool GetButton(string name) { return GetAxisRaw(name) != 0f; }
 		public static bool GetButtonDown(string name) { return false; }
 		public static bool GetButtonUp(string name) { return false; }
-		public static float GetAxis(string name) { float v; return s_axes.TryGetValue(name, out v) ? v : 0f; }
+		/// <summary>A host-set axis, else Unity's default "Horizontal" (left/right, a/d) and "Vertical" (down/up, s/w) keys, unsmoothed.</summary>
+		public static float GetAxis(string name)
+		{
+			float v;
+			if (s_axes.TryGetValue(name, out v)) return v;
+			if (name == "Horizontal") return KeyAxis(KeyCode.LeftArrow, KeyCode.A, KeyCode.RightArrow, KeyCode.D);
+			if (name == "Vertical") return KeyAxis(KeyCode.DownArrow, KeyCode.S, KeyCode.UpArrow, KeyCode.W);
+			return 0f;
+		}
+		static float KeyAxis(KeyCode neg, KeyCode altNeg, KeyCode pos, KeyCode altPos)
+		{
+			return (GetKey(pos) || GetKey(altPos) ? 1f : 0f) - (GetKey(neg) || GetKey(altNeg) ? 1f : 0f);
+		}
 		public static float GetAxisRaw(string name) { return GetAxis(name); }
 		public static bool anyKey { get { return s_held.Count > 0; } }
 		public static bool anyKeyDown { get { return s_down.Count > 0; } }
@@ -85,7 +97,12 @@ namespace UnityEngine
 			foreach (char c in s) { if (char.IsUpper(c) && b.Length > 0) b.Append(' '); b.Append(char.ToLowerInvariant(c)); }
 			return b.ToString();
 		}
-		internal static void Press(KeyCode k, bool oneFrame) { s_nextDown.Add(k); if (oneFrame) s_tapped.Add(k); }
+		/// <summary>A joystick button pressed while no joystick is connected connects one, as a pad does when used.</summary>
+		internal static void Press(KeyCode k, bool oneFrame)
+		{
+			s_nextDown.Add(k); if (oneFrame) s_tapped.Add(k);
+			if (k >= KeyCode.JoystickButton0 && s_joysticks.Length == 0) s_joysticks = new[] { "Joystick" };
+		}
 		internal static void Release(KeyCode k) { s_nextUp.Add(k); }
 		internal static void SetAxis(string name, float v) { s_axes[name] = v; }
 		internal static void AddTouch(Touch t) { s_nextTouches.Add(t); }
