@@ -231,6 +231,44 @@ public class CONST
 	public const float SESSION_TIME_ROLLING_TIME		= 2f;
 	#endregion
 
+	#region In-app products
+	/// <summary>EXP of each EXP bundle; the other products give none.</summary>
+	private static readonly Dictionary<IAPKeys.ProductKeys, int> BUNDLE_EXP = new Dictionary<IAPKeys.ProductKeys, int>
+	{
+		{ IAPKeys.ProductKeys.POSEUR_BUNDLE, 5000 },
+		{ IAPKeys.ProductKeys.AMATEUR_BUNDLE, 12000 },
+		{ IAPKeys.ProductKeys.NOVICE_BUNDLE, 25000 },
+		{ IAPKeys.ProductKeys.SEMI_PRO_BUNDLE, 50000 },
+		{ IAPKeys.ProductKeys.PRO_BUNDLE, 100000 },
+		{ IAPKeys.ProductKeys.MASTER_BUNDLE, 200000 },
+		{ IAPKeys.ProductKeys.LEGEND_BUNDLE, 400000 },
+		{ IAPKeys.ProductKeys.HALL_OF_FAME_BUNDLE, 1000000 },
+	};
+
+	/// <summary>EXP that the product (store id) gives.</summary>
+	public static int GetBundelRespectPoint(string productId)
+	{
+		foreach (KeyValuePair<IAPKeys.ProductKeys, int> bundle in BUNDLE_EXP)
+		{
+			if (DorbeBex.PluginDatabase.Instance.GetProductDefinition(bundle.Key).ProductKey == productId.ToLower()) return bundle.Value;
+		}
+		return 0;
+	}
+
+	/// <summary>Text of the popup after a purchase: the EXP a bundle gave, else the product's own line.</summary>
+	public static string GetBundelPopUpText(string productId)
+	{
+		int exp = GetBundelRespectPoint(productId);
+		return exp > 0 ? string.Format(Language.Get("popup_experience_points_text"), exp.ToString("N0")) : Language.Get("popup_purchased_" + productId.ToLower());
+	}
+
+	/// <summary>Store id of the upgrade from the lite to the full version.</summary>
+	public static string GetLiteToPaidId
+	{
+		get { return DorbeBex.PluginDatabase.Instance.GetProductDefinition(IAPKeys.ProductKeys.UNIT_UPGRADE_BUNDLE).ProductKey; }
+	}
+	#endregion
+
 	#region Methods
 	private static BaseDeviceQuality m_deviceQuality = null;
 	private static BaseDeviceQuality m_deviceQualityMM = null;

@@ -1,6 +1,7 @@
 // Stand-in for Prime31's Google Play billing plug-in (GoogleIAB, GoogleIABManager). The store
-// answers unpaid: a purchase fails, a restore finds nothing, no prices are listed. Only a test's
-// own call to setPaid(true) makes purchases go through. Owned purchases are kept in memory.
+// answers unpaid: a purchase fails, a restore finds nothing. Only a test's own call to setPaid(true)
+// makes purchases go through. Prices come from the store's listing (storeListing); owned purchases
+// are kept in memory, per account (one account a data folder).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,10 +26,35 @@ namespace Prime31
 		private const int RESPONSE_ERROR = 6;
 		private const int RESPONSE_ITEM_ALREADY_OWNED = 7;
 
+		/// <summary>
+		/// The products as listed in the store's console: id and price.
+		/// </summary>
+		public static readonly Dictionary<string, string> storeListing = new Dictionary<string, string>
+		{
+			{ "poseur_bundle", "$0.99" }, { "amateur_bundle", "$1.99" }, { "novice_bundle", "$2.99" },
+			{ "semipro_bundle", "$4.99" }, { "pro_bundle", "$9.99" }, { "master_bundle", "$19.99" },
+			{ "legend_bundle", "$39.99" }, { "halloffame_bundle", "$99.99" }, { "unit_upgrade_bundle", "$2.99" },
+			{ "exp_boost_x2", "$1.99" }, { "exp_boost_x4", "$3.99" }, { "exp_unlimited", "$9.99" },
+			{ "unlock_locations", "$2.99" }, { "unlock_boards", "$2.99" }, { "unlock_skaters", "$2.99" },
+		};
+
 		private static bool s_isPaid = false;
 		private static string s_publicKey = null;
 		private static int s_orderCount = 0;
-		private static List<GooglePurchase> s_owned = new List<GooglePurchase>();
+		private static Dictionary<string, List<GooglePurchase>> s_ownedByAccount = new Dictionary<string, List<GooglePurchase>>();
+
+		private static List<GooglePurchase> s_owned
+		{
+			get
+			{
+				List<GooglePurchase> lOwned;
+				if (!s_ownedByAccount.TryGetValue(Application.persistentDataPath, out lOwned))
+				{
+					s_ownedByAccount[Application.persistentDataPath] = lOwned = new List<GooglePurchase>();
+				}
+				return lOwned;
+			}
+		}
 
 		/// <summary>
 		/// For tests only: whether payments go through.
@@ -50,7 +76,7 @@ namespace Prime31
 		}
 
 		/// <summary>
-		/// Answers the owned purchases among aSkus; the store lists no product details.
+		/// Answers the owned purchases and the listed products among aSkus.
 		/// </summary>
 		public static void queryInventory(string[] aSkus)
 		{
@@ -60,9 +86,21 @@ namespace Prime31
 				return;
 			}
 			List<GooglePurchase> lOwned = s_owned.FindAll(p => Array.IndexOf(aSkus, p.productId) >= 0);
+			List<GoogleSkuInfo> lListed = new List<GoogleSkuInfo>();
+			foreach (string lSku in aSkus)
+			{
+				string lPrice;
+				if (storeListing.TryGetValue(lSku, out lPrice))
+				{
+					GoogleSkuInfo lInfo = new GoogleSkuInfo();
+					lInfo.productId = lSku;
+					lInfo.price = lPrice;
+					lListed.Add(lInfo);
+				}
+			}
 			if (GoogleIABManager.queryInventorySucceededEvent != null)
 			{
-				GoogleIABManager.queryInventorySucceededEvent(lOwned, new List<GoogleSkuInfo>());
+				GoogleIABManager.queryInventorySucceededEvent(lOwned, lListed);
 			}
 		}
 
