@@ -36,7 +36,7 @@ public static class Everyplay
 		s_isRecording = true;
 		s_isPaused = false;
 		Debug.Log("[Everyplay] recording" + (s_isLowMemoryDevice ? " (low memory)" : ""));
-		if (RecordingStarted != null) RecordingStarted();
+		Prime31.LiveHandlers.Raise(RecordingStarted);
 	}
 
 	public static void PauseRecording()
@@ -58,19 +58,19 @@ public static class Everyplay
 		s_isRecording = false;
 		s_isPaused = false;
 		Debug.Log("[Everyplay] recording stopped");
-		if (RecordingStopped != null) RecordingStopped();
+		Prime31.LiveHandlers.Raise(RecordingStopped);
 	}
 
 	public static void Show()
 	{
 		Debug.Log("[Everyplay] view shown");
-		if (WasClosed != null) WasClosed();
+		Prime31.LiveHandlers.Raise(WasClosed);
 	}
 
 	public static void ShowSharingModal()
 	{
 		Debug.Log("[Everyplay] sharing modal shown" + (s_metadata.Count > 0 ? ", metadata " + string.Join(",", s_metadata.Keys) : ""));
-		if (WasClosed != null) WasClosed();
+		Prime31.LiveHandlers.Raise(WasClosed);
 	}
 
 	public static void FaceCamSetPreviewVisible(bool aVisible)

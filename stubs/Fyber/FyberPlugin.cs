@@ -66,7 +66,7 @@ namespace FyberPlugin
 			{
 				RequestError lError = new RequestError();
 				lError.Description = "The SDK is not started";
-				if (FyberCallback.RequestFail != null) FyberCallback.RequestFail(lError);
+				Prime31.LiveHandlers.Raise(FyberCallback.RequestFail, lError);
 			}
 			return s_hasStarted;
 		}
@@ -78,7 +78,7 @@ namespace FyberPlugin
 
 		public void Start()
 		{
-			if (FyberCallback.AdStarted != null) FyberCallback.AdStarted(this);
+			Prime31.LiveHandlers.Raise(FyberCallback.AdStarted, this);
 			if (AdFormat == AdFormat.VIDEO)
 			{
 				Fyber.s_unclaimedCoins += Fyber.coinsPerCompletedVideo;
@@ -87,7 +87,7 @@ namespace FyberPlugin
 			lResult.AdFormat = AdFormat;
 			lResult.Status = AdStatus.FINISHED;
 			lResult.Message = string.Empty;
-			if (FyberCallback.AdFinished != null) FyberCallback.AdFinished(lResult);
+			Prime31.LiveHandlers.Raise(FyberCallback.AdFinished, lResult);
 		}
 	}
 
@@ -137,11 +137,11 @@ namespace FyberPlugin
 
 		internal static void Fill(AdFormat aFormat)
 		{
-			if (Fyber.CanRequest() && FyberCallback.AdAvailable != null)
+			if (Fyber.CanRequest())
 			{
 				Ad lAd = new Ad();
 				lAd.AdFormat = aFormat;
-				FyberCallback.AdAvailable(lAd);
+				Prime31.LiveHandlers.Raise(FyberCallback.AdAvailable, lAd);
 			}
 		}
 	}
@@ -182,7 +182,7 @@ namespace FyberPlugin
 				lError.Type = "ERROR_INVALID_RESPONSE";
 				lError.Code = "NOT_STARTED";
 				lError.Message = "The SDK is not started";
-				if (FyberCallback.VirtualCurrencyError != null) FyberCallback.VirtualCurrencyError(lError);
+				Prime31.LiveHandlers.Raise(FyberCallback.VirtualCurrencyError, lError);
 				return;
 			}
 			VirtualCurrencyResponse lResponse = new VirtualCurrencyResponse();
@@ -191,7 +191,7 @@ namespace FyberPlugin
 			lResponse.CurrencyId = "coins";
 			lResponse.CurrencyName = "Coins";
 			Fyber.s_unclaimedCoins = 0;
-			if (FyberCallback.VirtualCurrencySuccess != null) FyberCallback.VirtualCurrencySuccess(lResponse);
+			Prime31.LiveHandlers.Raise(FyberCallback.VirtualCurrencySuccess, lResponse);
 		}
 	}
 
@@ -208,7 +208,7 @@ namespace FyberPlugin
 
 		internal static void Raise(Action<string> aEvent, string aMessage)
 		{
-			if (aEvent != null) aEvent(aMessage);
+			Prime31.LiveHandlers.Raise(aEvent, aMessage);
 		}
 	}
 }

@@ -83,27 +83,27 @@ namespace Prime31
 
 		internal static void RaiseReceivedAd()
 		{
-			if (receivedAdEvent != null) receivedAdEvent();
+			LiveHandlers.Raise(receivedAdEvent);
 		}
 
 		internal static void RaiseFailedToReceiveAd(string aError)
 		{
-			if (failedToReceiveAdEvent != null) failedToReceiveAdEvent(aError);
+			LiveHandlers.Raise(failedToReceiveAdEvent, aError);
 		}
 
 		internal static void RaiseInterstitialReceivedAd()
 		{
-			if (interstitialReceivedAdEvent != null) interstitialReceivedAdEvent();
+			LiveHandlers.Raise(interstitialReceivedAdEvent);
 		}
 
 		internal static void RaiseInterstitialFailedToReceiveAd(string aError)
 		{
-			if (interstitialFailedToReceiveAdEvent != null) interstitialFailedToReceiveAdEvent(aError);
+			LiveHandlers.Raise(interstitialFailedToReceiveAdEvent, aError);
 		}
 
 		internal static void RaiseInterstitialDismissingScreen()
 		{
-			if (interstitialDismissingScreenEvent != null) interstitialDismissingScreenEvent();
+			LiveHandlers.Raise(interstitialDismissingScreenEvent);
 		}
 	}
 }

@@ -10,18 +10,12 @@ namespace Prime31
 
 		internal static void RaiseSessionOpened()
 		{
-			if (sessionOpenedEvent != null)
-			{
-				sessionOpenedEvent();
-			}
+			LiveHandlers.Raise(sessionOpenedEvent);
 		}
 
 		internal static void RaiseLoginFailed(P31Error aError)
 		{
-			if (loginFailedEvent != null)
-			{
-				loginFailedEvent(aError);
-			}
+			LiveHandlers.Raise(loginFailedEvent, aError);
 		}
 	}
 }

@@ -12,34 +12,22 @@ namespace Prime31
 
 		internal static void RaiseLoginSucceeded(string aUserName)
 		{
-			if (loginSucceededEvent != null)
-			{
-				loginSucceededEvent(aUserName);
-			}
+			LiveHandlers.Raise(loginSucceededEvent, aUserName);
 		}
 
 		internal static void RaiseLoginFailed(string aError)
 		{
-			if (loginFailedEvent != null)
-			{
-				loginFailedEvent(aError);
-			}
+			LiveHandlers.Raise(loginFailedEvent, aError);
 		}
 
 		internal static void RaiseRequestFinished(object aResult)
 		{
-			if (requestDidFinishEvent != null)
-			{
-				requestDidFinishEvent(aResult);
-			}
+			LiveHandlers.Raise(requestDidFinishEvent, aResult);
 		}
 
 		internal static void RaiseRequestFailed(string aError)
 		{
-			if (requestDidFailEvent != null)
-			{
-				requestDidFailEvent(aError);
-			}
+			LiveHandlers.Raise(requestDidFailEvent, aError);
 		}
 	}
 }
