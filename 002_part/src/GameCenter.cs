@@ -1,0 +1,4 @@
+// using GameCenter; in MultiPlayerUIHandler.cs names this namespace; nothing of it is used there.
+namespace GameCenter
+{
+}
