@@ -1,6 +1,6 @@
 public enum PopupType
 {
-	InfoPopup,		// Showing message
+	InfoPopUp,		// Showing message
 	InputPopup,		// Receiving message ( text box display )
 	QueryPopUp,		// Asking question.
 	/// <summary>
