@@ -69,6 +69,11 @@ public abstract class UIController : MonoBehaviour
 
     public virtual void Start()
     {
+        // The loading screen lives on through the load it covers; the screen it led to removes it.
+        foreach (LoadingScreenHandler loading in FindObjectsOfType<LoadingScreenHandler>())
+        {
+            Destroy(loading.gameObject);
+        }
         m_screenWidth = Screen.width;
         m_screenHeight = Screen.height;
         m_isGamePadOpen = RRInput.Instance.CurrentInputMode == RRInput.InputMode.Controller;
@@ -231,7 +236,7 @@ public abstract class UIController : MonoBehaviour
     protected void OnCreateProfileName(string name)
     {
         name = Utils.ValidateName(name).ToUpper();
-        if (!Utils.IsValidPlayerName(name))
+        if (name.Length == 0 || !Utils.IsValidPlayerName(name))
         {
             // Closing the warning asks again.
             PopUpController.GetInstance().ShowLargeInfoPopup(Language.Get("popup_not_valid_text"), Language.Get(EN_LANG.WARNING_TEXT), this, "CreateProfile");
@@ -432,7 +437,7 @@ public abstract class UIController : MonoBehaviour
     /// Shows go as focused or not: a UIButtonExtention swaps its HOVER and NORMAL children, a toggle
     /// turns ON or OFF, a button goes to its OVER or NORMAL state.
     /// </summary>
-    protected void SetUIControlState(GameObject go, bool isActive)
+    protected virtual void SetUIControlState(GameObject go, bool isActive)
     {
         if (go == null)
         {
