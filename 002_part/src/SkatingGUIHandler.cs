@@ -1,12 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// The HUD has two modes. In normal mode the stick and buttons take input; in edit mode the layout
-/// is changed while the game is paused.
-/// </summary>
-public enum eUIMode {normal,edit };
-
-/// <summary>
 /// Drives the touch HUD (stick and trick buttons), tilt steering and gamepad or keyboard steering,
 /// and writes the results into the SkatingEngine each frame. It also owns pausing and resuming,
 /// recorder control, pickup indicators and the music bars. Init must run before any other member,
@@ -150,7 +144,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         CONST.STEERING_VALUE = CONST.TIGHTNESS_FACTOR[(int)trucks_type];
         
         Debug.Log("CONST.STEERING_VALUE-> "+CONST.STEERING_VALUE);
-		if (CONST.GAME_MODE != GameMode.Challenge)
+		if (CONST.GAME_MODE != GameMode.Career)
         {
 			hide_pickup_item();
 		}
@@ -323,7 +317,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         UI_TEXT_GO.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
         Destroy(CINEMATIC_GO);
         SkatingScoreHandler.INSTANCE.StartGame();
-        if (CONST.GAME_MODE != GameMode.Challenge)
+        if (CONST.GAME_MODE != GameMode.Career)
         {
             hide_pickup_item();
         }
