@@ -12,6 +12,8 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
+			Host.RegisterScene(CONST.CONGRATS, Congrats);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -29,6 +31,20 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
+		}
+
+		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
+		static void MainMenu()
+		{
+			MainCamera();
+			new GameObject("MainMenu").AddComponent<MainMenuHandler>();
+		}
+
+		/// <summary>The Congrats screen: its handler.</summary>
+		static void Congrats()
+		{
+			MainCamera();
+			new GameObject("Congrats").AddComponent<CongratsHandler>();
 		}
 	}
 }

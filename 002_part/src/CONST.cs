@@ -120,8 +120,8 @@ public class CONST
 	/// <summary>Screen size over the size of the layout in use.</summary>
 	public static float WIDTH_RATIO		= 1f;
 	public static float HEIGHT_RATIO	= 1f;
-	public const float BACK_CONTINUE_BUTTON_SCALE	= 1.1f;
-	public const float PURCHASE_BUTTON_SCALE		= 1.1f;
+	public static readonly Vector3 BACK_CONTINUE_BUTTON_SCALE = new Vector3(1.1f, 1.1f, 1f);
+	public static readonly Vector3 PURCHASE_BUTTON_SCALE = new Vector3(1.1f, 1.1f, 1f);
 	public const float LONG_SWIPE_DX				= 20f;
 	#endregion
 
