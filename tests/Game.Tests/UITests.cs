@@ -57,8 +57,9 @@ public class UITests
 		// A confirm popup reaches a private callback of its target; cancelling calls nothing.
 		popup.ShowSmallConfirmPopup("?", "", menu, "OnExtras");
 		Runner.Run("tap BTN_POPUP_NO", TextWriter.Null);
+		Runner.Run("frames 5", TextWriter.Null);
 		Assert.False(popup.IsPopupActive());
-		Assert.Equal(CONST.MAIN_MENU, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		Assert.Equal(CONST.MAIN_MENU, Application.loadedLevelName);
 		popup.ShowSmallConfirmPopup("?", "", menu, "OnExtras");
 		Runner.Run("tap BTN_POPUP_YES", TextWriter.Null);
 		Assert.Equal(CONST.EXTRAS_MENU, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
