@@ -406,6 +406,7 @@ public class CONST
 		PlayerPrefsExt.SetInt(KEY_APP_RUN_COUNT, APP_RUN_COUNT);
 		PlayerProfileManager.GetInstance().GetCurrentProfile();
 		PlayerPrefsExt.Save();
+		PluginController.INSTANCE.StartCoroutine(PluginController.INSTANCE.Initialize());
 
 		return PLAYER_CONST.IsLevel(Application.loadedLevelName);
 	}
