@@ -7,7 +7,7 @@ namespace Player
 	public static class Scenes
 	{
 		/// <summary>The scene the player opens first.</summary>
-		public const string First = "Loader";
+		public const string First = CONST.LOADER;
 
 		public static void RegisterAll()
 		{
@@ -30,6 +30,7 @@ namespace Player
 		static void Loader()
 		{
 			MainCamera();
+			new GameObject("LoadingScreen").AddComponent<LoadingScreenHandler>();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
 		}
 

@@ -446,8 +446,10 @@ namespace UnityEngine
 		}
 		internal static void Reset()
 		{
-			foreach (GameObject go in s_scene.ToArray())
-				if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
+			// OnDestroy handlers may create objects (a singleton asked for again): repeat until none is left.
+			for (int pass = 0; pass < 5 && s_scene.Exists(go => !go.m_destroyed); pass++)
+				foreach (GameObject go in s_scene.ToArray())
+					if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
 			s_scene.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear();
 			s_builders.Clear();
 			s_pendingLevel = null; s_pendingOp = null;

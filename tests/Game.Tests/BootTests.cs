@@ -7,9 +7,7 @@ using Xunit;
 
 public class BootTests
 {
-	// Pending: LoadingScreenHandler joins the loader scene with issue 5 (it needs DorbeBexs, RREtcetera),
-	// and the MainMenu scene is registered with issue 4.
-	[Fact(Skip = "pending: LoadingScreenHandler in the loader scene (issue 5) and the MainMenu scene (issue 4)")]
+	[Fact]
 	public void FirstRun_LoadingScreenShowsTipThenLoaderOpensMainMenu()
 	{
 		Runner.Boot(Path.Combine(Path.GetTempPath(), "boot_" + Guid.NewGuid().ToString("N")));
