@@ -12,6 +12,11 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
+			{
+				Host.RegisterScene(track.levelName, Level);
+				Host.RegisterScene(track.levelName + LevelGraphics.LOWRES_NAME_SUFFIX, Level);
+			}
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -29,6 +34,62 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
+		}
+
+		/// <summary>
+		/// A level (every track, in both graphics levels): the session's scripts, and in place of the
+		/// track the objects they look up: intro cameras, skater and camera proxies, start, fall
+		/// limit and restart points, one rail, the achievement areas (tagged) and the light map
+		/// locators.
+		/// </summary>
+		static void Level()
+		{
+			MainCamera();
+			Place("environment/intro_01", new Vector3(0, 30, -40));
+			Place("environment/intro_02", new Vector3(40, 30, 0));
+			Place("Char_Lmap_controller", Vector3.zero);
+			Place("Loc_LMw_Start", new Vector3(-200, 0, -200));
+			Place("Loc_LMw_End", new Vector3(200, 0, 200));
+			foreach (string proxy in new[] { "proxy_terrainmapper", "proxy_colbox_f", "proxy_colbox_b", "proxy_colbox_l", "proxy_colbox_r", "proxy_campos_end" })
+				Place("proxy_main/" + proxy, Vector3.zero);
+			foreach (string proxy in new[] { "proxy_surface_rot", "proxy_surface_rotation", "proxy_switch_pointer", "proxy_balance", "proxy_start_node", "proxy_r360", "proxy_vert" })
+				Place(proxy, Vector3.zero);
+			foreach (string cam in new[] { "proxy_cambox_tail", "proxy_campos_1", "proxy_campos_2", "proxy_campos_3" })
+				Place("proxy_cambox_root/" + cam, new Vector3(0, 8, -20));
+			Place("startPosition01", new Vector3(0, 10, 0));
+			Place("startPosition02", new Vector3(10, 10, 0));
+			Place("stopfallbox_box", new Vector3(0, -100, 0));
+			Place("reset_points/point_01", new Vector3(0, 10, 50));
+			Place("reset_points/point_secret_01", new Vector3(100, 10, 50));
+			Place("collision/floor_01", Vector3.zero);
+			Place("collision/rail_01/node_01", new Vector3(20, 2, 0));
+			Place("collision/rail_01/node_02", new Vector3(20, 2, 60));
+			for (int i = 1; i <= 4; i++)
+				Place("achievements/pickup_000" + i, new Vector3(30 * i, 2, 30)).tag = AchievementTag.PickupItem.ToString();
+			Place("achievements/secret_area", new Vector3(100, 2, 50)).tag = AchievementTag.SecretArea.ToString();
+			Place("achievements/trick_area_01", new Vector3(20, 2, 20)).tag = AchievementTag.SpecialTrick.ToString();
+			new GameObject("GameController").AddComponent<GameController>();
+			new GameObject("GameIntroHandler").AddComponent<GameIntroHandler>();
+			new GameObject("SkatingGUIHandler").AddComponent<SkatingGUIHandler>();
+			new GameObject("SkatingScoreHandler").AddComponent<SkatingScoreHandler>();
+		}
+
+		/// <summary>A blank object at "Root/Child" (parents made as needed), placed in the world.</summary>
+		static GameObject Place(string path, Vector3 position)
+		{
+			Transform parent = null;
+			foreach (string name in path.Split('/'))
+			{
+				Transform t = parent == null ? (GameObject.Find("/" + name) ?? new GameObject(name)).transform : parent.Find(name);
+				if (t == null)
+				{
+					t = new GameObject(name).transform;
+					t.parent = parent;
+				}
+				parent = t;
+			}
+			parent.position = position;
+			return parent.gameObject;
 		}
 	}
 }

@@ -84,6 +84,7 @@ public class GameController : MonoBehaviour
         }
 
         CONST.LEVEL_TYPE = PLAYER_CONST.GetTrackFromSceneName(Application.loadedLevelName);
+        CONST.TRICK_TYPE = PLAYER_CONST.TRACK_SPEC[CONST.LEVEL_TYPE].specialType;
         levelIndex = PLAYER_CONST.GetTrackUnlockIndex(CONST.LEVEL_TYPE);
 			
         if(CONST.GAME_MODE == GameMode.MultiPlayer && CONST.SESSION_MODE == GameKitSessionMode.Client && CONST.MM_MODE != eMMType.Local)
@@ -350,7 +351,7 @@ public class GameController : MonoBehaviour
         UISoundController.GetInstance().PlayGameMusic(musicTrack[inGameMusicOrder[inGameMusicIndex]],
                                                         new Action(this.audioPlayerDidFinishPlayingEvent), false);
         CONST.GAME_STATE = GameState.PLAYING;
-        engine.pause_game();
+        if (engine.gPause) engine.pause_game();
 	}
     
 

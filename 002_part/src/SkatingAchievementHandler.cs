@@ -121,7 +121,7 @@ public class SkatingAchievementHandler : MonoBehaviour {
 		eTrackType t = PLAYER_CONST.GetTrackUnlockOrder(levelIndex);
 		sTrackSpecs track = PLAYER_CONST.TRACK_SPEC [t];
 		// The item index selects the message key, so each track spec needs at least 4 keys.
-		engine.score_script.add_to_msgQ(new MSGPack(track.messageKeys[item] ,UIMSGPriority.P7));
+		engine.score_script.add_to_msgQ(new MSGPack(track.key_items_name[item] ,UIMSGPriority.P7));
 		profile.PickupItem(item);
 	}
 

@@ -3160,7 +3160,7 @@ public class SkatingEngine : MonoBehaviour {
             }
 
             if (myStat != "bail") {
-                if (SkatingAchievementHandler.INSTANCE.HasValidSpecialArea() && CONST.GAME_MODE == GameMode.Career && !currentProfile.HasAchievedByLevel(UnlockKey.Achievement_Sp_Trick, currentProfile.LevelIndex) && CONST.TRICK_TYPE == CONST.TrickType.ALLTRICKS)
+                if (SkatingAchievementHandler.INSTANCE.HasValidSpecialArea() && CONST.GAME_MODE == GameMode.Career && !currentProfile.HasAchievedByLevel(UnlockKey.Achievement_Sp_Trick, currentProfile.LevelIndex))
                 {
                     Debug.Log("Special Trick done!");
                     var doneUnlock = currentProfile.UnlockAchievement(UnlockKey.Achievement_Sp_Trick);

@@ -130,14 +130,14 @@ public class SkatingGUIHandler : MonoBehaviour {
 		// Stick lock and opacity must be applied after the button fields are assigned, because
 		// both read those fields.
 		sync_stick_lock();
-		OpacityLevel level = (OpacityLevel) PlayerPrefsExt.GetInt(CONST.KEY_UI_OPACITY ,(int)OpacityLevel.OP_100);
+		OpacityLevel level = (OpacityLevel) PlayerPrefsExt.GetInt(CONST.KEY_UI_OPACITY ,(int)OpacityLevel.MAX);
 		set_opacity(level);		
        
         SteeringSystem steer = (SteeringSystem) PlayerPrefsExt.GetInt(CONST.KEY_STEERING_MODE, (int)SteeringSystem.STICK);
         
         CONST.STERRING_TYPE = steer;
         
-        int trucks_type = PlayerPrefsExt.GetInt(CONST.KEY_TRUCKS_TYPE, (int)TruckType.MEDIUM);
+        int trucks_type = PlayerPrefsExt.GetInt(CONST.KEY_TRUCKS_TYPE, (int)TruckLevel.MEDIUM);
         
         // The saved truck type is used as an index into TIGHTNESS_FACTOR, so it must stay within
         // that array.
@@ -492,7 +492,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         MODE = _mode;
         if (MODE == eUIMode.normal)
         {
-            if(CONST.PLAYING_HAND == eHand.right)
+            if(CONST.PLAYING_HAND == PlayingHand.RightHanded)
             {
                 ButtonUIBlock = new Rect(Screen.width / 2f, 0, Screen.width / 2f, Screen.height);
             }
@@ -1420,7 +1420,7 @@ public class SkatingGUIHandler : MonoBehaviour {
     }
 
     /// <summary>
-    /// Saves the level and sets alpha to (level+1)/(OP_100+1), so OP_100 gives full opacity and
+    /// Saves the level and sets alpha to (level+1)/(MAX+1), so MAX gives full opacity and
     /// lower levels step down evenly. The stick knob keeps its own colour.
     /// </summary>
     public void set_opacity(OpacityLevel level)
@@ -1428,7 +1428,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         PlayerPrefsExt.SetInt(CONST.KEY_UI_OPACITY ,(int)level);
         
         int range_level = (int)level + 1;
-        int range = (int)OpacityLevel.OP_100 + 1;
+        int range = (int)OpacityLevel.MAX + 1;
         float opacity = (float)range_level / (float)range ;
         Debug.Log("Op: " + level + " Al: " + opacity);
         grabBTN.SetColor(new Color(1, 1, 1, opacity));
