@@ -148,7 +148,6 @@ public class SkatingInGameOption : MonoBehaviour
 		GameController.INSTANCE.AdjustTimeScale(1f);
 		CONST.GAME_STATE = GameState.UI;
 		UIManager.isMultitouchEnabled = false;
-		PlayerPrefsExt.SetString(CONST.KEY_GAME_STATE, "ended");
 		PlayerPrefsExt.SetString(CONST.KEY_PREV_SCENE, Application.loadedLevelName);
 		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, sceneName);
 		Application.LoadLevel(CONST.LOADER);
