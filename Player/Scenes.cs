@@ -7,11 +7,13 @@ namespace Player
 	public static class Scenes
 	{
 		/// <summary>The scene the player opens first.</summary>
-		public const string First = "Loader";
+		public const string First = CONST.LOADER;
 
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
+			Host.RegisterScene(CONST.CONGRATS, Congrats);
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -33,7 +35,22 @@ namespace Player
 		static void Loader()
 		{
 			MainCamera();
+			new GameObject("LoadingScreen").AddComponent<LoadingScreenHandler>();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
+		}
+
+		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
+		static void MainMenu()
+		{
+			MainCamera();
+			new GameObject("MainMenu").AddComponent<MainMenuHandler>();
+		}
+
+		/// <summary>The Congrats screen: its handler.</summary>
+		static void Congrats()
+		{
+			MainCamera();
+			new GameObject("Congrats").AddComponent<CongratsHandler>();
 		}
 
 		/// <summary>

@@ -120,8 +120,8 @@ public class CONST
 	/// <summary>Screen size over the size of the layout in use.</summary>
 	public static float WIDTH_RATIO		= 1f;
 	public static float HEIGHT_RATIO	= 1f;
-	public const float BACK_CONTINUE_BUTTON_SCALE	= 1.1f;
-	public const float PURCHASE_BUTTON_SCALE		= 1.1f;
+	public static readonly Vector3 BACK_CONTINUE_BUTTON_SCALE = new Vector3(1.1f, 1.1f, 1f);
+	public static readonly Vector3 PURCHASE_BUTTON_SCALE = new Vector3(1.1f, 1.1f, 1f);
 	public const float LONG_SWIPE_DX				= 20f;
 	#endregion
 
@@ -229,6 +229,44 @@ public class CONST
 	/// <summary>World units to the metres shown for the longest grind, manual and slide.</summary>
 	public const float WORLD_TO_SCORE_SCALE				= 1f;
 	public const float SESSION_TIME_ROLLING_TIME		= 2f;
+	#endregion
+
+	#region In-app products
+	/// <summary>EXP of each EXP bundle; the other products give none.</summary>
+	private static readonly Dictionary<IAPKeys.ProductKeys, int> BUNDLE_EXP = new Dictionary<IAPKeys.ProductKeys, int>
+	{
+		{ IAPKeys.ProductKeys.POSEUR_BUNDLE, 5000 },
+		{ IAPKeys.ProductKeys.AMATEUR_BUNDLE, 12000 },
+		{ IAPKeys.ProductKeys.NOVICE_BUNDLE, 25000 },
+		{ IAPKeys.ProductKeys.SEMI_PRO_BUNDLE, 50000 },
+		{ IAPKeys.ProductKeys.PRO_BUNDLE, 100000 },
+		{ IAPKeys.ProductKeys.MASTER_BUNDLE, 200000 },
+		{ IAPKeys.ProductKeys.LEGEND_BUNDLE, 400000 },
+		{ IAPKeys.ProductKeys.HALL_OF_FAME_BUNDLE, 1000000 },
+	};
+
+	/// <summary>EXP that the product (store id) gives.</summary>
+	public static int GetBundelRespectPoint(string productId)
+	{
+		foreach (KeyValuePair<IAPKeys.ProductKeys, int> bundle in BUNDLE_EXP)
+		{
+			if (DorbeBex.PluginDatabase.Instance.GetProductDefinition(bundle.Key).ProductKey == productId.ToLower()) return bundle.Value;
+		}
+		return 0;
+	}
+
+	/// <summary>Text of the popup after a purchase: the EXP a bundle gave, else the product's own line.</summary>
+	public static string GetBundelPopUpText(string productId)
+	{
+		int exp = GetBundelRespectPoint(productId);
+		return exp > 0 ? string.Format(Language.Get("popup_experience_points_text"), exp.ToString("N0")) : Language.Get("popup_purchased_" + productId.ToLower());
+	}
+
+	/// <summary>Store id of the upgrade from the lite to the full version.</summary>
+	public static string GetLiteToPaidId
+	{
+		get { return DorbeBex.PluginDatabase.Instance.GetProductDefinition(IAPKeys.ProductKeys.UNIT_UPGRADE_BUNDLE).ProductKey; }
+	}
 	#endregion
 
 	#region Methods
@@ -368,6 +406,7 @@ public class CONST
 		PlayerPrefsExt.SetInt(KEY_APP_RUN_COUNT, APP_RUN_COUNT);
 		PlayerProfileManager.GetInstance().GetCurrentProfile();
 		PlayerPrefsExt.Save();
+		PluginController.INSTANCE.StartCoroutine(PluginController.INSTANCE.Initialize());
 
 		return PLAYER_CONST.IsLevel(Application.loadedLevelName);
 	}
