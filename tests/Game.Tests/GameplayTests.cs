@@ -18,13 +18,17 @@ public class GameplayTests
 	private void StartLevel()
 	{
 		Runner.Boot(Path.Combine(Path.GetTempPath(), "game_" + Guid.NewGuid().ToString("N")));
+		// What the main menu's career button and the level selection set.
+		CONST.GAME_MODE = GameMode.Career;
 		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, "ghosttown");
-		Run("frames 10");
+		for (int i = 0; i < 300 && (GameController.INSTANCE == null || GameController.INSTANCE.engine == null); i++)
+			Run("frames 1");
 		Assert.Equal("ghosttown", Application.loadedLevelName);
-		Run("key Mouse0");
-		Run("frames 2");
 		m_score = SkatingScoreHandler.INSTANCE;
 		m_engine = GameController.INSTANCE.engine;
+		Assert.True(m_engine.gPause);
+		Run("key Mouse0");
+		Run("frames 1");
 		Assert.False(m_engine.gPause);
 	}
 
