@@ -14,6 +14,7 @@ namespace Player
 			Host.RegisterScene(First, Loader);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
+			Host.RegisterScene(CONST.MULTI_PLAYER, MultiPlayer);
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -51,6 +52,13 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("Congrats").AddComponent<CongratsHandler>();
+		}
+
+		/// <summary>The multiplayer screen: its handler, which builds the screen's layout and connects in the background.</summary>
+		static void MultiPlayer()
+		{
+			MainCamera();
+			new GameObject("MultiPlayer").AddComponent<MultiPlayerUIHandler>();
 		}
 
 		/// <summary>

@@ -88,8 +88,8 @@ public class OnlineConnectionManager : UIController
     private static OnlineConnectionManager mInstance;
     private bool eventRegistered;
 
-    private string serverName = "203.0.113.10";
-    private int serverPort = 9933;
+    private string serverName = KEYS.GAME_SERVER_HOST;
+    private int serverPort = KEYS.GAME_SERVER_PORT;
     private string zone = "Skateparty2";
     private LogLevel logLevel = LogLevel.DEBUG;
 
@@ -340,6 +340,7 @@ public class OnlineConnectionManager : UIController
             CancelInvoke("OnPopupTextUpdate");
             UIManager.instance.ClearInputLock();
             UnRegisterSmartFoxEvent();
+            smartFox.Disconnect();
             smartFox = null;
 
             PopUpController.GetInstance().HidePopup();
@@ -378,6 +379,7 @@ public class OnlineConnectionManager : UIController
     {
         UIManager.instance.UnlockInput(false);
         UnRegisterSmartFoxEvent();
+        if (smartFox != null) smartFox.Disconnect();
         smartFox = null;
         m_connection = eConnectionState.Dosconnected;
         Debug.Log("ResetSmartFox......");

@@ -1,7 +1,8 @@
 // Stand-in for the game's SmartFox server and its zone extension. Loopback TCP, one SFSObject a line
 // (SFSObject.ToJson), as the SmartFox stand-in sends. It logs players in (an empty name gets a guest name),
 // keeps "The Lobby", pairs a host_game and a join_game (public, or private by host name) into a game room
-// named after the host's user name, and relays every other extension command to the other player of the room.
+// named after the host's user name, answers getTime, and relays the game's room commands to the other player
+// under the response names the game reads (RELAYED); a command with no handler there is dropped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,15 @@ public class GameServer
 {
 	public const int DEFAULT_PORT = 9933;
 	public const string LOBBY = "The Lobby";
+
+	// Command sent -> response the other player's game reads. The round's end (score and trick count)
+	// travels inside sendTransform as a player update, so no end-game command is needed.
+	private static readonly Dictionary<string, string> RELAYED = new Dictionary<string, string>
+	{
+		{ "sendUserInfo", "userinfo" }, { "loadLevel", "loadlevel" }, { "skipIntro", "skipintro" },
+		{ "sendTransform", "transform" }, { "pauseGame", "pausegame" }, { "resumeGame", "resumegame" },
+		{ "quitGame", "quitgame" }
+	};
 
 	private class Client
 	{
@@ -230,9 +240,8 @@ public class GameServer
 			Send(c, res);
 			return;
 		}
-		if (c.Room == null || !c.Room.IsGame) return;
-		// sendUserInfo -> userinfo, loadLevel -> loadlevel, sendTransform -> transform, pauseGame -> pausegame, ...
-		string response = cmd.StartsWith("send") ? cmd.Substring(4).ToLowerInvariant() : cmd.ToLowerInvariant();
+		string response;
+		if (c.Room == null || !c.Room.IsGame || !RELAYED.TryGetValue(cmd, out response)) return;
 		res.PutUtfString("cmd", response);
 		data.PutInt("id", c.Id);
 		data.PutSFSObject(response == "transform" ? "snapshot" : "data", p);
