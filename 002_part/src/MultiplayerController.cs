@@ -41,6 +41,7 @@ public class MultiplayerController : MonoBehaviour
     {
         // The most recently awakened instance replaces any earlier one.
         INSTANCE = this;
+        opponentScore = 0;
         this.gameObject.name = GetType().ToString();
     }
 

@@ -84,8 +84,8 @@ public class MultiplayerTests : IDisposable
 		m_peer.Connect("127.0.0.1", m_server.Port);
 	}
 
-	/// <summary>Main menu, multiplayer screen, host (course one, the default), continue; the opponent joins; the level loads.</summary>
-	private void HostMatch()
+	/// <summary>Main menu, multiplayer screen, host (course one, the default), continue.</summary>
+	private static void HostGame()
 	{
 		Runner.Boot(Path.Combine(Path.GetTempPath(), "mm_" + Guid.NewGuid().ToString("N")));
 		Run("frames 60");
@@ -94,8 +94,21 @@ public class MultiplayerTests : IDisposable
 		Assert.Equal(CONST.MULTI_PLAYER, Application.loadedLevelName);
 		Run("tap TOGGLE_HOST");
 		Run("tap BTN_CONTINUE");
+	}
+
+	/// <summary>The game hosts, the opponent joins, the level loads.</summary>
+	private void HostMatch()
+	{
+		HostGame();
 		JoinAsOpponent();
 		Until(() => Application.loadedLevelName == "ghosttown" && GameController.INSTANCE != null && GameController.INSTANCE.remotePlayer != null);
+	}
+
+	private static string Screen()
+	{
+		StringWriter screen = new StringWriter();
+		Runner.Run("screen", screen);
+		return screen.ToString();
 	}
 
 	private void SendTransform(string update)
@@ -123,8 +136,27 @@ public class MultiplayerTests : IDisposable
 	}
 
 	[Fact]
+	public void AfterTheWaitTimesOutTheRetryIsWhatTheOpponentMeets()
+	{
+		HostGame();
+		Assert.Contains("INFO: " + Language.Get("text_mm_waiting") + "\\n\\n30", Screen());
+		// In the lobby, asking to host.
+		Until(() => SmartFoxConnection.Connection.LastJoinedRoom != null);
+		// CONST.ONLINE_MM_TIME_OUT seconds with no opponent: the waiting client is dropped and a retry offered.
+		Run("frames " + (CONST.ONLINE_MM_TIME_OUT + 1) * 30);
+		Assert.Equal(PopupType.QueryPopUp, PopUpController.GetInstance().currentPopUp);
+		Assert.Contains("INFO: " + Language.Get(EN_LANG.UNABLE_TO_CONNECT), Screen());
+
+		Run("tap BTN_POPUP_YES");
+		JoinAsOpponent();
+		Until(() => Application.loadedLevelName == "ghosttown");
+		Assert.Equal("loadlevel", m_peerGot[1].Key);
+	}
+
+	[Fact]
 	public void TransformMessageMovesTheRemoteSkaterAndTheRoundEndTakesItsScore()
 	{
+		MultiplayerController.opponentScore = 99999L;	// an earlier match's opponent
 		HostMatch();
 		Transform remote = GameController.INSTANCE.remotePlayer.transform;
 
@@ -157,9 +189,7 @@ public class MultiplayerTests : IDisposable
 		Thread.Sleep(300);
 		Run("frames 2");
 		Assert.True(PopUpController.GetInstance().IsPopupActive());
-		StringWriter screen = new StringWriter();
-		Runner.Run("screen", screen);
-		Assert.Contains("INFO: " + Language.Get("mm_peer_disconnected_eng"), screen.ToString());
+		Assert.Contains("INFO: " + Language.Get("mm_peer_disconnected_eng"), Screen());
 		Assert.Equal(0f, Time.timeScale);
 
 		Run("tap BTN_POPUP_OK");
