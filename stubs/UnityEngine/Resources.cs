@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Resources and TextAsset. Reads Assets/Resources/<path> plus an extension:
 //   .prefab  text layout, one object a line, two spaces of indent a level: "Name" or "Name: Component, Component";
 //            a leading '-' marks an object that starts inactive; '#' starts a comment. Components are class names
-//            (full or short) looked up in the loaded assemblies, game or stand-in. Gives a template GameObject.
+//            (full or short) looked up in the loaded assemblies, game or stand-in; a renderer may name its material,
+//            "SkinnedMeshRenderer(skater_mat)" (a blank one, shared by the copies). Gives a template GameObject.
 //   .asset   JSON of a ScriptableObject's serialized fields (optional "$type": class name; else the requested type).
 //   .txt/.json/.xml/.bytes/.csv  a TextAsset.
 // Art (Texture, AudioClip, Material, Font, ...) is not shipped: asking for it by type gives a blank placeholder
@@ -157,11 +158,17 @@ namespace UnityEngine
 					if (comps == null) continue;
 					foreach (string c in comps.Split(','))
 					{
-						string cn = c.Trim();
+						string cn = c.Trim(), mat = null;
 						if (cn.Length == 0) continue;
+						int par = cn.IndexOf('(');
+						if (par > 0 && cn.EndsWith(")")) { mat = cn.Substring(par + 1, cn.Length - par - 2).Trim(); cn = cn.Substring(0, par).Trim(); }
 						Type t = Engine.FindComponentType(cn);
 						if (t == null) Debug.LogError("Prefab " + path + " line " + (n + 1) + ": no component class '" + cn + "'");
-						else if (t != typeof(Transform)) go.AddComponent(t);
+						else if (t != typeof(Transform))
+						{
+							Renderer r = go.AddComponent(t) as Renderer;
+							if (r != null && mat != null) r.sharedMaterial = new Material(Shader.Find("Diffuse")) { m_name = mat };
+						}
 					}
 				}
 			}
