@@ -14,6 +14,7 @@ namespace Player
 			Host.RegisterScene(First, Loader);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
+			Host.RegisterScene(CONST.CHARA_MOD, CharaMod);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -45,6 +46,24 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("Congrats").AddComponent<CongratsHandler>();
+		}
+
+		/// <summary>The locker room: its handler, and the holder with the nine skater models the handler shows (named
+		/// after their prefabs, as the handler matches them).</summary>
+		static void CharaMod()
+		{
+			MainCamera();
+			GameObject holder = new GameObject("CharacterHolder");
+			holder.AddComponent<CameraToCameraTransform>();
+			CharacterRoomHandler room = new GameObject("CharacterRoom").AddComponent<CharacterRoomHandler>();
+			for (int i = 0; i < room.characterModel.Length; i++)
+			{
+				string name = PLAYER_CONST.GetPrefabName(i);
+				GameObject model = (GameObject)Object.Instantiate(Resources.Load(PLAYER_CONST.PREFAB_PATH + name));
+				model.name = name;
+				model.transform.parent = holder.transform;
+				room.characterModel[i] = model;
+			}
 		}
 	}
 }

@@ -1653,7 +1653,7 @@ public class CharacterRoomHandler : UIController {
     void CommonPanelSlideIn()
     {
         commonPanelGO.transform.localPosition = new Vector3(xOffSet, commonPanelGO.transform.localPosition.y, commonPanelGO.transform.localPosition.z);
-        iTween.MoveTo(commonPanelGO, iTween.Hash("x", outfitGOdefaultPos.x, "islocal", true, "time", simulationTime, "easeType", "linear"));
+        iTween.MoveTo(commonPanelGO, iTween.Hash("x", commonPanelGODefaultPos.x, "islocal", true, "time", simulationTime, "easeType", "linear"));
     }
 
     void CommonPanelSlideOut()
