@@ -12,6 +12,8 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.OPTION_MENU, OptionMenu);
+			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -29,6 +31,20 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
+		}
+
+		/// <summary>The options screen (issue 8).</summary>
+		static void OptionMenu()
+		{
+			MainCamera();
+			new GameObject("OptionMenu").AddComponent<OptionMenuHandler>();
+		}
+
+		/// <summary>The extras screen (issue 8).</summary>
+		static void ExtrasMenu()
+		{
+			MainCamera();
+			new GameObject("ExtrasMenu").AddComponent<ExtrasMenuHandler>();
 		}
 	}
 }

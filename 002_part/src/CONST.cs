@@ -338,6 +338,30 @@ public class CONST
 		return CHAR_LM_BASE_PATH + GetDeviceQuality(GAME_MODE == GameMode.MultiPlayer).CharacterLightmap + "/LM_" + PLAYER_CONST.GetTrackUnlockOrder(levelIndex);
 	}
 
+	/// <summary>
+	/// How to play, over the current screen (TutorialHandler).
+	/// </summary>
+	public static void ShowTutorial()
+	{
+		TutorialHandler.Show();
+	}
+
+	/// <summary>
+	/// The move list with that controller's buttons, over the current screen (TrickListHandler).
+	/// </summary>
+	public static void ShowTrickList(eControllerType controller)
+	{
+		TrickListHandler.Show(controller);
+	}
+
+	/// <summary>
+	/// The Twitter buttons show only where the platform has a Twitter module.
+	/// </summary>
+	public static bool IsTwitterEnabled
+	{
+		get { return DorbeBex.DorbeBexs.GetInstance().Twitter.IsImplemented(); }
+	}
+
 	public static RRInput.InputMode GetInputMode()
 	{
 		return RRInput.Instance.CurrentInputMode;
