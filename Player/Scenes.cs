@@ -14,6 +14,8 @@ namespace Player
 			Host.RegisterScene(First, Loader);
 			Host.RegisterScene(CONST.OPTION_MENU, OptionMenu);
 			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
+			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
+			Host.RegisterScene(CONST.CONGRATS, Congrats);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -45,6 +47,20 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("ExtrasMenu").AddComponent<ExtrasMenuHandler>();
+		}
+
+		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
+		static void MainMenu()
+		{
+			MainCamera();
+			new GameObject("MainMenu").AddComponent<MainMenuHandler>();
+		}
+
+		/// <summary>The Congrats screen: its handler.</summary>
+		static void Congrats()
+		{
+			MainCamera();
+			new GameObject("Congrats").AddComponent<CongratsHandler>();
 		}
 	}
 }
