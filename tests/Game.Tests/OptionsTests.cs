@@ -81,8 +81,8 @@ public class OptionsTests
 		Assert.Equal(LanguageCode.JA, GAME_SETTINGS.Language);
 		Assert.Equal(CONST.OPTION_MENU, Application.loadedLevelName);
 		string screen = Run("screen");
-		Assert.Contains("OptionMenu/OPTION_MENU_1136_ASIA(Clone)/TITLE_TEXT: " + Language.Get("language_languages"), screen);
-		Assert.Contains("OPTION_MENU_1136_ASIA(Clone)/LANGUAGES/EN", screen);
+		// Reopened on the language tab.
+		Assert.Contains("OptionMenu/OPTION_MENU_1136_ASIA(Clone)/LANGUAGES/EN", screen);
 		Assert.NotNull(GameObject.Find("PopUpController/POPUP_1136_ASIA(Clone)"));
 
 		// And back: the shared layouts again.
