@@ -12,6 +12,8 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
+			Host.RegisterScene(CONST.LEADERBOARD, LeaderBoard);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -28,6 +30,20 @@ namespace Player
 		static void Loader()
 		{
 			MainCamera();
+		}
+
+		/// <summary>The level selection (issue 9).</summary>
+		static void LevelSelection()
+		{
+			MainCamera();
+			new GameObject("LevelSelection").AddComponent<LevelSelectionHandler>();
+		}
+
+		/// <summary>The leaderboards (issue 9).</summary>
+		static void LeaderBoard()
+		{
+			MainCamera();
+			new GameObject("LeaderBoard").AddComponent<LeaderBoardHandler>();
 		}
 	}
 }

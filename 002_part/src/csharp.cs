@@ -68,7 +68,7 @@ public enum eDeviceGeneration {
 // from unity's WWW response
 public struct sServerResponse
 {
-	public UnityEngine.WWW m_resuestedWWW;
+	public UnityEngine.WWW m_requestedWWW;
 	public ServerCallback m_callBack;
 	public float m_startTime;
 	public float m_endTime;

@@ -2,6 +2,8 @@
 // (SFSObject.ToJson), as the SmartFox stand-in sends. It logs players in (an empty name gets a guest name),
 // keeps "The Lobby", pairs a host_game and a join_game (public, or private by host name) into a game room
 // named after the host's user name, and relays every other extension command to the other player of the room.
+// Also the web services over HTTP (StartHttp): POST /score keeps each name's best per board and answers the rank
+// and the top rows; POST /email keeps a device's e-mail addresses.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,13 +11,18 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
+using System.Web;
 using Sfs2X.Entities.Data;
 
 public class GameServer
 {
 	public const int DEFAULT_PORT = 9933;
 	public const string LOBBY = "The Lobby";
+	public const int DEFAULT_HTTP_PORT = 8088;
+	/// <summary>Rows in a leaderboard answer (the client shows 15).</summary>
+	public const int TOP_ROWS = 15;
 
 	private class Client
 	{
@@ -45,8 +52,14 @@ public class GameServer
 	private TcpListener m_listener;
 	private int m_nextUserId = 1;
 	private int m_nextRoomId = 1;
+	private HttpListener m_http;
+	// board -> name -> (best score, date posted)
+	private readonly Dictionary<string, Dictionary<string, Tuple<long, string>>> m_boards = new Dictionary<string, Dictionary<string, Tuple<long, string>>>();
+	// device uuid -> { email, fbemail }
+	private readonly Dictionary<string, string[]> m_emails = new Dictionary<string, string[]>();
 
 	public int Port { get; private set; }
+	public int HttpPort { get; private set; }
 
 	/// <summary>Listens on 127.0.0.1:port; port 0 takes a free one, which Port then tells.</summary>
 	public void Start(int port = DEFAULT_PORT)
@@ -63,7 +76,8 @@ public class GameServer
 	/// <summary>Stops listening and drops every connection (the clients see CONNECTION_LOST).</summary>
 	public void Stop()
 	{
-		m_listener.Stop();
+		m_listener?.Stop();
+		m_http?.Stop();
 		lock (m_lock)
 		{
 			foreach (Client c in m_clients.ToArray()) c.Tcp.Close();
@@ -76,6 +90,8 @@ public class GameServer
 		GameServer server = new GameServer();
 		server.Start(port);
 		Console.WriteLine("GameServer listening on 127.0.0.1:" + server.Port);
+		server.StartHttp(DEFAULT_HTTP_PORT);
+		Console.WriteLine("GameServer web services on http://127.0.0.1:" + server.HttpPort + "/");
 		Thread.Sleep(Timeout.Infinite);
 	}
 
@@ -241,6 +257,88 @@ public class GameServer
 		{
 			if (other != c) Send(other, res);
 		}
+	}
+
+	#endregion
+
+	#region Web services
+
+	/// <summary>Serves POST /score and /email on 127.0.0.1:port; port 0 takes a free one, which HttpPort then tells.</summary>
+	public void StartHttp(int port = DEFAULT_HTTP_PORT)
+	{
+		if (port == 0)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+		}
+		m_http = new HttpListener();
+		m_http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		m_http.Start();
+		HttpPort = port;
+		new Thread(HttpLoop) { IsBackground = true }.Start();
+	}
+
+	private void HttpLoop()
+	{
+		while (true)
+		{
+			HttpListenerContext ctx;
+			try
+			{
+				ctx = m_http.GetContext();
+			}
+			catch (Exception)
+			{
+				return;
+			}
+			string path = ctx.Request.Url.AbsolutePath;
+			string data = HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd())["data"];
+			string answer = null;
+			lock (m_lock)
+			{
+				if (path == "/score") answer = Score(data);
+				else if (path == "/email") answer = Email(data);
+			}
+			ctx.Response.StatusCode = answer != null ? 200 : path == "/score" || path == "/email" ? 400 : 404;
+			byte[] bytes = Encoding.UTF8.GetBytes(answer ?? "bad request");
+			ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+			ctx.Response.Close();
+		}
+	}
+
+	// "board#name#score": keeps the name's best on the board (0 only asks) and answers
+	// {"rank": the name's place or "0", "payload": [{"name", "score", "date"}] best first}.
+	private string Score(string data)
+	{
+		string[] f = (data ?? "").Split('#');
+		long score;
+		if (f.Length != 3 || f[0] == "" || f[1] == "" || !long.TryParse(f[2], out score) || score < 0) return null;
+		Dictionary<string, Tuple<long, string>> board;
+		if (!m_boards.TryGetValue(f[0], out board)) m_boards[f[0]] = board = new Dictionary<string, Tuple<long, string>>();
+		Tuple<long, string> best;
+		if (score > 0 && (!board.TryGetValue(f[1], out best) || best.Item1 < score))
+			board[f[1]] = Tuple.Create(score, DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+		List<KeyValuePair<string, Tuple<long, string>>> rows = board.OrderByDescending(r => r.Value.Item1).ThenBy(r => r.Key, StringComparer.Ordinal).ToList();
+		int rank = rows.FindIndex(r => r.Key == f[1]) + 1;
+		return JsonSerializer.Serialize(new
+		{
+			rank = rank.ToString(),
+			payload = rows.Take(TOP_ROWS).Select(r => new { name = r.Key, score = r.Value.Item1.ToString(), date = r.Value.Item2 })
+		});
+	}
+
+	// "uuid#email#fbemail#md5#date": keeps the device's addresses (an empty one keeps the earlier).
+	private string Email(string data)
+	{
+		string[] f = (data ?? "").Split('#');
+		if (f.Length != 5 || f[0] == "" || (f[1] == "" && f[2] == "")) return null;
+		string[] kept;
+		if (!m_emails.TryGetValue(f[0], out kept)) m_emails[f[0]] = kept = new string[] { "", "" };
+		if (f[1] != "") kept[0] = f[1];
+		if (f[2] != "") kept[1] = f[2];
+		return "registered " + f[0] + " email=" + kept[0] + " fbemail=" + kept[1];
 	}
 
 	#endregion

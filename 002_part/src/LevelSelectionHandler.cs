@@ -1,0 +1,193 @@
+using UnityEngine;
+
+/// <summary>
+/// The level selection: the arrows step through the tracks in unlock order (in the lite app only
+/// the lite tracks), showing each one's name and whether it is locked. Play refuses a locked
+/// track with the lock text; otherwise it makes the track the profile's level and loads its
+/// scene through the loader. Back goes to the main menu.
+/// </summary>
+public class LevelSelectionHandler : UIController
+{
+	#region Fields
+
+	/// <summary>
+	/// Unlock-order positions of the lite app's tracks, as the leaderboard's lite cycle has them.
+	/// </summary>
+	private static readonly int[] c_liteTracks = new int[] { 0, 1, 6, 7 };
+	private static readonly int[] c_allTracks = new int[] { 0, 1, 2, 3, 4, 5, 6, 7 };
+
+	private int[] m_tracks;
+	private int m_position;
+	private PlayerProfile m_profile;
+	private SpriteText m_trackName;
+	private SpriteText m_lockText;
+
+	#endregion
+
+	#region MonoBehaviour functions
+
+	public override void Awake()
+	{
+		CONST.GAME_STATE = GameState.UI;
+		prefabName = "LEVEL_SELECTION_";
+		base.Awake();
+	}
+
+	public override void Start()
+	{
+		base.Start();
+
+		m_profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
+		m_tracks = CONST.APP_TYPE == AppType.lite ? c_liteTracks : c_allTracks;
+		// Opens on the profile's level when it is one of the offered tracks.
+		m_position = System.Array.IndexOf(m_tracks, m_profile.LevelIndex);
+		if (m_position < 0)
+		{
+			m_position = 0;
+		}
+
+		GameObject trackGO = Utils.FindChildByName(prefabGO, "TRACK");
+		m_trackName = Utils.FindChildByName(trackGO, "TEXT_TRACK_NAME").GetComponent<SpriteText>();
+		m_lockText = Utils.FindChildByName(trackGO, "TEXT_LOCKED").GetComponent<SpriteText>();
+		m_lockText.Text = Language.Get(EN_LANG.LOCK_TEXT);
+
+		GameObject buttonsGO = Utils.FindChildByName(prefabGO, "BUTTONS");
+		GameObject back = SetupButton(buttonsGO, "BTN_BACK", "OnBack");
+		GameObject left = SetupButton(buttonsGO, "BTN_LEFT_ARROW", "OnPrevTrack");
+		GameObject right = SetupButton(buttonsGO, "BTN_RIGHT_ARROW", "OnNextTrack");
+		GameObject play = SetupButton(buttonsGO, "BTN_PLAY", "OnPlay");
+
+		AddNavButton(back, null, new GameObject[] { play }, new GameObject[] { left }, null, "OnBack");
+		AddNavButton(left, null, new GameObject[] { right }, null, new GameObject[] { back }, "OnPrevTrack");
+		AddNavButton(right, new GameObject[] { left }, null, null, new GameObject[] { play }, "OnNextTrack");
+		AddNavButton(play, new GameObject[] { back }, null, new GameObject[] { right }, null, "OnPlay");
+
+		SyncTrack();
+
+		if (RRInput.AnyActiveController())
+		{
+			Invoke("FindNextNav", 0.3f);
+		}
+	}
+
+	#endregion
+
+	private GameObject SetupButton(GameObject root, string name, string callBack)
+	{
+		GameObject go = Utils.FindChildByName(root, name);
+		UIButton button = go.GetComponent<UIButton>();
+		button.scriptWithMethodToInvoke = this;
+		button.methodToInvoke = callBack;
+		return go;
+	}
+
+	private int LevelIndex
+	{
+		get { return m_tracks[m_position]; }
+	}
+
+	private void SyncTrack()
+	{
+		m_trackName.Text = PLAYER_CONST.GetTrackTitle(LevelIndex);
+		m_lockText.Hide(!m_profile.IsLevelLocked(LevelIndex));
+	}
+
+	#region UI Button callbacks
+
+	private void OnPrevTrack()
+	{
+		PlaySoundById(UISound.CLICK_SOUND);
+		m_position = (m_position - 1 + m_tracks.Length) % m_tracks.Length;
+		SyncTrack();
+	}
+
+	private void OnNextTrack()
+	{
+		PlaySoundById(UISound.CLICK_SOUND);
+		m_position = (m_position + 1) % m_tracks.Length;
+		SyncTrack();
+	}
+
+	private void OnPlay()
+	{
+		eTrackType track = PLAYER_CONST.GetTrackUnlockOrder(LevelIndex);
+		if (m_profile.IsLevelLocked(LevelIndex))
+		{
+			PlaySoundById(UISound.LOCKED_SOUND);
+			PopUpController.GetInstance().ShowSmallInfoPopup(PLAYER_CONST.GetTrackHowTo(track), Language.Get(EN_LANG.LOCK_TEXT));
+			return;
+		}
+
+		PlaySoundById(UISound.CONTINUE_SOUND);
+		m_profile.LevelIndex = LevelIndex;
+		CONST.LEVEL_TYPE = track;
+		// The screens after the session (Upgrade in the lite app) come back here.
+		CONST.NEXT_LEVEL = CONST.LEVEL_SELECTION;
+		StartCoroutine(LoadLevelByName(PLAYER_CONST.TRACK_SPEC[track].levelName));
+	}
+
+	private void OnBack()
+	{
+		PlaySoundById(UISound.BACK_SOUND);
+		StartCoroutine(LoadLevelByName(CONST.MAIN_MENU));
+	}
+
+	#endregion
+
+	#region Controller Navigation
+
+	protected override void OnEnableImpl()
+	{
+		RRInput.Instance.BindNavigateEvent(OnChangeNavigation);
+		RRInput.Instance.BindOkEvent(OnItemSelect);
+		RRInput.Instance.BindCancelEvent(OnControllerBack);
+		RRInput.Instance.BindDeviceBackEvent(OnControllerBack);
+	}
+
+	protected override void OnDisableImpl()
+	{
+		RRInput.Instance.UnbindNavigateEvent(OnChangeNavigation);
+		RRInput.Instance.UnbindOkEvent(OnItemSelect);
+		RRInput.Instance.UnbindCancelEvent(OnControllerBack);
+		RRInput.Instance.UnbindDeviceBackEvent(OnControllerBack);
+	}
+
+	private void OnItemSelect(ref eInputEvent evt)
+	{
+		if (!evt.isDirty && CanUseCaurrentNav && CanBeActiveNav())
+		{
+			SendMessage(currentNav.CallBack);
+		}
+	}
+
+	private void OnControllerBack(ref eInputEvent evt)
+	{
+		if (!evt.isDirty && CanBeActiveNav())
+		{
+			OnBack();
+		}
+	}
+
+	/// <summary>
+	/// Without a focused button the first move only gives focus.
+	/// </summary>
+	private void OnChangeNavigation(RRInput.eInputNavigation direction, ref eInputEvent evt)
+	{
+		if (!CanBeActiveNav())
+		{
+			return;
+		}
+		if (!CanUseCaurrentNav)
+		{
+			FindNextNav();
+			return;
+		}
+		UIButtonNavigation next = GetNavigationObject(currentNav.owner, direction);
+		if (next != null)
+		{
+			SetNavBy(next.owner);
+		}
+	}
+
+	#endregion
+}
