@@ -42,6 +42,7 @@ public class LeaderBoardTests
 	{
 		GameServer server = new GameServer();
 		server.StartHttp(0);
+		string url = KEYS.SCORE_URL_LIVE;
 		try
 		{
 			KEYS.SCORE_URL_LIVE = "http://127.0.0.1:" + server.HttpPort + "/score";
@@ -68,6 +69,7 @@ public class LeaderBoardTests
 		}
 		finally
 		{
+			KEYS.SCORE_URL_LIVE = url;
 			server.Stop();
 		}
 	}
