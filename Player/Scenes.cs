@@ -14,6 +14,8 @@ namespace Player
 			Host.RegisterScene(First, Loader);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
+			Host.RegisterScene(CONST.SKATE_SHOP, SkateShop);
+			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
 		}
 
 		/// <summary>A camera tagged MainCamera, as every scene has.</summary>
@@ -46,6 +48,20 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("Congrats").AddComponent<CongratsHandler>();
+		}
+
+		/// <summary>The skate shop: its handler, which builds the shop's layout.</summary>
+		static void SkateShop()
+		{
+			MainCamera();
+			new GameObject("SkateShopHandler").AddComponent<SkateShopHandler>();
+		}
+
+		/// <summary>The lite app's Upgrade screen, which a session's end opens: its handler and layout.</summary>
+		static void UpgradeLite()
+		{
+			MainCamera();
+			new GameObject("UpgradeHandler").AddComponent<UpgradeHandler>();
 		}
 	}
 }
