@@ -60,6 +60,23 @@ public class PluginTests
 	}
 
 	[Fact]
+	public void RewardedVideoAddsTheMultipliedExp()
+	{
+		Boot();
+		PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
+		int exp = profile.ExpPoint;
+		PlayerPrefsExt.SetInt(CONST.KEY_IAP_DOUBLE_EXP, 1);
+		Runner.Run("tap BTN_SHOP", TextWriter.Null);
+		Runner.Run("frames 60", TextWriter.Null);
+		Runner.Run("tap BTN_FREE_EXP", TextWriter.Null);
+		Runner.Run("tap BTN_POPUP_VIDEO", TextWriter.Null);
+
+		// The network's reward (100) reaches the shop through rewardReceivedEvent, doubled by the boost.
+		Assert.Equal(exp + 200, profile.ExpPoint);
+		Assert.True(PopUpController.GetInstance().IsPopupActive());
+	}
+
+	[Fact]
 	public void DailyRewardStartsTheClockThenGrowsWithTheStreak()
 	{
 		Boot();
