@@ -23,7 +23,7 @@ public class LevelSelectionTests
 
 		Assert.Equal(0, PlayerProfileManager.GetInstance().GetCurrentProfile().LevelIndex);
 		Assert.Equal(eTrackType.ghost_town, CONST.LEVEL_TYPE);
-		// The loader was sent on to the track's scene.
-		Assert.Equal("ghosttown", PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		// Through the loader to the track's scene.
+		Assert.Equal("ghosttown", Application.loadedLevelName);
 	}
 }
