@@ -16,6 +16,10 @@ namespace Player
 			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
+			Host.RegisterScene(CONST.SKATE_SHOP, SkateShop);
+			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
+			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
+			Host.RegisterScene(CONST.LEADERBOARD, LeaderBoard);
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -67,6 +71,34 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("Congrats").AddComponent<CongratsHandler>();
+		}
+
+		/// <summary>The skate shop: its handler, which builds the shop's layout.</summary>
+		static void SkateShop()
+		{
+			MainCamera();
+			new GameObject("SkateShopHandler").AddComponent<SkateShopHandler>();
+		}
+
+		/// <summary>The lite app's Upgrade screen, which a session's end opens: its handler and layout.</summary>
+		static void UpgradeLite()
+		{
+			MainCamera();
+			new GameObject("UpgradeHandler").AddComponent<UpgradeHandler>();
+		}
+
+		/// <summary>The level selection: its handler, which builds the screen's layout.</summary>
+		static void LevelSelection()
+		{
+			MainCamera();
+			new GameObject("LevelSelection").AddComponent<LevelSelectionHandler>();
+		}
+
+		/// <summary>The leaderboards: their handler, which builds the screen's layout.</summary>
+		static void LeaderBoard()
+		{
+			MainCamera();
+			new GameObject("LeaderBoard").AddComponent<LeaderBoardHandler>();
 		}
 
 		/// <summary>
