@@ -376,6 +376,30 @@ public class CONST
 		return CHAR_LM_BASE_PATH + GetDeviceQuality(GAME_MODE == GameMode.MultiPlayer).CharacterLightmap + "/LM_" + PLAYER_CONST.GetTrackUnlockOrder(levelIndex);
 	}
 
+	/// <summary>
+	/// How to play, over the current screen (TutorialHandler).
+	/// </summary>
+	public static void ShowTutorial()
+	{
+		TutorialHandler.Show();
+	}
+
+	/// <summary>
+	/// The move list with that controller's buttons, over the current screen (TrickListHandler).
+	/// </summary>
+	public static void ShowTrickList(eControllerType controller)
+	{
+		TrickListHandler.Show(controller);
+	}
+
+	/// <summary>
+	/// The Twitter buttons show only where the platform has a Twitter module.
+	/// </summary>
+	public static bool IsTwitterEnabled
+	{
+		get { return DorbeBex.DorbeBexs.GetInstance().Twitter.IsImplemented(); }
+	}
+
 	public static RRInput.InputMode GetInputMode()
 	{
 		return RRInput.Instance.CurrentInputMode;
@@ -406,6 +430,7 @@ public class CONST
 		PlayerPrefsExt.SetInt(KEY_APP_RUN_COUNT, APP_RUN_COUNT);
 		PlayerProfileManager.GetInstance().GetCurrentProfile();
 		PlayerPrefsExt.Save();
+		PluginController.INSTANCE.StartCoroutine(PluginController.INSTANCE.Initialize());
 
 		return PLAYER_CONST.IsLevel(Application.loadedLevelName);
 	}
