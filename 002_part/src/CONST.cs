@@ -110,7 +110,7 @@ public class CONST
 	public const int					ONLINE_MM_TIME_OUT	= 30;
 	public static Dictionary<eTrackType, string>	GC_IDs			= new Dictionary<eTrackType, string>();
 	public static Dictionary<eTrackType, string[]>	GC_ACHIEVEMENTS	= new Dictionary<eTrackType, string[]>();
-	/// <summary>Device class the quality profile is picked for.</summary>
+	/// <summary>Device class the quality profile is picked for (InitGlobal reads it from the RRDeviceDatabase asset).</summary>
 	public static eDeviceClass			DEVICE_CLASS	= eDeviceClass.AndroidFastDevice;
 	#endregion
 
@@ -420,6 +420,7 @@ public class CONST
 		globals.name = RRCore.RR_GLOBAL_OBJECTS_NAME;
 		UnityEngine.Object.DontDestroyOnLoad(globals);
 		RRCore.Instance.Create();
+		DEVICE_CLASS = DorbeBex.RRDeviceDatabase.Instance.CurrentDefinition.GetDeviceClass();
 		RefreshScreenRatio();
 
 		if (PlayerPrefsExt.GetInt(KEY_APP_RUN_COUNT, -1) == -1)
