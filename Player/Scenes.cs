@@ -12,9 +12,16 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.OPTION_MENU, OptionMenu);
+			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
 			Host.RegisterScene(CONST.MULTI_PLAYER, MultiPlayer);
+			Host.RegisterScene(CONST.CHARA_MOD, CharaMod);
+			Host.RegisterScene(CONST.SKATE_SHOP, SkateShop);
+			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
+			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
+			Host.RegisterScene(CONST.LEADERBOARD, LeaderBoard);
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -40,6 +47,20 @@ namespace Player
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
 		}
 
+		/// <summary>The options screen (issue 8).</summary>
+		static void OptionMenu()
+		{
+			MainCamera();
+			new GameObject("OptionMenu").AddComponent<OptionMenuHandler>();
+		}
+
+		/// <summary>The extras screen (issue 8).</summary>
+		static void ExtrasMenu()
+		{
+			MainCamera();
+			new GameObject("ExtrasMenu").AddComponent<ExtrasMenuHandler>();
+		}
+
 		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
 		static void MainMenu()
 		{
@@ -59,6 +80,52 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("MultiPlayer").AddComponent<MultiPlayerUIHandler>();
+		}
+
+		/// <summary>The locker room: its handler, and the holder with the nine skater models the handler shows (named
+		/// after their prefabs, as the handler matches them).</summary>
+		static void CharaMod()
+		{
+			MainCamera();
+			GameObject holder = new GameObject("CharacterHolder");
+			holder.AddComponent<CameraToCameraTransform>();
+			CharacterRoomHandler room = new GameObject("CharacterRoom").AddComponent<CharacterRoomHandler>();
+			for (int i = 0; i < room.characterModel.Length; i++)
+			{
+				string name = PLAYER_CONST.GetPrefabName(i);
+				GameObject model = (GameObject)Object.Instantiate(Resources.Load(PLAYER_CONST.PREFAB_PATH + name));
+				model.name = name;
+				model.transform.parent = holder.transform;
+				room.characterModel[i] = model;
+			}
+		}
+
+		/// <summary>The skate shop: its handler, which builds the shop's layout.</summary>
+		static void SkateShop()
+		{
+			MainCamera();
+			new GameObject("SkateShopHandler").AddComponent<SkateShopHandler>();
+		}
+
+		/// <summary>The lite app's Upgrade screen, which a session's end opens: its handler and layout.</summary>
+		static void UpgradeLite()
+		{
+			MainCamera();
+			new GameObject("UpgradeHandler").AddComponent<UpgradeHandler>();
+		}
+
+		/// <summary>The level selection: its handler, which builds the screen's layout.</summary>
+		static void LevelSelection()
+		{
+			MainCamera();
+			new GameObject("LevelSelection").AddComponent<LevelSelectionHandler>();
+		}
+
+		/// <summary>The leaderboards: their handler, which builds the screen's layout.</summary>
+		static void LeaderBoard()
+		{
+			MainCamera();
+			new GameObject("LeaderBoard").AddComponent<LeaderBoardHandler>();
 		}
 
 		/// <summary>

@@ -110,7 +110,7 @@ public class CONST
 	public const int					ONLINE_MM_TIME_OUT	= 30;
 	public static Dictionary<eTrackType, string>	GC_IDs			= new Dictionary<eTrackType, string>();
 	public static Dictionary<eTrackType, string[]>	GC_ACHIEVEMENTS	= new Dictionary<eTrackType, string[]>();
-	/// <summary>Device class the quality profile is picked for.</summary>
+	/// <summary>Device class the quality profile is picked for (InitGlobal reads it from the RRDeviceDatabase asset).</summary>
 	public static eDeviceClass			DEVICE_CLASS	= eDeviceClass.AndroidFastDevice;
 	#endregion
 
@@ -376,6 +376,30 @@ public class CONST
 		return CHAR_LM_BASE_PATH + GetDeviceQuality(GAME_MODE == GameMode.MultiPlayer).CharacterLightmap + "/LM_" + PLAYER_CONST.GetTrackUnlockOrder(levelIndex);
 	}
 
+	/// <summary>
+	/// How to play, over the current screen (TutorialHandler).
+	/// </summary>
+	public static void ShowTutorial()
+	{
+		TutorialHandler.Show();
+	}
+
+	/// <summary>
+	/// The move list with that controller's buttons, over the current screen (TrickListHandler).
+	/// </summary>
+	public static void ShowTrickList(eControllerType controller)
+	{
+		TrickListHandler.Show(controller);
+	}
+
+	/// <summary>
+	/// The Twitter buttons show only where the platform has a Twitter module.
+	/// </summary>
+	public static bool IsTwitterEnabled
+	{
+		get { return DorbeBex.DorbeBexs.GetInstance().Twitter.IsImplemented(); }
+	}
+
 	public static RRInput.InputMode GetInputMode()
 	{
 		return RRInput.Instance.CurrentInputMode;
@@ -396,6 +420,7 @@ public class CONST
 		globals.name = RRCore.RR_GLOBAL_OBJECTS_NAME;
 		UnityEngine.Object.DontDestroyOnLoad(globals);
 		RRCore.Instance.Create();
+		DEVICE_CLASS = DorbeBex.RRDeviceDatabase.Instance.CurrentDefinition.GetDeviceClass();
 		RefreshScreenRatio();
 
 		if (PlayerPrefsExt.GetInt(KEY_APP_RUN_COUNT, -1) == -1)
