@@ -1293,7 +1293,7 @@ public class SessionResultHandler:UIController {
     }
     
    this.RollCareerTotal();
-
+   this.SubmitLocalScore();
 
    if(CONST.GAME_MODE==GameMode.Career){
         string NormalLeaderboard_BestCareerCombo = "YOUR_BEST_COMBO_LEADERBOARD_ID";
