@@ -41,6 +41,8 @@ public class MainMenuHandler : UIController
         AddNavButton(leaderBoards, new GameObject[] { extras }, null, new GameObject[] { options }, null, "OnLeaderBoards");
 
         UISoundController.GetInstance().PlayUIMusic(false);
+        // The first call starts the daily-reward clock; later it tells when a reward waits for the next session.
+        SkateboardDailyReward.TryShowDailyRewardPopup(this, null);
 
         if (RRInput.AnyActiveController())
         {
