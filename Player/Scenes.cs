@@ -12,8 +12,11 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
+			Host.RegisterScene(CONST.OPTION_MENU, OptionMenu);
+			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
 			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
 			Host.RegisterScene(CONST.CONGRATS, Congrats);
+			Host.RegisterScene(CONST.CHARA_MOD, CharaMod);
 			Host.RegisterScene(CONST.SKATE_SHOP, SkateShop);
 			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
 			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
@@ -43,6 +46,20 @@ namespace Player
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
 		}
 
+		/// <summary>The options screen (issue 8).</summary>
+		static void OptionMenu()
+		{
+			MainCamera();
+			new GameObject("OptionMenu").AddComponent<OptionMenuHandler>();
+		}
+
+		/// <summary>The extras screen (issue 8).</summary>
+		static void ExtrasMenu()
+		{
+			MainCamera();
+			new GameObject("ExtrasMenu").AddComponent<ExtrasMenuHandler>();
+		}
+
 		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
 		static void MainMenu()
 		{
@@ -55,6 +72,24 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("Congrats").AddComponent<CongratsHandler>();
+		}
+
+		/// <summary>The locker room: its handler, and the holder with the nine skater models the handler shows (named
+		/// after their prefabs, as the handler matches them).</summary>
+		static void CharaMod()
+		{
+			MainCamera();
+			GameObject holder = new GameObject("CharacterHolder");
+			holder.AddComponent<CameraToCameraTransform>();
+			CharacterRoomHandler room = new GameObject("CharacterRoom").AddComponent<CharacterRoomHandler>();
+			for (int i = 0; i < room.characterModel.Length; i++)
+			{
+				string name = PLAYER_CONST.GetPrefabName(i);
+				GameObject model = (GameObject)Object.Instantiate(Resources.Load(PLAYER_CONST.PREFAB_PATH + name));
+				model.name = name;
+				model.transform.parent = holder.transform;
+				room.characterModel[i] = model;
+			}
 		}
 
 		/// <summary>The skate shop: its handler, which builds the shop's layout.</summary>
