@@ -21,6 +21,7 @@ namespace Player
 			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
 			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
 			Host.RegisterScene(CONST.LEADERBOARD, LeaderBoard);
+			Host.RegisterScene(CONST.SESSION_RESULT, SessionResult);
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -118,6 +119,13 @@ namespace Player
 		{
 			MainCamera();
 			new GameObject("LeaderBoard").AddComponent<LeaderBoardHandler>();
+		}
+
+		/// <summary>The session result: its handler, which builds the screen's layout.</summary>
+		static void SessionResult()
+		{
+			MainCamera();
+			new GameObject("SessionResult").AddComponent<SessionResultHandler>();
 		}
 
 		/// <summary>
