@@ -197,4 +197,30 @@ public class MultiplayerTests : IDisposable
 		Assert.Equal(CONST.MULTI_PLAYER, Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 	}
+
+	[Fact]
+	public void RoundEndShowsTheResultAgainstTheOpponentsNameAndScore()
+	{
+		HostMatch();
+		GameController.INSTANCE.engine.gTime = 5;	// a five-second round
+		Run("key Mouse0");
+		GameController.INSTANCE.engine.enabled = false;
+		// Points banked as the engine banks them (see GameplayTests).
+		SkatingScoreHandler score = SkatingScoreHandler.INSTANCE;
+		score.compute_base_score("trick4R");
+		score.DoTricklistPerfect();
+		Until(() => SkatingScore.TOTAL_SCORE.Data > 0);
+		long mine = SkatingScore.TOTAL_SCORE.Data;
+
+		// The opponent's round ends with more points; this side plays on to its own time's end (lite: through UpgradeLite).
+		SendTransform("PLAYER_UPDATE|180:" + (mine + 1000) + ":7");
+		Until(() => Application.loadedLevelName == CONST.UPGRADE_LITE);
+		Run("tap BTN_CONTINUE");
+		Until(() => Application.loadedLevelName == CONST.SESSION_RESULT);
+		Run("frames 5");
+		string screen = Screen();
+		Assert.Contains("MM_RESULT/RESULT_TEXT: " + Language.Get("result_you_lost_text"), screen);
+		Assert.Contains("TEXT_OPPONENT_NAME_LABEL: RIVAL", screen);
+		Assert.Contains("TEXT_OPPONENT_NAME: " + string.Format(Language.Get("pts_text_generic"), (mine + 1000).ToString("N0")), screen);
+	}
 }
