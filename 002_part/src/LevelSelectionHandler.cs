@@ -52,10 +52,10 @@ public class LevelSelectionHandler : UIController
 		m_lockText.Text = Language.Get(EN_LANG.LOCK_TEXT);
 
 		GameObject buttonsGO = Utils.FindChildByName(prefabGO, "BUTTONS");
-		GameObject back = SetupButton(buttonsGO, "BTN_BACK", "OnBack");
-		GameObject left = SetupButton(buttonsGO, "BTN_LEFT_ARROW", "OnPrevTrack");
-		GameObject right = SetupButton(buttonsGO, "BTN_RIGHT_ARROW", "OnNextTrack");
-		GameObject play = SetupButton(buttonsGO, "BTN_PLAY", "OnPlay");
+		GameObject back = Utils.QuickButtonSetup(buttonsGO, "BTN_BACK", this, "OnBack").gameObject;
+		GameObject left = Utils.QuickButtonSetup(buttonsGO, "BTN_LEFT_ARROW", this, "OnPrevTrack").gameObject;
+		GameObject right = Utils.QuickButtonSetup(buttonsGO, "BTN_RIGHT_ARROW", this, "OnNextTrack").gameObject;
+		GameObject play = Utils.QuickButtonSetup(buttonsGO, "BTN_PLAY", this, "OnPlay").gameObject;
 
 		AddNavButton(back, null, new GameObject[] { play }, new GameObject[] { left }, null, "OnBack");
 		AddNavButton(left, null, new GameObject[] { right }, null, new GameObject[] { back }, "OnPrevTrack");
@@ -71,15 +71,6 @@ public class LevelSelectionHandler : UIController
 	}
 
 	#endregion
-
-	private GameObject SetupButton(GameObject root, string name, string callBack)
-	{
-		GameObject go = Utils.FindChildByName(root, name);
-		UIButton button = go.GetComponent<UIButton>();
-		button.scriptWithMethodToInvoke = this;
-		button.methodToInvoke = callBack;
-		return go;
-	}
 
 	private int LevelIndex
 	{
@@ -138,26 +129,18 @@ public class LevelSelectionHandler : UIController
 
 	protected override void OnEnableImpl()
 	{
-		RRInput.Instance.BindNavigateEvent(OnChangeNavigation);
-		RRInput.Instance.BindOkEvent(OnItemSelect);
+		RRInput.Instance.BindNavigateEvent(OnNavMove);
+		RRInput.Instance.BindOkEvent(OnNavSelect);
 		RRInput.Instance.BindCancelEvent(OnControllerBack);
 		RRInput.Instance.BindDeviceBackEvent(OnControllerBack);
 	}
 
 	protected override void OnDisableImpl()
 	{
-		RRInput.Instance.UnbindNavigateEvent(OnChangeNavigation);
-		RRInput.Instance.UnbindOkEvent(OnItemSelect);
+		RRInput.Instance.UnbindNavigateEvent(OnNavMove);
+		RRInput.Instance.UnbindOkEvent(OnNavSelect);
 		RRInput.Instance.UnbindCancelEvent(OnControllerBack);
 		RRInput.Instance.UnbindDeviceBackEvent(OnControllerBack);
-	}
-
-	private void OnItemSelect(ref eInputEvent evt)
-	{
-		if (!evt.isDirty && CanUseCaurrentNav && CanBeActiveNav())
-		{
-			SendMessage(currentNav.CallBack);
-		}
 	}
 
 	private void OnControllerBack(ref eInputEvent evt)
@@ -165,27 +148,6 @@ public class LevelSelectionHandler : UIController
 		if (!evt.isDirty && CanBeActiveNav())
 		{
 			OnBack();
-		}
-	}
-
-	/// <summary>
-	/// Without a focused button the first move only gives focus.
-	/// </summary>
-	private void OnChangeNavigation(RRInput.eInputNavigation direction, ref eInputEvent evt)
-	{
-		if (!CanBeActiveNav())
-		{
-			return;
-		}
-		if (!CanUseCaurrentNav)
-		{
-			FindNextNav();
-			return;
-		}
-		UIButtonNavigation next = GetNavigationObject(currentNav.owner, direction);
-		if (next != null)
-		{
-			SetNavBy(next.owner);
 		}
 	}
 

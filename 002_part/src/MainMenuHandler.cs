@@ -22,14 +22,14 @@ public class MainMenuHandler : UIController
         base.Start();
 
         GameObject buttonsGO = Utils.FindChildByName(prefabGO, "BUTTONS");
-        GameObject career = SetupButton(buttonsGO, "BTN_CAREER", "OnCareer");
-        GameObject freeSkate = SetupButton(buttonsGO, "BTN_FREE_SKATE", "OnFreeSkate");
-        GameObject multiPlayer = SetupButton(buttonsGO, "BTN_MULTIPLAYER", "OnMultiPlayer");
-        GameObject lockerRoom = SetupButton(buttonsGO, "BTN_LOCKER_ROOM", "OnLockerRoom");
-        GameObject shop = SetupButton(buttonsGO, "BTN_SHOP", "OnShop");
-        GameObject options = SetupButton(buttonsGO, "BTN_OPTIONS", "OnOptions");
-        GameObject extras = SetupButton(buttonsGO, "BTN_EXTRAS", "OnExtras");
-        GameObject leaderBoards = SetupButton(buttonsGO, "BTN_LEADERBOARDS", "OnLeaderBoards");
+        GameObject career = Utils.QuickButtonSetup(buttonsGO, "BTN_CAREER", this, "OnCareer").gameObject;
+        GameObject freeSkate = Utils.QuickButtonSetup(buttonsGO, "BTN_FREE_SKATE", this, "OnFreeSkate").gameObject;
+        GameObject multiPlayer = Utils.QuickButtonSetup(buttonsGO, "BTN_MULTIPLAYER", this, "OnMultiPlayer").gameObject;
+        GameObject lockerRoom = Utils.QuickButtonSetup(buttonsGO, "BTN_LOCKER_ROOM", this, "OnLockerRoom").gameObject;
+        GameObject shop = Utils.QuickButtonSetup(buttonsGO, "BTN_SHOP", this, "OnShop").gameObject;
+        GameObject options = Utils.QuickButtonSetup(buttonsGO, "BTN_OPTIONS", this, "OnOptions").gameObject;
+        GameObject extras = Utils.QuickButtonSetup(buttonsGO, "BTN_EXTRAS", this, "OnExtras").gameObject;
+        GameObject leaderBoards = Utils.QuickButtonSetup(buttonsGO, "BTN_LEADERBOARDS", this, "OnLeaderBoards").gameObject;
 
         AddNavButton(career, null, new GameObject[] { freeSkate }, null, new GameObject[] { multiPlayer }, "OnCareer");
         AddNavButton(freeSkate, new GameObject[] { career }, null, null, new GameObject[] { lockerRoom }, "OnFreeSkate");
@@ -51,15 +51,6 @@ public class MainMenuHandler : UIController
     }
 
     #endregion
-
-    private GameObject SetupButton(GameObject root, string name, string callBack)
-    {
-        GameObject go = Utils.FindChildByName(root, name);
-        UIButton button = go.GetComponent<UIButton>();
-        button.scriptWithMethodToInvoke = this;
-        button.methodToInvoke = callBack;
-        return go;
-    }
 
     #region UI Button callbacks
 
@@ -122,43 +113,14 @@ public class MainMenuHandler : UIController
 
     protected override void OnEnableImpl()
     {
-        RRInput.Instance.BindNavigateEvent(OnChangeNavigation);
-        RRInput.Instance.BindOkEvent(OnItemSelect);
+        RRInput.Instance.BindNavigateEvent(OnNavMove);
+        RRInput.Instance.BindOkEvent(OnNavSelect);
     }
 
     protected override void OnDisableImpl()
     {
-        RRInput.Instance.UnbindNavigateEvent(OnChangeNavigation);
-        RRInput.Instance.UnbindOkEvent(OnItemSelect);
-    }
-
-    private void OnItemSelect(ref eInputEvent evt)
-    {
-        if (!evt.isDirty && CanUseCaurrentNav && CanBeActiveNav())
-        {
-            SendMessage(currentNav.CallBack);
-        }
-    }
-
-    /// <summary>
-    /// Without a focused button the first move only gives focus.
-    /// </summary>
-    private void OnChangeNavigation(RRInput.eInputNavigation direction, ref eInputEvent evt)
-    {
-        if (!CanBeActiveNav())
-        {
-            return;
-        }
-        if (!CanUseCaurrentNav)
-        {
-            FindNextNav();
-            return;
-        }
-        UIButtonNavigation next = GetNavigationObject(currentNav.owner, direction);
-        if (next != null)
-        {
-            SetNavBy(next.owner);
-        }
+        RRInput.Instance.UnbindNavigateEvent(OnNavMove);
+        RRInput.Instance.UnbindOkEvent(OnNavSelect);
     }
 
     #endregion

@@ -53,17 +53,7 @@ public abstract class UIController : MonoBehaviour
         // A screen without a prefab name (OnlineConnectionManager) has no layout.
         if (!string.IsNullOrEmpty(prefabName))
         {
-            string path = CONST.UI_PREFAB_BASE_PATH + prefabName + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix;
-            UnityEngine.Object prefab = Resources.Load(path);
-            if (prefab == null)
-            {
-                Debug.LogError("UIController: no layout at " + path);
-            }
-            else
-            {
-                prefabGO = Instantiate(prefab) as GameObject;
-                prefabGO.transform.parent = this.transform;
-            }
+            prefabGO = Utils.LoadUIPrefab(prefabName, this.transform);
         }
     }
 
@@ -346,6 +336,39 @@ public abstract class UIController : MonoBehaviour
     protected bool CanBeActiveNav()
     {
         return enabled && gameObject.activeInHierarchy && !PopUpController.GetInstance().IsPopupActive();
+    }
+
+    /// <summary>
+    /// Pad OK, for screens that bind it: runs the focused entry's callback.
+    /// </summary>
+    protected void OnNavSelect(ref eInputEvent evt)
+    {
+        if (!evt.isDirty && CanUseCaurrentNav && CanBeActiveNav())
+        {
+            SendMessage(currentNav.CallBack);
+        }
+    }
+
+    /// <summary>
+    /// Pad move, for screens that bind it: focus goes to the entry in that direction. Without a
+    /// focused entry the first move only gives focus.
+    /// </summary>
+    protected void OnNavMove(RRInput.eInputNavigation direction, ref eInputEvent evt)
+    {
+        if (!CanBeActiveNav())
+        {
+            return;
+        }
+        if (!CanUseCaurrentNav)
+        {
+            FindNextNav();
+            return;
+        }
+        UIButtonNavigation next = GetNavigationObject(currentNav.owner, direction);
+        if (next != null)
+        {
+            SetNavBy(next.owner);
+        }
     }
 
     /// <summary>
