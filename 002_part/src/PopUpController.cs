@@ -86,15 +86,11 @@ public class PopUpController : MonoBehaviour
         {
             Destroy(m_prefabGO);
         }
-        string path = CONST.UI_PREFAB_BASE_PATH + "POPUP_" + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix;
-        Object prefab = Resources.Load(path);
-        if (prefab == null)
+        m_prefabGO = Utils.LoadUIPrefab("POPUP_", this.transform);
+        if (m_prefabGO == null)
         {
-            Debug.LogError("PopUpController: no layout at " + path);
             return;
         }
-        m_prefabGO = Instantiate(prefab) as GameObject;
-        m_prefabGO.transform.parent = this.transform;
         // OFFER is the reward popup's second choice; NO, CANCEL and CLOSE dismiss; the rest
         // (OK, YES, the name popup's DONE, the reward popup's VIDEO) confirm.
         foreach (UIButton button in m_prefabGO.GetComponentsInChildren<UIButton>(true))
@@ -303,17 +299,9 @@ public class PopUpController : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// A wait popup (no button) ignores the pad; the event is marked used either way.
-    /// </summary>
     private void OnControllerOk(ref eInputEvent evt)
     {
-        if (evt.isDirty || !IsPopupActive())
-        {
-            return;
-        }
-        evt.isDirty = true;
-        if (m_buttons != eActiveButton.None || currentPopUp != PopupType.InfoPopUp)
+        if (TakeControllerEvent(ref evt))
         {
             OnPopupOk();
         }
@@ -321,15 +309,23 @@ public class PopUpController : MonoBehaviour
 
     private void OnControllerBack(ref eInputEvent evt)
     {
-        if (evt.isDirty || !IsPopupActive())
-        {
-            return;
-        }
-        evt.isDirty = true;
-        if (m_buttons != eActiveButton.None || currentPopUp != PopupType.InfoPopUp)
+        if (TakeControllerEvent(ref evt))
         {
             OnPopupCancel();
         }
+    }
+
+    /// <summary>
+    /// An open popup marks the pad's event used; a wait popup (no button) then ignores it.
+    /// </summary>
+    private bool TakeControllerEvent(ref eInputEvent evt)
+    {
+        if (evt.isDirty || !IsPopupActive())
+        {
+            return false;
+        }
+        evt.isDirty = true;
+        return m_buttons != eActiveButton.None || currentPopUp != PopupType.InfoPopUp;
     }
 
     #endregion

@@ -24,8 +24,7 @@ public class SkatingInGameOption : MonoBehaviour
 	#region Monobehaviours
 	void Awake()
 	{
-		m_menuGO = Instantiate(Resources.Load(CONST.UI_PREFAB_BASE_PATH + PREFAB_NAME + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix)) as GameObject;
-		m_menuGO.transform.parent = transform;
+		m_menuGO = Utils.LoadUIPrefab(PREFAB_NAME, transform);
 		m_menuGO.transform.localScale = new Vector3(CONST.DELTA_RATIO, 1, 1);
 
 		m_navigationGO = Utils.FindChildByName(m_menuGO, "NAVIGATION");
@@ -90,9 +89,7 @@ public class SkatingInGameOption : MonoBehaviour
 
 	private void SetupButton(GameObject parent, string name, string method)
 	{
-		UIButton btn = Utils.FindChildByName(parent, name).GetComponent<UIButton>();
-		btn.scriptWithMethodToInvoke = this;
-		btn.methodToInvoke = method;
+		Utils.QuickButtonSetup(parent, name, this, method);
 	}
 
 	private void ShowState(eIngameOptionState state)

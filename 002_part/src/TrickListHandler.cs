@@ -55,8 +55,7 @@ public class TrickListHandler : MonoBehaviour
 
 	void Awake()
 	{
-		m_prefabGO = Instantiate(Resources.Load(CONST.UI_PREFAB_BASE_PATH + PREFAB_NAME + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix)) as GameObject;
-		m_prefabGO.transform.parent = transform;
+		m_prefabGO = Utils.LoadUIPrefab(PREFAB_NAME, transform);
 		Utils.FindChildByName(m_prefabGO, "TITLE").GetComponent<SpriteText>().Text = Language.Get("tricklist_title");
 		Utils.QuickButtonSetup(m_prefabGO, "BTN_CLOSE", this, "OnClose");
 

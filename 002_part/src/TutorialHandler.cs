@@ -50,8 +50,7 @@ public class TutorialHandler : MonoBehaviour
 
 	void Awake()
 	{
-		m_prefabGO = Instantiate(Resources.Load(CONST.UI_PREFAB_BASE_PATH + PREFAB_NAME + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix)) as GameObject;
-		m_prefabGO.transform.parent = transform;
+		m_prefabGO = Utils.LoadUIPrefab(PREFAB_NAME, transform);
 		Utils.FindChildByName(m_prefabGO, "TITLE").GetComponent<SpriteText>().Text = Language.Get("tutorial_title");
 		m_pageText = Utils.FindChildByName(m_prefabGO, "PAGE").GetComponent<SpriteText>();
 		m_pageNumber = Utils.FindChildByName(m_prefabGO, "PAGE_NUMBER").GetComponent<SpriteText>();

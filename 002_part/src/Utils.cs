@@ -64,6 +64,24 @@ public class Utils
 
 	#region Resources
 
+	/// <summary>
+	/// Instantiates the UI layout UI_PREFAB_BASE_PATH + prefix + resolution + language suffix under
+	/// parent. Null, logged, when there is none.
+	/// </summary>
+	public static GameObject LoadUIPrefab(string prefix, Transform parent)
+	{
+		string path = CONST.UI_PREFAB_BASE_PATH + prefix + CONST.GetResolutionText() + CONST.PrefabLanguageSuffix;
+		Object prefab = Resources.Load(path);
+		if (prefab == null)
+		{
+			Debug.LogError("No UI layout at " + path);
+			return null;
+		}
+		GameObject go = Object.Instantiate(prefab) as GameObject;
+		go.transform.parent = parent;
+		return go;
+	}
+
 	public static Texture2D LoadTexture(string path)
 	{
 		return Resources.Load(path, typeof(Texture2D)) as Texture2D;
