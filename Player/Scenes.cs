@@ -1,5 +1,5 @@
-// The scenes the player can load: one registration method a scene, each building the scene's root objects
-// and the scripts on them (what the Unity scene file held). Later issues add the game's scenes here.
+// The scenes the player can load: one builder a scene, each creating the scene's root objects and the
+// scripts on them (what the Unity scene file held).
 using UnityEngine;
 
 namespace Player
@@ -12,17 +12,17 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Host.RegisterScene(First, Loader);
-			Host.RegisterScene(CONST.OPTION_MENU, OptionMenu);
-			Host.RegisterScene(CONST.EXTRAS_MENU, ExtrasMenu);
-			Host.RegisterScene(CONST.MAIN_MENU, MainMenu);
-			Host.RegisterScene(CONST.CONGRATS, Congrats);
-			Host.RegisterScene(CONST.MULTI_PLAYER, MultiPlayer);
+			Host.RegisterScene(CONST.OPTION_MENU, Menu<OptionMenuHandler>("OptionMenu"));
+			Host.RegisterScene(CONST.EXTRAS_MENU, Menu<ExtrasMenuHandler>("ExtrasMenu"));
+			Host.RegisterScene(CONST.MAIN_MENU, Menu<MainMenuHandler>("MainMenu"));
+			Host.RegisterScene(CONST.CONGRATS, Menu<CongratsHandler>("Congrats"));
+			Host.RegisterScene(CONST.MULTI_PLAYER, Menu<MultiPlayerUIHandler>("MultiPlayer"));
 			Host.RegisterScene(CONST.CHARA_MOD, CharaMod);
-			Host.RegisterScene(CONST.SKATE_SHOP, SkateShop);
-			Host.RegisterScene(CONST.UPGRADE_LITE, UpgradeLite);
-			Host.RegisterScene(CONST.LEVEL_SELECTION, LevelSelection);
-			Host.RegisterScene(CONST.LEADERBOARD, LeaderBoard);
-			Host.RegisterScene(CONST.SESSION_RESULT, SessionResult);
+			Host.RegisterScene(CONST.SKATE_SHOP, Menu<SkateShopHandler>("SkateShopHandler"));
+			Host.RegisterScene(CONST.UPGRADE_LITE, Menu<UpgradeHandler>("UpgradeHandler"));
+			Host.RegisterScene(CONST.LEVEL_SELECTION, Menu<LevelSelectionHandler>("LevelSelection"));
+			Host.RegisterScene(CONST.LEADERBOARD, Menu<LeaderBoardHandler>("LeaderBoard"));
+			Host.RegisterScene(CONST.SESSION_RESULT, Menu<SessionResultHandler>("SessionResult"));
 			foreach (sTrackSpecs track in PLAYER_CONST.TRACK_SPEC.Values)
 			{
 				Host.RegisterScene(track.levelName, Level);
@@ -40,47 +40,19 @@ namespace Player
 			return cam;
 		}
 
+		/// <summary>A menu screen: the camera, and the screen's handler on an object of that name (the handler builds
+		/// the screen's layout).</summary>
+		static System.Action Menu<T>(string name) where T : Component
+		{
+			return () => { MainCamera(); new GameObject(name).AddComponent<T>(); };
+		}
+
 		/// <summary>The loader scene: the loading screen, and the loader that then opens CONST.KEY_CURRENT_SCENE.</summary>
 		static void Loader()
 		{
 			MainCamera();
 			new GameObject("LoadingScreen").AddComponent<LoadingScreenHandler>();
 			new GameObject("DummyLoader").AddComponent<DummyLoader>();
-		}
-
-		/// <summary>The options screen (issue 8).</summary>
-		static void OptionMenu()
-		{
-			MainCamera();
-			new GameObject("OptionMenu").AddComponent<OptionMenuHandler>();
-		}
-
-		/// <summary>The extras screen (issue 8).</summary>
-		static void ExtrasMenu()
-		{
-			MainCamera();
-			new GameObject("ExtrasMenu").AddComponent<ExtrasMenuHandler>();
-		}
-
-		/// <summary>The main menu: its handler, which builds the menu's layout.</summary>
-		static void MainMenu()
-		{
-			MainCamera();
-			new GameObject("MainMenu").AddComponent<MainMenuHandler>();
-		}
-
-		/// <summary>The Congrats screen: its handler.</summary>
-		static void Congrats()
-		{
-			MainCamera();
-			new GameObject("Congrats").AddComponent<CongratsHandler>();
-		}
-
-		/// <summary>The multiplayer screen: its handler, which builds the screen's layout and connects in the background.</summary>
-		static void MultiPlayer()
-		{
-			MainCamera();
-			new GameObject("MultiPlayer").AddComponent<MultiPlayerUIHandler>();
 		}
 
 		/// <summary>The locker room: its handler, and the holder with the nine skater models the handler shows (named
@@ -99,41 +71,6 @@ namespace Player
 				model.transform.parent = holder.transform;
 				room.characterModel[i] = model;
 			}
-		}
-
-		/// <summary>The skate shop: its handler, which builds the shop's layout.</summary>
-		static void SkateShop()
-		{
-			MainCamera();
-			new GameObject("SkateShopHandler").AddComponent<SkateShopHandler>();
-		}
-
-		/// <summary>The lite app's Upgrade screen, which a session's end opens: its handler and layout.</summary>
-		static void UpgradeLite()
-		{
-			MainCamera();
-			new GameObject("UpgradeHandler").AddComponent<UpgradeHandler>();
-		}
-
-		/// <summary>The level selection: its handler, which builds the screen's layout.</summary>
-		static void LevelSelection()
-		{
-			MainCamera();
-			new GameObject("LevelSelection").AddComponent<LevelSelectionHandler>();
-		}
-
-		/// <summary>The leaderboards: their handler, which builds the screen's layout.</summary>
-		static void LeaderBoard()
-		{
-			MainCamera();
-			new GameObject("LeaderBoard").AddComponent<LeaderBoardHandler>();
-		}
-
-		/// <summary>The session result: its handler, which builds the screen's layout.</summary>
-		static void SessionResult()
-		{
-			MainCamera();
-			new GameObject("SessionResult").AddComponent<SessionResultHandler>();
 		}
 
 		/// <summary>
