@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Player;
@@ -10,7 +9,7 @@ public class BootTests
 	[Fact]
 	public void FirstRun_LoadingScreenShowsTipThenLoaderOpensMainMenu()
 	{
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "boot_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		Runner.Run("frames 1", TextWriter.Null);
 
 		// A stored index of 0 (first run) shows the second layout and stores 1.

@@ -1,8 +1,7 @@
-using System;
-using System.IO;
 using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 /// <summary>
 /// A skating session: the level opened as the program opens it (the loader with the level as the
@@ -17,7 +16,7 @@ public class GameplayTests
 
 	private void StartLevel()
 	{
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "game_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		// What the main menu's career button and the level selection set.
 		CONST.GAME_MODE = GameMode.Career;
 		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, "ghosttown");
@@ -46,11 +45,6 @@ public class GameplayTests
 		for (int i = 0; i < 120 && m_engine.MyStat != "idle"; i++)
 			Run("frames 1");
 		Assert.Equal("idle", m_engine.MyStat);
-	}
-
-	private static void Run(string command)
-	{
-		Runner.Run(command, TextWriter.Null);
 	}
 
 	private static string Text(string name)

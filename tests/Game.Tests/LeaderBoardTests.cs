@@ -1,21 +1,12 @@
-using System.IO;
-using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class LeaderBoardTests
 {
-	static string Run(params string[] commands)
-	{
-		StringWriter output = new StringWriter();
-		foreach (string command in commands)
-			Runner.Run(command, output);
-		return output.ToString();
-	}
-
 	static void BootWithCareerRecords(bool online)
 	{
-		Runner.Boot(Directory.CreateTempSubdirectory().FullName);
+		TestRun.Boot();
 		Run("frames 30");
 		PlayerPrefsExt.SetInt(CONST.KEY_LB_DEFAULT, (int)(online ? ToggleValue.ON : ToggleValue.OFF));
 		SkatingScore.SaveLocalCareerScore("PLAYER", 25000);

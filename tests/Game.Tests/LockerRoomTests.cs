@@ -1,27 +1,22 @@
 // Issue 6: the locker room (CharacterRoomHandler), in-process through the Player.
 using System;
-using System.IO;
 using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class LockerRoomTests
 {
 	/// <summary>A fresh run opened on the locker room, its tip closed; prepare runs on the profile first.</summary>
 	static PlayerProfile Enter(Action<PlayerProfile> prepare = null)
 	{
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "locker_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
 		if (prepare != null) prepare(profile);
 		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, CONST.CHARA_MOD);
 		Run("frames 60", "tap BTN_POPUP_OK");
 		Assert.Equal(CONST.CHARA_MOD, Application.loadedLevelName);
 		return profile;
-	}
-
-	static void Run(params string[] commands)
-	{
-		foreach (string c in commands) Runner.Run(c, TextWriter.Null);
 	}
 
 	static void OpenTab(string tab)

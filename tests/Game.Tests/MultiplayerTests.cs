@@ -2,9 +2,7 @@
 // screen; the opponent is a second SmartFox client driven here as the other player's game drives its own.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
-using Player;
 using Sfs2X;
 using Sfs2X.Core;
 using Sfs2X.Entities;
@@ -12,6 +10,7 @@ using Sfs2X.Entities.Data;
 using Sfs2X.Requests;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class MultiplayerTests : IDisposable
 {
@@ -36,11 +35,6 @@ public class MultiplayerTests : IDisposable
 		CONST.SESSION_MODE = GameKitSessionMode.Server;
 		CONST.MM_MODE = eMMType.NotDefine;
 		CONST.MM_GAME_TIME = 180;
-	}
-
-	private static void Run(string command)
-	{
-		Runner.Run(command, TextWriter.Null);
 	}
 
 	/// <summary>Runs frames (and the opponent's events) until the condition holds, at most 10 s.</summary>
@@ -87,7 +81,7 @@ public class MultiplayerTests : IDisposable
 	/// <summary>Main menu, multiplayer screen, host (course one, the default), continue.</summary>
 	private static void HostGame()
 	{
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "mm_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		Run("frames 60");
 		Run("tap BTN_MULTIPLAYER");
 		Run("frames 60");
@@ -106,9 +100,7 @@ public class MultiplayerTests : IDisposable
 
 	private static string Screen()
 	{
-		StringWriter screen = new StringWriter();
-		Runner.Run("screen", screen);
-		return screen.ToString();
+		return Run("screen");
 	}
 
 	private void SendTransform(string update)

@@ -1,24 +1,15 @@
-using System.IO;
-using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class OptionsTests
 {
-	static string Run(params string[] commands)
-	{
-		StringWriter output = new StringWriter();
-		foreach (string command in commands)
-			Runner.Run(command, output);
-		return output.ToString();
-	}
-
 	/// <summary>
 	/// A fresh run, from the main menu into the options screen.
 	/// </summary>
 	static void OpenOptions()
 	{
-		Runner.Boot(Directory.CreateTempSubdirectory().FullName);
+		TestRun.Boot();
 		Run("frames 30", "tap BTN_OPTIONS", "frames 30");
 		Assert.NotNull(Object.FindObjectOfType<OptionMenuHandler>());
 	}

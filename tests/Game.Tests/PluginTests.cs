@@ -13,12 +13,7 @@ public class PluginTests
 	/// <summary>A fresh run with the plug-ins started (PluginController.Initialize has run).</summary>
 	static void Boot()
 	{
-		// Handlers of earlier runs' PluginControllers stay on the static purchase events.
-		RRIAP.OnProductPurchasedEvent = null;
-		RRIAP.OnProductPurchasedFailEvent = null;
-		RRIAP.OnProductPurchasedCancelEvent = null;
-		CONST.GC_ACHIEVEMENTS.Clear();
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "plugin_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		Runner.Run("frames 60", TextWriter.Null);
 	}
 

@@ -2,26 +2,15 @@
 using System;
 using System.Collections;
 using System.Globalization;
-using System.IO;
-using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class SessionResultTests
 {
-	static string Run(params string[] commands)
-	{
-		StringWriter output = new StringWriter();
-		foreach (string command in commands)
-			Runner.Run(command, output);
-		return output.ToString();
-	}
-
 	static PlayerProfile Boot()
 	{
-		// PluginController.Initialize adds to this static table on every run.
-		CONST.GC_ACHIEVEMENTS.Clear();
-		Runner.Boot(Directory.CreateTempSubdirectory().FullName);
+		TestRun.Boot();
 		Run("frames 30");
 		return PlayerProfileManager.GetInstance().GetCurrentProfile();
 	}

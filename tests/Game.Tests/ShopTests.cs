@@ -1,26 +1,15 @@
 // Issue 7: the skate shop and the lite Upgrade screen, in-process through the Player (main menu -> shop, a session end -> Upgrade).
-using System;
-using System.IO;
 using Player;
 using UnityEngine;
 using Xunit;
+using static TestRun;
 
 public class ShopTests
 {
-	static void Boot(string name)
-	{
-		// A boot before this one left its PluginController bound to the store's events.
-		DorbeBex.RRIAP.OnProductPurchasedEvent = null;
-		DorbeBex.RRIAP.OnProductPurchasedFailEvent = null;
-		DorbeBex.RRIAP.OnProductPurchasedCancelEvent = null;
-		CONST.GC_ACHIEVEMENTS.Clear();
-		Runner.Boot(Path.Combine(Path.GetTempPath(), name + "_" + Guid.NewGuid().ToString("N")));
-	}
-
 	// Main menu -> shop, through the player's taps.
 	static PlayerProfile OpenShop()
 	{
-		Boot("shop");
+		TestRun.Boot();
 		Run("frames 60", "tap BTN_SHOP", "frames 30");
 		Assert.Equal(CONST.SKATE_SHOP, Application.loadedLevelName);
 		return PlayerProfileManager.GetInstance().GetCurrentProfile();
@@ -31,12 +20,6 @@ public class ShopTests
 	{
 		Run("tap BTN_BACK", "frames 30");
 		Assert.Equal(scene, Application.loadedLevelName);
-	}
-
-	static void Run(params string[] commands)
-	{
-		foreach (string command in commands)
-			Runner.Run(command, TextWriter.Null);
 	}
 
 	static string PopupText()
@@ -109,7 +92,7 @@ public class ShopTests
 	[Fact]
 	public void UpgradeAfterSession_PurchaseRefused_BuyPointsOpensShop()
 	{
-		Boot("upgrade");
+		TestRun.Boot();
 		// As a lite session's end leaves it (SkatingEngine).
 		CONST.NEXT_LEVEL = CONST.SESSION_RESULT;
 		try

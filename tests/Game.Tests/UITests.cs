@@ -1,5 +1,4 @@
 // Issue 4: moving between screens, a popup calling back its target, gamepad navigation; in-process through the Player.
-using System;
 using System.IO;
 using Player;
 using UnityEngine;
@@ -10,7 +9,7 @@ public class UITests
 	/// <summary>A fresh run up to its first screen (the one stored as the current scene, the main menu on a first run).</summary>
 	static void Boot(string firstScene = null, bool withPad = false)
 	{
-		Runner.Boot(Path.Combine(Path.GetTempPath(), "ui_" + Guid.NewGuid().ToString("N")));
+		TestRun.Boot();
 		if (firstScene != null) PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, firstScene);
 		if (withPad) Host.SetJoystickNames("Amazon Fire Game Controller");
 		Runner.Run("frames 60", TextWriter.Null);
