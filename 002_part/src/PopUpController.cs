@@ -181,16 +181,7 @@ public class PopUpController : MonoBehaviour
     /// </summary>
     public void HidePopup()
     {
-        if (m_keyboard != null)
-        {
-            m_keyboard.active = false;
-            m_keyboard = null;
-        }
-        if (m_panelGO != null)
-        {
-            m_panelGO.SetActive(false);
-            m_panelGO = null;
-        }
+        ClosePanel();
         bool wasOpen = IsPopupActive();
         currentPopUp = PopupType.NoPopUp;
         m_buttons = eActiveButton.None;
@@ -207,15 +198,7 @@ public class PopUpController : MonoBehaviour
         string okCallBack, string cancelCallBack, string otherCallBack)
     {
         bool wasOpen = IsPopupActive();
-        if (m_keyboard != null)
-        {
-            m_keyboard.active = false;
-            m_keyboard = null;
-        }
-        if (m_panelGO != null)
-        {
-            m_panelGO.SetActive(false);
-        }
+        ClosePanel();
         m_panelGO = m_prefabGO.transform.Find(panel).gameObject;
         m_panelGO.SetActive(true);
         SetText("TITLE", title);
@@ -236,6 +219,23 @@ public class PopUpController : MonoBehaviour
         if (!wasOpen && onPopupOpen != null)
         {
             onPopupOpen();
+        }
+    }
+
+    /// <summary>
+    /// Hides the shown panel and its keyboard.
+    /// </summary>
+    private void ClosePanel()
+    {
+        if (m_keyboard != null)
+        {
+            m_keyboard.active = false;
+            m_keyboard = null;
+        }
+        if (m_panelGO != null)
+        {
+            m_panelGO.SetActive(false);
+            m_panelGO = null;
         }
     }
 
