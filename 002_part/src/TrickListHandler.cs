@@ -46,11 +46,6 @@ public class TrickListHandler : MonoBehaviour
 		return INSTANCE;
 	}
 
-	public static bool IsOpen()
-	{
-		return INSTANCE != null;
-	}
-
 	#region MonoBehaviour functions
 
 	void Awake()

@@ -36,16 +36,6 @@ public class TutorialHandler : MonoBehaviour
 		return INSTANCE;
 	}
 
-	public static bool IsOpen()
-	{
-		return INSTANCE != null;
-	}
-
-	public int Page
-	{
-		get { return m_page; }
-	}
-
 	#region MonoBehaviour functions
 
 	void Awake()

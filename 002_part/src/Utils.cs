@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 
@@ -154,53 +153,6 @@ public class Utils
 				return false;
 		}
 		return true;
-	}
-
-	#endregion
-
-	#region Debug
-
-	/// <summary>
-	/// Logs a value, opening dictionaries and lists (such as parsed JSON results).
-	/// </summary>
-	public static void logObject(object obj)
-	{
-		StringBuilder sb = new StringBuilder();
-		AppendObject(sb, obj, 0);
-		Debug.Log(sb.ToString());
-	}
-
-	private static void AppendObject(StringBuilder sb, object obj, int depth)
-	{
-		string indent = new string(' ', depth * 2);
-		IDictionary dict = obj as IDictionary;
-		IList list = obj as IList;
-		if (dict != null)
-		{
-			sb.Append("{\n");
-			foreach (DictionaryEntry entry in dict)
-			{
-				sb.Append(indent).Append("  ").Append(entry.Key).Append(": ");
-				AppendObject(sb, entry.Value, depth + 1);
-				sb.Append('\n');
-			}
-			sb.Append(indent).Append('}');
-		}
-		else if (list != null)
-		{
-			sb.Append("[\n");
-			foreach (object item in list)
-			{
-				sb.Append(indent).Append("  ");
-				AppendObject(sb, item, depth + 1);
-				sb.Append('\n');
-			}
-			sb.Append(indent).Append(']');
-		}
-		else
-		{
-			sb.Append(obj == null ? "null" : obj.ToString());
-		}
 	}
 
 	#endregion
