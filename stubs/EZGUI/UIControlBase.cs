@@ -26,11 +26,8 @@ public abstract class UIControlBase : SpriteRoot, IUIObject
 		get { return this != null && m_controlIsEnabled && !m_hidden && enabled && gameObject.activeInHierarchy; }
 	}
 
-	public void SetInputDelegate(EZInputDelegate del) { m_inputDelegate = del; }
 	public void AddInputDelegate(EZInputDelegate del) { m_inputDelegate += del; }
-	public void RemoveInputDelegate(EZInputDelegate del) { m_inputDelegate -= del; }
 	public void SetValueChangedDelegate(EZValueChangedDelegate del) { m_changeDelegate = del; }
-	public void AddValueChangedDelegate(EZValueChangedDelegate del) { m_changeDelegate += del; }
 	public void RemoveValueChangedDelegate(EZValueChangedDelegate del) { m_changeDelegate -= del; }
 
 	public virtual void OnInput(ref POINTER_INFO ptr)

@@ -13,34 +13,20 @@ namespace Sfs2X.Entities.Data
 	{
 		private readonly Dictionary<string, object> m_data = new Dictionary<string, object>();
 
-		public static SFSObject NewInstance() { return new SFSObject(); }
-
 		public bool ContainsKey(string key) { return m_data.ContainsKey(key); }
 		public void RemoveElement(string key) { m_data.Remove(key); }
-		public string[] GetKeys() { return m_data.Keys.ToArray(); }
-		public int Size() { return m_data.Count; }
 
 		public void PutBool(string key, bool val) { m_data[key] = val; }
 		public void PutInt(string key, int val) { m_data[key] = val; }
 		public void PutLong(string key, long val) { m_data[key] = val; }
-		public void PutFloat(string key, float val) { m_data[key] = val; }
-		public void PutDouble(string key, double val) { m_data[key] = val; }
 		public void PutUtfString(string key, string val) { m_data[key] = val; }
 		public void PutSFSObject(string key, ISFSObject val) { m_data[key] = val; }
-		public void PutIntArray(string key, int[] val) { m_data[key] = val; }
-		public void PutFloatArray(string key, float[] val) { m_data[key] = val; }
-		public void PutUtfStringArray(string key, string[] val) { m_data[key] = val; }
 
 		public bool GetBool(string key) { return (bool)m_data[key]; }
 		public int GetInt(string key) { return (int)m_data[key]; }
 		public long GetLong(string key) { return (long)m_data[key]; }
-		public float GetFloat(string key) { return (float)m_data[key]; }
-		public double GetDouble(string key) { return (double)m_data[key]; }
 		public string GetUtfString(string key) { return (string)m_data[key]; }
 		public ISFSObject GetSFSObject(string key) { return (ISFSObject)m_data[key]; }
-		public int[] GetIntArray(string key) { return (int[])m_data[key]; }
-		public float[] GetFloatArray(string key) { return (float[])m_data[key]; }
-		public string[] GetUtfStringArray(string key) { return (string[])m_data[key]; }
 
 		#region Wire form
 

@@ -51,11 +51,6 @@ namespace Sfs2X
 			list.Add(listener);
 		}
 
-		public void RemoveEventListener(string eventType, EventListenerDelegate listener)
-		{
-			if (m_listeners.TryGetValue(eventType, out List<EventListenerDelegate> list)) list.Remove(listener);
-		}
-
 		public void RemoveAllEventListeners()
 		{
 			m_listeners.Clear();
