@@ -23,7 +23,7 @@ namespace Player
 			Host.LoadFirstScene(Scenes.First);
 		}
 
-		/// <summary>Runs one command line; false when the run is over (quit, or the game called Application.Quit).</summary>
+		/// <summary>Runs one command line; false after quit.</summary>
 		public static bool Run(string command, TextWriter output)
 		{
 			string line = (command ?? "").Trim();
@@ -58,7 +58,6 @@ namespace Player
 					output.WriteLine("unknown command: " + line);
 					break;
 			}
-			if (Host.QuitRequested) { Host.Quit(); return false; }
 			return true;
 		}
 

@@ -10,15 +10,12 @@ namespace UnityEngine
 {
 	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend, Additive }
 
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
-		public float frameRate { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public AnimationClip() { length = Animation.DefaultClipLength; frameRate = 30f; }
+		public AnimationClip() { length = Animation.DefaultClipLength; }
 	}
 
 	public class AnimationState
@@ -30,14 +27,9 @@ namespace UnityEngine
 		public float time { get; set; }
 		public float weight { get; set; }
 		public int layer { get; set; }
-		public bool enabled { get { return m_playing; } set { m_playing = value; } }
 		public WrapMode wrapMode { get; set; }
-		public AnimationBlendMode blendMode { get; set; }
 		public float length { get { return clip.length; } }
 		public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
-		public float normalizedSpeed { get { return length > 0 ? speed / length : 0f; } set { speed = value * length; } }
-		public void AddMixingTransform(Transform mix) { }
-		public void AddMixingTransform(Transform mix, bool recursive) { }
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -48,7 +40,6 @@ namespace UnityEngine
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public bool animatePhysics { get; set; }
 		public Animation() { playAutomatically = true; }
 
 		public AnimationState this[string name] { get { return State(name); } }
@@ -73,12 +64,7 @@ namespace UnityEngine
 			AnimationState s = State(newName);
 			s.clip = clip;
 		}
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
-		public void RemoveClip(string clipName) { m_states.Remove(clipName); }
-		public int GetClipCount() { return m_states.Count; }
-		public AnimationClip GetClip(string name) { AnimationState s; return m_states.TryGetValue(name, out s) ? s.clip : null; }
 
-		public bool isPlaying { get { foreach (AnimationState s in m_states.Values) if (s.m_playing) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s; return m_states.TryGetValue(name, out s) && s.m_playing; }
 		public bool Play()
 		{
@@ -99,19 +85,7 @@ namespace UnityEngine
 		}
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
-		public void Blend(string animation) { State(animation).m_playing = true; }
-		public void Blend(string animation, float targetWeight) { State(animation).m_playing = true; }
-		public void Blend(string animation, float targetWeight, float fadeLength) { State(animation).m_playing = true; }
-		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return State(animation); }
-		public AnimationState CrossFadeQueued(string animation) { return PlayQueued(animation); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return PlayQueued(animation); }
 		public void Stop() { foreach (AnimationState s in m_states.Values) { s.m_playing = false; s.time = 0f; } }
-		public void Stop(string name) { AnimationState s; if (m_states.TryGetValue(name, out s)) { s.m_playing = false; s.time = 0f; } }
-		public void Rewind() { foreach (AnimationState s in m_states.Values) s.time = 0f; }
-		public void Rewind(string name) { State(name).time = 0f; }
-		public void Sample() { }
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states.Values).GetEnumerator(); }
 
 		internal override void EngineTick(float dt)
@@ -135,17 +109,7 @@ namespace UnityEngine
 		public static float DefaultLength = 1f;
 		float m_length = DefaultLength;
 		public float length { get { return m_length; } }
-		public int samples { get { return (int)(m_length * frequency); } }
-		public int frequency { get { return 44100; } }
-		public int channels { get { return 2; } }
-		public bool isReadyToPlay { get { return true; } }
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip { m_name = name, m_length = frequency > 0 ? (float)lengthSamples / frequency : 0f };
-		}
 	}
-
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
 	public class AudioSource : Behaviour
 	{
@@ -161,28 +125,17 @@ namespace UnityEngine
 		public bool bypassEffects { get; set; }
 		public bool bypassListenerEffects { get; set; }
 		public bool bypassReverbZones { get; set; }
-		public bool ignoreListenerVolume { get; set; }
-		public bool ignoreListenerPause { get; set; }
-		public float panStereo { get; set; }
-		public float spatialBlend { get; set; }
 		public float minDistance { get; set; }
 		public float maxDistance { get; set; }
-		public AudioRolloffMode rolloffMode { get; set; }
 		public AudioSource() { volume = 1f; pitch = 1f; playOnAwake = true; priority = 128; minDistance = 1f; maxDistance = 500f; }
 		public bool isPlaying { get { return m_playing && !m_paused; } }
-		public float time { get { return m_time; } set { m_time = value; } }
 		public void Play() { if (clip == null) return; m_playing = true; m_paused = false; m_time = 0f; }
 		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { Play(); }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
 		public void Stop() { m_playing = false; m_paused = false; m_time = 0f; }
 		public void Pause() { if (m_playing) m_paused = true; }
 		public void UnPause() { m_paused = false; }
 		internal override void AfterClone() { m_playing = m_paused = false; m_time = 0f; }
 		internal override void EngineEnable(bool on) { if (on && playOnAwake && clip != null) Play(); else if (!on) Stop(); }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 		internal override void EngineTick(float dt)
 		{
 			if (!m_playing || m_paused || clip == null) return;
@@ -195,7 +148,6 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour
 	{
-		public static float volume = 1f;
 		public static bool pause;
 	}
 }

@@ -16,79 +16,39 @@ namespace UnityEngine
 		WP8Player = 21, BlackBerryPlayer = 22, TizenPlayer = 23, PSP2 = 24, PS4 = 25, XboxOne = 27, tvOS = 31
 	}
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Icelandic = 19, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18 }
 	public enum LogType { Error, Assert, Warning, Log, Exception }
 
 	public static class Application
 	{
 		internal static string s_loadedLevelName = "";
-		internal static int s_loadedLevel = -1;
 		internal static string s_persistentDataPath = "PlayerData";
-		internal static readonly List<string> s_openedURLs = new List<string>();
-		internal static bool s_quitRequested;
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		public static event LogCallback logMessageReceived;
 		internal static void RaiseLog(string msg, string stack, LogType type) { LogCallback cb = logMessageReceived; if (cb != null) cb(msg, stack, type); }
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return true; } }
 		public static bool isWebPlayer { get { return false; } }
-		public static bool isLoadingLevel { get { return false; } }
 		public static NetworkReachability internetReachability { get; set; }
-		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
 		public static string version { get { return "1.0"; } }
-		public static string unityVersion { get { return "5.0.0f4"; } }
-		public static string bundleIdentifier { get { return "com.game.player"; } }
-		public static SystemLanguage systemLanguage { get { return s_language; } set { s_language = value; } }
-		internal static SystemLanguage s_language = SystemLanguage.English;
 		public static string persistentDataPath { get { return s_persistentDataPath; } }
-		public static string temporaryCachePath { get { return Path.Combine(s_persistentDataPath, "cache"); } }
-		public static string dataPath { get { return Resources.Root ?? Directory.GetCurrentDirectory(); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
 		public static string loadedLevelName { get { return s_loadedLevelName; } }
-		public static int loadedLevel { get { return s_loadedLevel; } }
-		public static int levelCount { get { return Engine.s_builders.Count; } }
 		/// <summary>Takes effect at the start of the next frame; an unknown level logs an error, as Unity does.</summary>
 		public static void LoadLevel(string name) { Engine.RequestLevel(name, false); }
-		public static void LoadLevel(int index) { if (index >= 0 && index < Engine.s_builders.Count) LoadLevel(Engine.s_builders[index].Key); else Debug.LogError("Level " + index + " couldn't be loaded"); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLevel(name, false); }
-		public static void LoadLevelAdditive(string name) { Engine.RequestLevel(name, true); }
-		public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Engine.RequestLevel(name, true); }
 
-		/// <summary>Records the URL (see Host.OpenedURLs) and prints it.</summary>
-		public static void OpenURL(string url) { s_openedURLs.Add(url); Console.Out.WriteLine("OpenURL: " + url); }
-		/// <summary>Asks the host to quit after this frame (see Host.QuitRequested).</summary>
-		public static void Quit() { s_quitRequested = true; }
-		public static void CaptureScreenshot(string filename) { }
-		public static void ExternalCall(string functionName, params object[] args) { }
+		/// <summary>Prints the URL (no browser here).</summary>
+		public static void OpenURL(string url) { Console.Out.WriteLine("OpenURL: " + url); }
 	}
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Write(LogType.Log, message); }
 		public static void Log(object message, Object context) { Write(LogType.Log, message); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
 		public static void LogError(object message) { Write(LogType.Error, message); }
-		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
-		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 		public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
-		public static void LogException(Exception e, Object context) { LogException(e); }
-		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
-		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 		public static void Break() { }
 
 		static void Write(LogType type, object message)
@@ -96,7 +56,6 @@ namespace UnityEngine
 			string text = message == null ? "Null" : message.ToString();
 			string prefix = type == LogType.Log ? "" : type == LogType.Warning ? "Warning: " : type == LogType.Exception ? "Exception: " : "Error: ";
 			Console.Out.WriteLine(prefix + text);
-			if (type == LogType.Error || type == LogType.Exception || type == LogType.Assert) Host.s_errors.Add(text);
 			Application.RaiseLog(text, "", type);
 		}
 	}
@@ -154,45 +113,20 @@ namespace UnityEngine
 			File.WriteAllText(Path.Combine(Application.persistentDataPath, FileName), b.ToString());
 		}
 		public static void SetInt(string key, int value) { Values[key] = value; }
-		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		internal static void Reset() { s_values = null; }
 	}
 
-	public sealed class PlayerPrefsException : Exception { public PlayerPrefsException(string error) : base(error) { } }
-
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-	public struct Resolution { public int width, height, refreshRate; }
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
-
-	/// <summary>The display: 1136x640 unless the host sets another size (Host.SetScreen).</summary>
+	/// <summary>The display: 1136x640.</summary>
 	public static class Screen
 	{
-		internal static int s_width = 1136, s_height = 640;
-		public static int width { get { return s_width; } }
-		public static int height { get { return s_height; } }
+		public static int width { get { return 1136; } }
+		public static int height { get { return 640; } }
 		public static float dpi { get { return 326f; } }
-		public static ScreenOrientation orientation { get; set; }
-		public static bool autorotateToPortrait { get; set; }
-		public static bool autorotateToPortraitUpsideDown { get; set; }
-		public static bool autorotateToLandscapeLeft { get; set; }
-		public static bool autorotateToLandscapeRight { get; set; }
-		public static int sleepTimeout { get; set; }
-		public static bool fullScreen { get; set; }
-		public static bool showCursor { get; set; }
-		public static Resolution currentResolution { get { return new Resolution { width = s_width, height = s_height, refreshRate = 60 }; } }
-		public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
-		public static void SetResolution(int w, int h, bool full) { s_width = w; s_height = h; fullScreen = full; }
-		public static void SetResolution(int w, int h, bool full, int preferredRefreshRate) { SetResolution(w, h, full); }
 	}
 }

@@ -50,13 +50,6 @@ namespace UnityEngine
 			foreach (Component c in CollectList(go, typeof(T), children, includeInactive, firstOnly)) r.Add((T)(object)c);
 			return r.ToArray();
 		}
-		internal static Array Collect(GameObject go, Type type, bool children, bool includeInactive, bool firstOnly)
-		{
-			List<Component> l = CollectList(go, type, children, includeInactive, firstOnly);
-			Array a = Array.CreateInstance(typeof(Component).IsAssignableFrom(type) ? type : typeof(Component), l.Count);
-			for (int i = 0; i < l.Count; i++) a.SetValue(l[i], i);
-			return a;
-		}
 		static List<Component> CollectList(GameObject go, Type type, bool children, bool includeInactive, bool firstOnly)
 		{
 			List<Component> r = new List<Component>();
@@ -142,7 +135,7 @@ namespace UnityEngine
 				object r = m.Invoke(target, a);
 				IEnumerator e = r as IEnumerator;
 				MonoBehaviour mb = target as MonoBehaviour;
-				if (e != null && mb != null) StartCoroutine(mb, e, m.Name);
+				if (e != null && mb != null) StartCoroutine(mb, e);
 				return r;
 			}
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
@@ -163,17 +156,6 @@ namespace UnityEngine
 				Call(c, m, value);
 			}
 			return got;
-		}
-		internal static IEnumerator CallForEnumerator(MonoBehaviour mb, string name, object value)
-		{
-			foreach (MethodInfo m in Methods(mb.GetType(), name))
-				if (typeof(IEnumerator).IsAssignableFrom(m.ReturnType) && (m.GetParameters().Length == (value == null ? 0 : 1) || m.GetParameters().Length == 1))
-				{
-					try { return (IEnumerator)m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { value }); }
-					catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); return null; }
-				}
-			Debug.LogError("Coroutine '" + name + "' couldn't be started!");
-			return null;
 		}
 		#endregion
 
@@ -264,7 +246,7 @@ namespace UnityEngine
 		#endregion
 
 		#region Coroutines
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) { Debug.LogError("Coroutine couldn't be started: the routine is null"); return null; }
 			if (mb.m_gameObject == null || !mb.m_gameObject.activeInHierarchy)
@@ -272,7 +254,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { m_owner = mb, m_routine = routine, m_methodName = methodName };
+			Coroutine c = new Coroutine { m_owner = mb, m_routine = routine };
 			s_coroutines.Add(c);
 			Step(c);
 			return c;
@@ -294,7 +276,7 @@ namespace UnityEngine
 			object y = c.m_routine.Current;
 			c.m_wait = y;
 			if (y is WaitForSeconds) c.m_resumeAt = Time.time + ((WaitForSeconds)y).m_seconds;
-			else if (y is IEnumerator) c.m_wait = StartCoroutine(c.m_owner, (IEnumerator)y, null);
+			else if (y is IEnumerator) c.m_wait = StartCoroutine(c.m_owner, (IEnumerator)y);
 		}
 		static bool Ready(Coroutine c, bool endOfFrame)
 		{
@@ -385,11 +367,10 @@ namespace UnityEngine
 					if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
 			int index = LevelIndex(name);
 			Application.s_loadedLevelName = name;
-			Application.s_loadedLevel = index;
 			Time.s_levelLoadTime = Time.time;
 			try { s_builders[index].Value(); }
 			catch (Exception e) { Debug.LogException(e); }
-			if (op != null) { op.m_progress = 1f; op.m_isDone = true; }
+			if (op != null) op.m_isDone = true;
 			return true;
 		}
 		#endregion

@@ -31,9 +31,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return m_transform; } }
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
 		public string tag { get { return m_tag; } set { m_tag = value; } }
-		public bool CompareTag(string t) { return m_tag == t; }
 		public bool activeSelf { get { return m_activeSelf; } }
 		public bool activeInHierarchy
 		{
@@ -45,16 +43,10 @@ namespace UnityEngine
 				return true;
 			}
 		}
-		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (m_activeSelf == value) return;
 			m_activeSelf = value;
-			Engine.Refresh(this);
-		}
-		[Obsolete] public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in Engine.Tree(m_transform, true)) t.m_gameObject.m_activeSelf = state;
 			Engine.Refresh(this);
 		}
 
@@ -93,37 +85,12 @@ namespace UnityEngine
 			return null;
 		}
 		public T[] GetComponents<T>() { return Engine.Collect<T>(this, false, true, false); }
-		public Component[] GetComponents(Type type) { return (Component[])Engine.Collect(this, type, false, true, false); }
-		public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { T[] a = Engine.Collect<T>(this, true, includeInactive, true); return a.Length > 0 ? a[0] : default(T); }
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-		public Component GetComponentInChildren(Type type, bool includeInactive) { Array a = Engine.Collect(this, type, true, includeInactive, true); return a.Length > 0 ? (Component)a.GetValue(0) : null; }
 		public T[] GetComponentsInChildren<T>() { return Engine.Collect<T>(this, true, false, false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Engine.Collect<T>(this, true, includeInactive, false); }
-		public Component[] GetComponentsInChildren(Type type) { return (Component[])Engine.Collect(this, type, true, false, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return (Component[])Engine.Collect(this, type, true, includeInactive, false); }
 
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = m_transform; t != null; t = t.m_parent)
-			{
-				if (!t.m_gameObject.activeInHierarchy) continue;
-				Component c = t.m_gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> r = new List<T>();
-			for (Transform t = m_transform; t != null; t = t.m_parent)
-				if (includeInactive || t.m_gameObject.activeInHierarchy) r.AddRange(t.m_gameObject.GetComponents<T>());
-			return r.ToArray();
-		}
 		#endregion
 
 		#region Messages
@@ -178,28 +145,14 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) return go;
-			return null;
-		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> r = new List<GameObject>();
 			foreach (GameObject go in Engine.SceneObjects()) if (go.m_tag == tag && go.activeInHierarchy) r.Add(go);
 			return r.ToArray();
 		}
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>();
-			go.AddComponent<MeshRenderer>();
-			return go;
-		}
 		#endregion
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

@@ -2,18 +2,16 @@
 //
 //   Host.Reset(dataDir)                 destroy every object (DontDestroyOnLoad ones too), clear the scene registry,
 //                                       pending loads, coroutines, invokes, Time, Input, PlayerPrefs (reloaded from
-//                                       dataDir on first use), logged errors; persistentDataPath = dataDir.
+//                                       dataDir on first use); persistentDataPath = dataDir.
 //   Host.RegisterScene(name, build)     a builder for Application.LoadLevel(name): it creates the scene's objects.
 //   Host.LoadFirstScene(name)           builds that scene now (Awake/OnEnable run); Start comes with the first frame.
 //   Host.Frames(n) / Host.Frame()       run frames: FixedUpdate, Start, Update, coroutines, Invoke, LateUpdate,
 //                                       end of frame, deferred Destroy. A pending LoadLevel happens at a frame's start.
 //   Host.PressKey(key)                  key down (GetKey/GetKeyDown) in the next frame, up (GetKeyUp) in the one after.
-//   Host.HoldKey / ReleaseKey, SetAxis, AddTouch, SetAcceleration, SetMousePosition, SetJoystickNames: other input,
-//                                       touches last one frame; the rest stays until changed.
+//   Host.SetJoystickNames(names)        the connected pads (Input.GetJoystickNames), until changed.
 //   Host.Type(text)                     answers the open TouchScreenKeyboard (text, done).
-//   Host.Pause(bool) / Focus(bool)      OnApplicationPause / OnApplicationFocus to every live script.
 //   Host.Quit()                         OnApplicationQuit to every live script, then PlayerPrefs.Save().
-//   Host.QuitRequested, OpenedURLs, Errors, Objects, PathOf: what the scripts asked for / logged / built.
+//   Host.SceneNames, Objects, PathOf:   what the scripts registered and built.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -22,8 +20,6 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		internal static readonly List<string> s_errors = new List<string>();
-
 		public static void Reset(string persistentDataPath)
 		{
 			Engine.Reset();
@@ -34,14 +30,8 @@ namespace UnityEngine
 			Random.Reset();
 			Application.s_persistentDataPath = System.IO.Path.GetFullPath(persistentDataPath ?? "PlayerData");
 			Application.s_loadedLevelName = "";
-			Application.s_loadedLevel = -1;
-			Application.s_openedURLs.Clear();
-			Application.s_quitRequested = false;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-			Application.s_language = SystemLanguage.English;
-			Screen.s_width = 1136; Screen.s_height = 640;
 			TouchScreenKeyboard.s_open = null;
-			s_errors.Clear();
 		}
 
 		#region Scenes and frames
@@ -58,7 +48,7 @@ namespace UnityEngine
 			return Engine.LoadPending();
 		}
 		public static void Frame() { Engine.Frame(); }
-		public static void Frames(int n) { for (int i = 0; i < n && !Application.s_quitRequested; i++) Engine.Frame(); }
+		public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 		#endregion
 
 		#region Input
@@ -71,19 +61,7 @@ namespace UnityEngine
 			PressKey(k);
 			return true;
 		}
-		public static void HoldKey(KeyCode key) { Input.Press(key, false); }
-		public static void ReleaseKey(KeyCode key) { Input.Release(key); }
-		public static void SetAxis(string name, float value) { Input.SetAxis(name, value); }
-		public static void AddTouch(Vector2 position, TouchPhase phase) { AddTouch(position, phase, 0); }
-		public static void AddTouch(Vector2 position, TouchPhase phase, int fingerId)
-		{
-			Input.AddTouch(new Touch { fingerId = fingerId, position = position, rawPosition = position, phase = phase, tapCount = 1, deltaTime = Time.unscaledDeltaTime });
-		}
-		public static void SetAcceleration(Vector3 a) { Input.s_acceleration = a; }
-		public static void SetMousePosition(Vector3 p) { Input.s_mousePosition = p; }
 		public static void SetJoystickNames(params string[] names) { Input.s_joysticks = names ?? new string[0]; }
-		public static void SetScreen(int width, int height) { Screen.s_width = width; Screen.s_height = height; }
-		public static TouchScreenKeyboard Keyboard { get { return TouchScreenKeyboard.s_open; } }
 		/// <summary>Answers the open on-screen keyboard: its text becomes TEXT and it is done. False if none is open.</summary>
 		public static bool Type(string text)
 		{
@@ -97,17 +75,11 @@ namespace UnityEngine
 		#endregion
 
 		#region Application events
-		public static void Pause(bool paused) { Engine.Broadcast("OnApplicationPause", paused); }
-		public static void Focus(bool focused) { Engine.Broadcast("OnApplicationFocus", focused); }
 		public static void Quit()
 		{
 			Engine.Broadcast("OnApplicationQuit");
 			PlayerPrefs.Save();
 		}
-		public static bool QuitRequested { get { return Application.s_quitRequested; } }
-		public static IList<string> OpenedURLs { get { return Application.s_openedURLs; } }
-		/// <summary>Messages of Debug.LogError/LogException/Assert since the last Reset (script exceptions included).</summary>
-		public static IList<string> Errors { get { return s_errors; } }
 		#endregion
 
 		#region Scene inspection

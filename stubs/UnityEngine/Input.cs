@@ -10,10 +10,7 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 rawPosition { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -36,9 +33,6 @@ namespace UnityEngine
 		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
 		public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
-		public static bool GetButton(string name) { return GetAxisRaw(name) != 0f; }
-		public static bool GetButtonDown(string name) { return false; }
-		public static bool GetButtonUp(string name) { return false; }
 		/// <summary>A host-set axis, else Unity's default "Horizontal" (left/right, a/d) and "Vertical" (down/up, s/w) keys, unsmoothed.</summary>
 		public static float GetAxis(string name)
 		{
@@ -52,9 +46,7 @@ namespace UnityEngine
 		{
 			return (GetKey(pos) || GetKey(altPos) ? 1f : 0f) - (GetKey(neg) || GetKey(altNeg) ? 1f : 0f);
 		}
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 		public static bool anyKey { get { return s_held.Count > 0; } }
-		public static bool anyKeyDown { get { return s_down.Count > 0; } }
 		public static bool GetMouseButton(int b) { return GetKey(KeyCode.Mouse0 + b); }
 		public static bool GetMouseButtonDown(int b) { return GetKeyDown(KeyCode.Mouse0 + b); }
 		public static bool GetMouseButtonUp(int b) { return GetKeyUp(KeyCode.Mouse0 + b); }
@@ -63,11 +55,7 @@ namespace UnityEngine
 		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
 		public static int touchCount { get { return s_touches.Length; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
-		public static bool multiTouchEnabled { get; set; }
-		public static bool touchSupported { get { return true; } }
-		public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.LandscapeLeft; } }
 		public static string[] GetJoystickNames() { return (string[])s_joysticks.Clone(); }
-		public static void ResetInputAxes() { s_axes.Clear(); }
 
 		#region Host side
 		internal static KeyCode KeyFromName(string name)
@@ -103,9 +91,6 @@ namespace UnityEngine
 			s_nextDown.Add(k); if (oneFrame) s_tapped.Add(k);
 			if (k >= KeyCode.JoystickButton0 && s_joysticks.Length == 0) s_joysticks = new[] { "Joystick" };
 		}
-		internal static void Release(KeyCode k) { s_nextUp.Add(k); }
-		internal static void SetAxis(string name, float v) { s_axes[name] = v; }
-		internal static void AddTouch(Touch t) { s_nextTouches.Add(t); }
 		internal static void BeginFrame()
 		{
 			s_down = s_nextDown; s_up = s_nextUp;
@@ -138,11 +123,6 @@ namespace UnityEngine
 		public bool active { get; set; }
 		public bool done { get; internal set; }
 		public bool wasCanceled { get; internal set; }
-		public TouchScreenKeyboardType type { get; private set; }
-		public static bool hideInput { get; set; }
-		public static bool isSupported { get { return true; } }
-		public static bool visible { get { return s_open != null && s_open.active; } }
-		public static Rect area { get { return new Rect(0, 0, Screen.width, Screen.height / 2); } }
 		public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default, true, false, false, false, ""); }
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType) { return Open(text, keyboardType, true, false, false, false, ""); }
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection) { return Open(text, keyboardType, autocorrection, false, false, false, ""); }
@@ -151,7 +131,7 @@ namespace UnityEngine
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert) { return Open(text, keyboardType, autocorrection, multiline, secure, alert, ""); }
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert, string textPlaceholder)
 		{
-			s_open = new TouchScreenKeyboard { text = text ?? "", active = true, type = keyboardType };
+			s_open = new TouchScreenKeyboard { text = text ?? "", active = true };
 			return s_open;
 		}
 	}

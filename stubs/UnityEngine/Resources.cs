@@ -23,7 +23,6 @@ namespace UnityEngine
 		public TextAsset() { }
 		public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
 		public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
-		public byte[] bytes { get { return m_bytes; } }
 		public override string ToString() { return text; }
 	}
 
@@ -68,16 +67,13 @@ namespace UnityEngine
 			if (o != null) s_cache[key] = o;
 			return o;
 		}
-		public static Object[] LoadAll(string path) { return new Object[0]; }
-		public static Object[] LoadAll(string path, Type type) { return (Object[])Array.CreateInstance(type, 0); }
 		public static AsyncOperation UnloadUnusedAssets()
 		{
 			List<string> dead = new List<string>();
 			foreach (KeyValuePair<string, Object> kv in s_cache) if (!kv.Value) dead.Add(kv.Key);
 			foreach (string k in dead) s_cache.Remove(k);
-			return new AsyncOperation { m_isDone = true, m_progress = 1f };
+			return new AsyncOperation { m_isDone = true };
 		}
-		public static void UnloadAsset(Object assetToUnload) { }
 
 		static Object LoadUncached(string path, Type type)
 		{

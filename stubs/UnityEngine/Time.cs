@@ -14,17 +14,13 @@ namespace UnityEngine
 		internal static int s_frameCount;
 		internal static bool s_inFixed;
 		public static float deltaTime { get { return s_inFixed ? s_fixedDeltaTime : s_deltaTime; } }
-		public static float smoothDeltaTime { get { return s_deltaTime; } }
-		public static float unscaledDeltaTime { get { return s_frameDelta; } }
 		public static float time { get { return s_time; } }
-		public static float fixedTime { get { return s_time; } }
 		public static float unscaledTime { get { return s_unscaledTime; } }
 		public static float realtimeSinceStartup { get { return s_unscaledTime; } }
 		public static float timeSinceLevelLoad { get { return s_time - s_levelLoadTime; } }
 		public static int frameCount { get { return s_frameCount; } }
 		public static float timeScale { get { return s_timeScale; } set { s_timeScale = value < 0f ? 0f : value; } }
 		public static float fixedDeltaTime { get { return s_fixedDeltaTime; } set { s_fixedDeltaTime = value; } }
-		public static float maximumDeltaTime { get; set; }
 		internal static void Reset()
 		{
 			s_deltaTime = s_levelLoadTime = 0f; s_timeD = s_unscaledTimeD = 0d;
@@ -38,7 +34,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour m_owner;
 		internal IEnumerator m_routine;
-		internal string m_methodName;
 		internal object m_wait;
 		internal float m_resumeAt;
 		internal int m_lastStep;
@@ -51,7 +46,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
@@ -60,27 +54,11 @@ namespace UnityEngine
 		public bool MoveNext() { return keepWaiting; }
 		public void Reset() { }
 	}
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly System.Func<bool> m_pred;
-		public WaitUntil(System.Func<bool> predicate) { m_pred = predicate; }
-		public override bool keepWaiting { get { return !m_pred(); } }
-	}
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly System.Func<bool> m_pred;
-		public WaitWhile(System.Func<bool> predicate) { m_pred = predicate; }
-		public override bool keepWaiting { get { return m_pred(); } }
-	}
 
 	/// <summary>A level load (done at the next frame) or other background operation.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool m_isDone;
-		internal float m_progress;
 		public bool isDone { get { return m_isDone; } }
-		public float progress { get { return m_progress; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; }
 	}
 }

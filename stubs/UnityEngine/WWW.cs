@@ -17,11 +17,6 @@ namespace UnityEngine
 		readonly List<Tuple<string, byte[], string, string>> m_files = new List<Tuple<string, byte[], string, string>>();
 		const string Boundary = "----UnityFormBoundary7d93b2";
 		public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-		public void AddField(string fieldName, string value, Encoding e) { AddField(fieldName, value); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, "file.dat", "application/octet-stream"); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, "application/octet-stream"); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType) { m_files.Add(Tuple.Create(fieldName, contents, fileName, mimeType)); }
 		public Dictionary<string, string> headers
 		{
 			get
@@ -66,8 +61,6 @@ namespace UnityEngine
 		volatile bool m_done;
 		byte[] m_bytes = new byte[0];
 		string m_error;
-		Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
-		public string url { get; private set; }
 
 		public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
 		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
@@ -75,7 +68,6 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData, Hashtable headers) : this(url, postData, ToDict(headers)) { }
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
 			HttpRequestMessage req;
 			try { req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url); }
 			catch (Exception e) { m_error = e.Message; m_done = true; return; }
@@ -106,11 +98,6 @@ namespace UnityEngine
 				using (HttpResponseMessage resp = await s_client.SendAsync(req, m_cancel.Token))
 				{
 					m_bytes = await resp.Content.ReadAsByteArrayAsync();
-					Dictionary<string, string> h = new Dictionary<string, string>();
-					h["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
-					foreach (KeyValuePair<string, IEnumerable<string>> kv in resp.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
-					foreach (KeyValuePair<string, IEnumerable<string>> kv in resp.Content.Headers) h[kv.Key.ToUpperInvariant()] = string.Join(",", kv.Value);
-					m_responseHeaders = h;
 					if (!resp.IsSuccessStatusCode) m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
 				}
 			}
@@ -119,25 +106,17 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return m_done; } }
-		public float progress { get { return m_done ? 1f : 0f; } }
-		public float uploadProgress { get { return m_done ? 1f : 0f; } }
 		public string error { get { return m_done ? m_error : null; } }
-		public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
 		public string text { get { return m_done ? Encoding.UTF8.GetString(m_bytes) : ""; } }
-		public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
-		public Texture2D texture { get { return new Texture2D(2, 2); } }
 		/// <summary>Lets a frame wait (real time, bounded) for the answer, so runs don't depend on machine speed.</summary>
 		internal void Wait(int ms) { SpinWait.SpinUntil(() => m_done, ms); }
 		public void Dispose() { if (!m_done) m_cancel.Cancel(); }
 
 		public static string EscapeURL(string s) { return s == null ? null : Uri.EscapeDataString(s).Replace("%20", "+"); }
-		public static string UnEscapeURL(string s) { return s == null ? null : Uri.UnescapeDataString(s.Replace("+", " ")); }
 	}
 
 	public sealed class Security
 	{
-		/// <summary>Tries a TCP connection to ip:port within the timeout; true when the server answers.</summary>
-		public static bool PrefetchSocketPolicy(string ip, int atPort) { return PrefetchSocketPolicy(ip, atPort, 3000); }
 		public static bool PrefetchSocketPolicy(string ip, int atPort, int timeout)
 		{
 			try
