@@ -1,6 +1,4 @@
-using UnityEngine;
-
-// Stand-in for the EZ GUI toolkit: what every control offers to UIManager and to delegates.
+// Stand-in for the EZ GUI toolkit: the type under which controls reach their delegates.
 public interface IUIObject
 {
 }

@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stand-in for the EZ GUI toolkit: the base of sprites and controls. No drawing: size, offset,
 // anchor, colour, truncation and hidden state are kept; Hide also switches the renderer.
+using UnityEngine;
+
 public class SpriteRoot : MonoBehaviour
 {
 	public enum ANCHOR_METHOD

@@ -1,7 +1,7 @@
-using UnityEngine;
-
 // Stand-in for the EZ GUI toolkit: a text label. No drawing: the text, colour and hidden state
 // are kept; glyphs count half the character size wide.
+using UnityEngine;
+
 public class SpriteText : MonoBehaviour
 {
 	public float characterSize = 1f;

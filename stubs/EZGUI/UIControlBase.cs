@@ -1,8 +1,8 @@
-using UnityEngine;
-
 // Stand-in for the EZ GUI toolkit: what its controls share. Input comes from UIManager; a
 // control that is disabled, hidden or inactive ignores it. On the whenToInvoke event the control
 // raises its value-changed delegates and sends methodToInvoke to scriptWithMethodToInvoke.
+using UnityEngine;
+
 public abstract class UIControlBase : SpriteRoot, IUIObject
 {
 	public MonoBehaviour scriptWithMethodToInvoke;

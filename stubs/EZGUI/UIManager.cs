@@ -1,8 +1,8 @@
-using UnityEngine;
-
 // Stand-in for the EZ GUI toolkit: the input hub. Taps come from the Player (no touch screen):
 // Press/Release/Tap hand a control PRESS, then NO_CHANGE each frame while held, then TAP on
 // release. A locked (LockInput) or blocked UIManager refuses them.
+using UnityEngine;
+
 public class UIManager : MonoBehaviour
 {
 	public static bool isMultitouchEnabled = true;

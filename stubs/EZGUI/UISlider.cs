@@ -1,5 +1,3 @@
-using UnityEngine;
-
 // Stand-in for the EZ GUI toolkit: a slider. The screens only look it up; a tap on it changes nothing.
 public class UISlider : UIControlBase
 {

@@ -1,11 +1,11 @@
-using System.Collections;
-using UnityEngine;
-
 // Stand-in for iTween: MoveTo and FadeTo as a component on the target that steps the move
 // (transform position) or fade (renderer colours) each frame over "time" seconds (or at
 // "speed"), after "delay", easing as a plain lerp; then sends "oncomplete" to
 // "oncompletetarget" (default the target) with "oncompleteparams". A new tween of the same kind
 // on an object replaces the running one.
+using System.Collections;
+using UnityEngine;
+
 public class iTween : MonoBehaviour
 {
 	private enum Kind { Move, Fade }
