@@ -81,12 +81,6 @@ public class UIManager : MonoBehaviour
 		return Press(go, out why) && Release(go, out why);
 	}
 
-	public bool Tap(GameObject go)
-	{
-		string why;
-		return Tap(go, out why);
-	}
-
 	private void Update()
 	{
 		if (m_held != null && m_held.TakesInput && !blockInput)

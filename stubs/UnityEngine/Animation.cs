@@ -72,7 +72,6 @@ namespace UnityEngine
 			if (!m_states.ContainsKey(clip.name)) AddClip(clip, clip.name);
 			return Play(clip.name);
 		}
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
 		public bool Play(string animation, PlayMode mode)
 		{
@@ -130,7 +129,6 @@ namespace UnityEngine
 		public AudioSource() { volume = 1f; pitch = 1f; playOnAwake = true; priority = 128; minDistance = 1f; maxDistance = 500f; }
 		public bool isPlaying { get { return m_playing && !m_paused; } }
 		public void Play() { if (clip == null) return; m_playing = true; m_paused = false; m_time = 0f; }
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { m_playing = false; m_paused = false; m_time = 0f; }
 		public void Pause() { if (m_playing) m_paused = true; }
 		public void UnPause() { m_paused = false; }
@@ -148,6 +146,5 @@ namespace UnityEngine
 
 	public class AudioListener : Behaviour
 	{
-		public static bool pause;
 	}
 }

@@ -49,7 +49,6 @@ namespace UnityEngine
 		public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void Break() { }
 
 		static void Write(LogType type, object message)
 		{
