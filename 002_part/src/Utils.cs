@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 
@@ -153,6 +154,18 @@ public class Utils
 				return false;
 		}
 		return true;
+	}
+
+	#endregion
+
+	#region Debug
+
+	/// <summary>
+	/// Logs a value; dictionaries and lists (such as a plug-in's parsed result) as JSON.
+	/// </summary>
+	public static void logObject(object obj)
+	{
+		Debug.Log((obj is IDictionary || obj is IList) ? Facebook.MiniJSON.Json.Serialize(obj) : "" + obj);
 	}
 
 	#endregion

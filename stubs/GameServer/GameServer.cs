@@ -4,7 +4,8 @@
 // named after the host's user name, answers getTime, and relays the game's room commands to the other player
 // under the response names the game reads (RELAYED); a command with no handler there is dropped.
 // Also the web services over HTTP (StartHttp): POST /score keeps each name's best per board and answers the rank
-// and the top rows; POST /email keeps a device's e-mail addresses.
+// and the top rows; POST /email keeps a device's e-mail addresses; GET /version answers the latest published
+// version, which is this build's.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -309,6 +310,7 @@ public class GameServer
 			{
 				if (path == "/score") answer = Score(data);
 				else if (path == "/email") answer = Email(data);
+				else if (path == "/version") answer = RR_BuildInfo.RRBuildInfo.GetInfo().GameVersion;
 			}
 			ctx.Response.StatusCode = answer != null ? 200 : path == "/score" || path == "/email" ? 400 : 404;
 			byte[] bytes = Encoding.UTF8.GetBytes(answer ?? "bad request");

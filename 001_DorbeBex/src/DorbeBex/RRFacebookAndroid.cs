@@ -104,7 +104,7 @@ namespace DorbeBex
             }
             else
             {
-                Prime31.Utils.logObject(aResult);
+                Utils.logObject(aResult);
                 if (OnFacebookSharedSucceededEvent != null)
                 {
                     OnFacebookSharedSucceededEvent();
