@@ -4,7 +4,15 @@ namespace UnityEngine
 {
 	public static class SystemInfo
 	{
-		public static string deviceUniqueIdentifier { get { return "0123456789abcdef"; } }
+		/// <summary>One device a data folder: the id is made from Application.persistentDataPath.</summary>
+		public static string deviceUniqueIdentifier
+		{
+			get
+			{
+				byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(System.IO.Path.GetFullPath(Application.persistentDataPath)));
+				return System.Convert.ToHexString(hash, 0, 8).ToLowerInvariant();
+			}
+		}
 		public static string deviceModel { get { return "Android Device"; } }
 	}
 }
