@@ -1,5 +1,5 @@
 // The stand-in's player loop (what Unity's native runtime does): the scene's objects, lifecycle messages,
-// the frame (FixedUpdate, Start, Update, coroutines, Invoke, LateUpdate, end of frame, deferred Destroy),
+// the frame (FixedUpdate and trigger messages, Start, Update, coroutines, Invoke, LateUpdate, end of frame, deferred Destroy),
 // scene loading through registered builders. Driven by UnityEngine.Host.
 using System;
 using System.Collections;
@@ -404,6 +404,7 @@ namespace UnityEngine
 				s_fixedTime += Time.s_fixedDeltaTime;
 				Time.s_inFixed = true;
 				RunPhase("FixedUpdate");
+				Physics.Step();
 				Time.s_inFixed = false;
 			}
 			RunStarts();
