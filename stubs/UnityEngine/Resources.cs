@@ -2,7 +2,8 @@
 //   .prefab  text layout, one object a line, two spaces of indent a level: "Name" or "Name: Component, Component";
 //            a leading '-' marks an object that starts inactive; '#' starts a comment. Components are class names
 //            (full or short) looked up in the loaded assemblies, game or stand-in; a renderer may name its material,
-//            "SkinnedMeshRenderer(skater_mat)" (a blank one, shared by the copies). Gives a template GameObject.
+//            "SkinnedMeshRenderer(skater_mat)" (a blank one, shared by the copies), a box collider its size,
+//            "BoxCollider(2 4 2)". Gives a template GameObject.
 //   .asset   JSON of a ScriptableObject's serialized fields (optional "$type": class name; else the requested type).
 //   .txt/.json/.xml/.bytes/.csv  a TextAsset.
 // Art (Texture, AudioClip, Material, Font, ...) is not shipped: asking for it by type gives a blank placeholder
@@ -10,6 +11,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -162,14 +164,23 @@ namespace UnityEngine
 						if (t == null) Debug.LogError("Prefab " + path + " line " + (n + 1) + ": no component class '" + cn + "'");
 						else if (t != typeof(Transform))
 						{
-							Renderer r = go.AddComponent(t) as Renderer;
+							Component added = go.AddComponent(t);
+							Renderer r = added as Renderer;
+							BoxCollider box = added as BoxCollider;
 							if (r != null && mat != null) r.sharedMaterial = new Material(Shader.Find("Diffuse")) { m_name = mat };
+							if (box != null && mat != null) box.size = ParseSize(mat);
 						}
 					}
 				}
 			}
 			finally { Engine.s_buildingAsset--; }
 			return root;
+		}
+		/// <summary>"x y z" as a Vector3.</summary>
+		static Vector3 ParseSize(string text)
+		{
+			string[] v = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			return new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
 		}
 		#endregion
 
