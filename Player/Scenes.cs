@@ -6,6 +6,13 @@ namespace Player
 {
 	public static class Scenes
 	{
+		/// <summary>The level's ground (collision/floor_01): its top at the object (y 0), under the start positions (y 10).</summary>
+		static readonly Vector3 FloorSize = new Vector3(40000, 10, 40000);
+		/// <summary>An achievement area (pickup, secret area, trick area): the trigger box the skater rides into.</summary>
+		static readonly Vector3 AreaSize = new Vector3(10, 10, 10);
+		/// <summary>Height above the skater of the terrain mapper, whose forward (the skater's down) finds the ground.</summary>
+		const float TerrainMapperHeight = 5;
+
 		/// <summary>The scene the player opens first.</summary>
 		public const string First = CONST.LOADER;
 
@@ -75,9 +82,10 @@ namespace Player
 
 		/// <summary>
 		/// A level (every track, in both graphics levels): the session's scripts, and in place of the
-		/// track the objects they look up: intro cameras, skater and camera proxies, start, fall
-		/// limit and restart points, one rail, the achievement areas (tagged) and the light map
-		/// locators.
+		/// track the objects they look up: intro cameras, skater and camera proxies (the terrain
+		/// mapper above the skater, facing down), start, fall limit and restart points, the ground
+		/// (a box collider), one rail, the achievement areas (tagged trigger boxes, the pickups in a
+		/// line ahead of the start) and the light map locators.
 		/// </summary>
 		static void Level()
 		{
@@ -89,6 +97,9 @@ namespace Player
 			Place("Loc_LMw_End", new Vector3(200, 0, 200));
 			foreach (string proxy in new[] { "proxy_terrainmapper", "proxy_colbox_f", "proxy_colbox_b", "proxy_colbox_l", "proxy_colbox_r", "proxy_campos_end" })
 				Place("proxy_main/" + proxy, Vector3.zero);
+			Transform mapper = GameObject.Find("proxy_main/proxy_terrainmapper").transform;
+			mapper.localPosition = new Vector3(0, TerrainMapperHeight, 0);
+			mapper.localEulerAngles = new Vector3(90, 0, 0);
 			foreach (string proxy in new[] { "proxy_surface_rot", "proxy_surface_rotation", "proxy_switch_pointer", "proxy_balance", "proxy_start_node", "proxy_r360", "proxy_vert" })
 				Place(proxy, Vector3.zero);
 			foreach (string cam in new[] { "proxy_cambox_tail", "proxy_campos_1", "proxy_campos_2", "proxy_campos_3" })
@@ -98,17 +109,30 @@ namespace Player
 			Place("stopfallbox_box", new Vector3(0, -100, 0));
 			Place("reset_points/point_01", new Vector3(0, 10, 50));
 			Place("reset_points/point_secret_01", new Vector3(100, 10, 50));
-			Place("collision/floor_01", Vector3.zero);
+			BoxCollider floor = Place("collision/floor_01", Vector3.zero).AddComponent<BoxCollider>();
+			floor.gameObject.layer = (int)eLayer.collision;
+			floor.size = FloorSize;
+			floor.center = new Vector3(0, -FloorSize.y / 2, 0);
 			Place("collision/rail_01/node_01", new Vector3(20, 2, 0));
 			Place("collision/rail_01/node_02", new Vector3(20, 2, 60));
 			for (int i = 1; i <= 4; i++)
-				Place("achievements/pickup_000" + i, new Vector3(30 * i, 2, 30)).tag = AchievementTag.PickupItem.ToString();
-			Place("achievements/secret_area", new Vector3(100, 2, 50)).tag = AchievementTag.SecretArea.ToString();
-			Place("achievements/trick_area_01", new Vector3(20, 2, 20)).tag = AchievementTag.SpecialTrick.ToString();
+				Area("achievements/pickup_000" + i, new Vector3(0, 2, 30 * i), AchievementTag.PickupItem);
+			Area("achievements/secret_area", new Vector3(100, 2, 50), AchievementTag.SecretArea);
+			Area("achievements/trick_area_01", new Vector3(20, 2, 20), AchievementTag.SpecialTrick);
 			new GameObject("GameController").AddComponent<GameController>();
 			new GameObject("GameIntroHandler").AddComponent<GameIntroHandler>();
 			new GameObject("SkatingGUIHandler").AddComponent<SkatingGUIHandler>();
 			new GameObject("SkatingScoreHandler").AddComponent<SkatingScoreHandler>();
+		}
+
+		/// <summary>An achievement area: a tagged trigger box.</summary>
+		static void Area(string path, Vector3 position, AchievementTag tag)
+		{
+			GameObject area = Place(path, position);
+			area.tag = tag.ToString();
+			BoxCollider box = area.AddComponent<BoxCollider>();
+			box.size = AreaSize;
+			box.isTrigger = true;
 		}
 
 		/// <summary>A blank object at "Root/Child" (parents made as needed), placed in the world.</summary>
