@@ -5,8 +5,8 @@ using static TestRun;
 
 /// <summary>
 /// A skating session: the level opened as the program opens it (the loader with the level as the
-/// current scene), the intro skipped with a click. Casts hit nothing under the stand-in, so the
-/// engine bails whenever it moves: the scoring tests switch the engine off and drive the score
+/// current scene), the intro skipped with a click; the skater lands on the level's floor. Tricks
+/// come from the HUD's buttons; the score rules' tests switch the engine off and drive the score
 /// handler as the engine does.
 /// </summary>
 public class GameplayTests
@@ -39,12 +39,19 @@ public class GameplayTests
 		m_engine.MySpeed = speed;
 	}
 
-	/// <summary>Frames until the engine restarts the skater after a bail (between two frames).</summary>
-	private void UntilRestarted()
+	/// <summary>Frames until the condition holds (at most four seconds).</summary>
+	private static void Until(System.Func<bool> done)
 	{
-		for (int i = 0; i < 120 && m_engine.MyStat != "idle"; i++)
+		for (int i = 0; i < 120 && !done(); i++)
 			Run("frames 1");
-		Assert.Equal("idle", m_engine.MyStat);
+		Assert.True(done());
+	}
+
+	/// <summary>Frames until the skater has landed from the start's drop and stands, ready for a trick.</summary>
+	private void UntilStanding()
+	{
+		Until(() => m_engine.MyStat == "land");
+		Until(() => m_engine.MyStat == "idle");
 	}
 
 	private static string Text(string name)
@@ -58,6 +65,43 @@ public class GameplayTests
 	}
 
 	[Fact]
+	public void TrickFromTheHudLandsWithItsPointsThenIsBanked()
+	{
+		StartLevel();
+		UntilStanding();
+
+		// The kick button crouches; its release a quarter second later pops a kickflip.
+		Run("tap UI_hud_kick");
+		Until(() => m_engine.inAir);
+		Until(() => m_score.CurrentComboTotal > 0);
+		long points = m_score.CurrentComboTotal;
+		Run("frames 1");
+		Assert.Equal(" " + Language.Get("tricks_kickflip"), Text("UI_trickname_new"));
+		Assert.Equal(points.ToString("00000"), Text("UI_current"));
+
+		Until(() => !m_engine.inAir);
+		Assert.Equal("land", m_engine.MyStat);
+		Assert.Equal(1, SkatingScore.TRICK_LANDED);
+		Run("frames 60");
+		Assert.Equal(points, m_score.TotalScore);
+		Assert.Equal(points.ToString("000000"), Text("UI_score"));
+	}
+
+	[Fact]
+	public void RidingThroughAPickupCountsIt()
+	{
+		StartLevel();
+		UntilStanding();
+
+		// A boneless from a stand rolls the skater forward, through the first pickup's trigger box.
+		Run("tap UI_hud_grab");
+		Until(() => PlayerProfileManager.GetInstance().GetCurrentProfile().TotalPickedItem() == 1);
+		Assert.Equal("ON", Utils.FindChildByName(SkatingGUIHandler.UI_ELEMENTS_GO, "UI_pickup_item01").GetComponent<UIStateToggleBtn>().StateName);
+		Run("frames 1");
+		Assert.False(GameObject.Find("achievements/pickup_0001"));
+	}
+
+	[Fact]
 	public void TrickScoresItsPointsAndARepeatLosesAQuarter()
 	{
 		StartLevel();
@@ -67,8 +111,6 @@ public class GameplayTests
 		m_score.compute_base_score("trick1");
 		Assert.Equal(52L, m_score.CurrentComboTotal);
 		Assert.Equal(" " + Language.Get("tricks_method_air"), m_score.NewTrickText);
-		Run("frames 1");
-		Assert.Equal("00052", Text("UI_current"));
 
 		// The same trick again: 75 x 0.75 x 0.7 = 39, added to the 52 already in the combo.
 		m_score.compute_base_score("trick1");
@@ -108,20 +150,26 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void BailDropsTheCombo()
+	public void TrickInProgressAtLandingBailsAndDropsTheCombo()
 	{
 		StartLevel();
-		// Just after a restart: the next frame the engine finds no ground and bails.
-		UntilRestarted();
-		m_score.compute_base_score("trick1");
-		Assert.Equal(52L, m_score.CurrentComboTotal);
+		UntilStanding();
+		// A boneless (the grab button on the ground); once its clip ends, still in the air, a
+		// kickflip that is still turning when the board meets the floor.
+		Run("tap UI_hud_grab");
+		Until(() => m_engine.inAir);
+		Until(() => m_engine.MyStat == "idle");
+		Assert.True(m_engine.inAir);
+		Assert.True(m_score.CurrentComboTotal > 0);
+		Run("tap UI_hud_kick");
+		Assert.Equal("trick3", m_engine.MyStat);
 
-		Run("frames 1");
+		Until(() => !m_engine.inAir);
 		Assert.Equal("bail", m_engine.MyStat);
 		Assert.Equal(0L, m_score.CurrentComboTotal);
 		Assert.Equal(1, SkatingScore.TRICK_BAILED);
-		Assert.Equal(Language.Get("ingame_msg_PointsLost"), Utils.FindChildByName(SkatingGUIHandler.UI_ELEMENTS_GO, "LOST_MSG_TEXT").GetComponent<SpriteText>().Text);
-		Run("frames 60");
+		// Shown once the boneless's unlock message (a new board) has had its time.
+		Until(() => Utils.FindChildByName(SkatingGUIHandler.UI_ELEMENTS_GO, "LOST_MSG_TEXT").GetComponent<SpriteText>().Text == Language.Get("ingame_msg_PointsLost"));
 		Assert.Equal(0L, m_score.TotalScore);
 	}
 
@@ -166,27 +214,14 @@ public class GameplayTests
 	public void PauseThenResumeLeavesTheEngineRunning()
 	{
 		StartLevel();
-		// Half a second in, play has begun while the skater is still in its first bail: the
-		// engine keeps running under the menu (time stands still), and runs on after it.
-		for (int i = 0; i < 30 && CONST.GAME_STATE != GameState.PLAYING; i++)
-			Run("frames 1");
-		Assert.Equal(GameState.PLAYING, CONST.GAME_STATE);
-		Assert.Equal("bail", m_engine.MyStat);
+		// The skater stands once play has begun: the pause menu pauses the engine, and time stands still.
+		UntilStanding();
 		Run("tap UI_timer_hud");
 		Assert.Equal(GameState.PAUSED, CONST.GAME_STATE);
 		Assert.Equal(0f, Time.timeScale);
-		Run("tap BTN_RESUME");
-		Assert.False(m_engine.gPause);
-		int gTime = m_engine.gTime;
-		Run("frames 60");
-		Assert.True(m_engine.gTime < gTime);
-
-		// Just after a restart the skater stands: the pause menu pauses the engine as well.
-		UntilRestarted();
-		Run("tap UI_timer_hud");
 		Assert.True(m_engine.gPause);
 		Assert.True(Utils.FindChildByName(GameObject.Find("InGameOption"), "BTN_RESUME").activeInHierarchy);
-		gTime = m_engine.gTime;
+		int gTime = m_engine.gTime;
 		Run("frames 60");
 		Assert.Equal(gTime, m_engine.gTime);
 
