@@ -172,8 +172,6 @@ public class MultiplayerTests : IDisposable
 	{
 		HostMatch();
 		Run("key Mouse0");
-		// The skater standing still, so the state stays PLAYING (casts hit nothing under the stand-in).
-		GameController.INSTANCE.engine.enabled = false;
 		Until(() => CONST.GAME_STATE == GameState.PLAYING);
 
 		// Well before the 10 s check of the opponent's silence: the lost connection itself.
