@@ -27,14 +27,6 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; }
 		public BoxCollider() { size = Vector3.one; }
-
-		/// <summary>The world box's corners, as float[3]s.</summary>
-		internal void Box(float grow, out float[] min, out float[] max)
-		{
-			Vector3 c = transform.position + center, h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
-			min = new float[] { c.x - Math.Abs(h.x) - grow, c.y - Math.Abs(h.y) - grow, c.z - Math.Abs(h.z) - grow };
-			max = new float[] { c.x + Math.Abs(h.x) + grow, c.y + Math.Abs(h.y) + grow, c.z + Math.Abs(h.z) + grow };
-		}
 	}
 	public class MeshCollider : Collider { }
 
@@ -71,6 +63,14 @@ namespace UnityEngine
 			return r;
 		}
 
+		/// <summary>The box's world corners (grown by grow), as float[3]s.</summary>
+		static void Box(BoxCollider box, float grow, out float[] min, out float[] max)
+		{
+			Vector3 c = box.transform.position + box.center, h = Vector3.Scale(box.size, box.transform.lossyScale) * 0.5f;
+			min = new float[] { c.x - Math.Abs(h.x) - grow, c.y - Math.Abs(h.y) - grow, c.z - Math.Abs(h.z) - grow };
+			max = new float[] { c.x + Math.Abs(h.x) + grow, c.y + Math.Abs(h.y) + grow, c.z + Math.Abs(h.z) + grow };
+		}
+
 		/// <summary>Hits of the ray on the masked boxes (grown by grow), nearest first; a box the ray starts in is not hit.</summary>
 		static List<RaycastHit> Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, float grow)
 		{
@@ -82,7 +82,7 @@ namespace UnityEngine
 			{
 				if ((layerMask & (1 << box.gameObject.layer)) == 0) continue;
 				float[] min, max;
-				box.Box(grow, out min, out max);
+				Box(box, grow, out min, out max);
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				int axis = -1;
 				bool miss = false;
@@ -129,8 +129,8 @@ namespace UnityEngine
 		static bool Overlap(BoxCollider a, BoxCollider b)
 		{
 			float[] amin, amax, bmin, bmax;
-			a.Box(0f, out amin, out amax);
-			b.Box(0f, out bmin, out bmax);
+			Box(a, 0f, out amin, out amax);
+			Box(b, 0f, out bmin, out bmax);
 			for (int i = 0; i < 3; i++)
 				if (amax[i] < bmin[i] || bmax[i] < amin[i]) return false;
 			return true;
