@@ -1405,6 +1405,7 @@ public class SessionResultHandler:UIController {
         CancelInvoke("RollCareerTotal");
         m_isCalculating = false;
         isSimulating = false;
+        this.ShowAd();
 
     }
 

@@ -1,4 +1,4 @@
-// Issue 11: the session result screen (crediting, local records, daily reward, Twitter bonus), in-process through the Player.
+// Issue 11: the session result screen (crediting, local records, daily reward, Twitter bonus, the video offer), in-process through the Player.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -83,6 +83,33 @@ public class SessionResultTests
 		Assert.Contains("scene: LevelSelection", screen);
 		Assert.Equal(20000L, profile.CareerPTS);
 		Assert.Equal(exp + 250, profile.ExpPoint);
+	}
+
+	[Fact]
+	public void VideoOfferAfterTheRollCreditsNothingOnNoAndTheMultipliedRewardOnYes()
+	{
+		PlayerProfile profile = Boot();
+		PlayerPrefsExt.SetInt(CONST.KEY_IAP_DOUBLE_EXP, 1);
+
+		EndSession(1000);
+		DismissPopups();
+		Assert.DoesNotContain("BTN_POPUP_NO", Run("screen"));
+		Assert.Contains("BTN_POPUP_NO", Run("frames 90", "screen"));
+		int exp = profile.ExpPoint;
+		Assert.DoesNotContain("BTN_POPUP", Run("tap BTN_POPUP_NO", "frames 2", "screen"));
+		Assert.Equal(exp, profile.ExpPoint);
+		// The banner is closed and the interstitial asked for.
+		Assert.Null(Prime31.AdMobAndroid.banner);
+		Assert.True(Prime31.AdMobAndroid.isInterstitalReady());
+
+		EndSession(1000);
+		DismissPopups();
+		Assert.Contains("INFO: Watch a video to earn 200 bonus EXP?", Run("frames 90", "screen"));
+		exp = profile.ExpPoint;
+		Assert.Contains("INFO: You received 200 EXP!", Run("tap BTN_POPUP_YES", "frames 2", "screen"));
+		Assert.Equal(exp + 200, profile.ExpPoint);
+		Run("tap BTN_POPUP_OK", "frames 2");
+		Leave();
 	}
 
 	[Fact]
