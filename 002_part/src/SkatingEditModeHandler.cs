@@ -98,14 +98,6 @@ public class SkatingEditModeHandler : MonoBehaviour
 		}
 	}
 
-	public void ResetPosition()
-	{
-		SetUIData(CONST.KEY_STICK_BASE_OFFSET, Vector3.zero);
-		m_stickBaseBTN.SetOffset(Vector3.zero);
-		m_stickBTN.SetOffset(Vector3.zero);
-		m_dragFingerId = -1;
-	}
-
 	/// <summary>
 	/// Each frame in edit mode: a finger that lands outside the menu panels drags the stick and
 	/// its base; lifting it saves the new place.

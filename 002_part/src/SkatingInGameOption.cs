@@ -44,7 +44,6 @@ public class SkatingInGameOption : MonoBehaviour
 		SetupButton(m_controlGO, "BTN_OPACITY", "OnOpacity");
 		SetupButton(m_controlGO, "BTN_BACK", "OnBack");
 		SetupButton(m_positionGO, "BTN_HAND", "OnHand");
-		SetupButton(m_positionGO, "BTN_RESET", "OnResetPosition");
 		SetupButton(m_positionGO, "BTN_DONE", "OnBack");
 		SetupButton(m_trickListGO, "BTN_CLOSE", "HideTrickList");
 
@@ -212,11 +211,6 @@ public class SkatingInGameOption : MonoBehaviour
 		PlayerPrefsExt.SetInt(CONST.KEY_UI_PLAYING_HAND, (int)hand);
 		CONST.PLAYING_HAND = hand;
 		SkatingGUIHandler.INSTANCE.editModeHandler.setHandPosition(hand);
-	}
-
-	private void OnResetPosition()
-	{
-		SkatingGUIHandler.INSTANCE.editModeHandler.ResetPosition();
 	}
 	#endregion
 }
