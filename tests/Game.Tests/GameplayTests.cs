@@ -1,4 +1,3 @@
-using Player;
 using UnityEngine;
 using Xunit;
 using static TestRun;
@@ -133,8 +132,6 @@ public class GameplayTests
 		try
 		{
 			StartLevel();
-			if (!Host.SceneNames.Contains(CONST.UPGRADE_LITE))
-				Host.RegisterScene(CONST.UPGRADE_LITE, () => Scenes.MainCamera());
 			PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
 			long career = profile.CareerPTS;
 			EngineOff(1f);

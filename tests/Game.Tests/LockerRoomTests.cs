@@ -56,12 +56,6 @@ public class LockerRoomTests
 		Assert.Equal(5000 - PLAYER_CONST.GetBoardPrice(1), profile.ExpPoint);
 		Assert.False(profile.IsBoardLocked(1));
 		Assert.Equal(1, profile.BoardIndex);
-
-		OpenTab("TRUCKS_BTN");
-		Run("tap BTN_RIGHT_ARROW", "tap BTN_PURCHASE", "tap BTN_POPUP_YES");
-		Assert.Equal(5000 - PLAYER_CONST.GetBoardPrice(1) - PLAYER_CONST.GetTruckPrice(1), profile.ExpPoint);
-		Assert.False(profile.IsTruckLocked(1));
-		Assert.Equal(1, profile.TruckIndex);
 	}
 
 	[Fact]

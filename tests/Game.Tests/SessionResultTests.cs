@@ -52,10 +52,9 @@ public class SessionResultTests
 		Assert.Contains("scene: MainMenu", Run("tap BTN_EXIT", "frames 10", "screen"));
 	}
 
-	static void SetDailyRewardClockBackOneDay()
+	static void SetDailyRewardClockBack(int days)
 	{
-		string yesterday = DateTime.Now.AddDays(-1).ToString("o", CultureInfo.InvariantCulture);
-		PlayerPrefs.SetString("RRDailyReward_LastDate", yesterday);
+		PlayerPrefs.SetString("RRDailyReward_LastDate", DateTime.Now.AddDays(-days).ToString("o", CultureInfo.InvariantCulture));
 	}
 
 	[Fact]
@@ -144,8 +143,13 @@ public class SessionResultTests
 	public void DailyRewardIsGivenOnceADayWithTheStreakAmount()
 	{
 		PlayerProfile profile = Boot();
-		// The main menu started the clock; a day passes.
-		SetDailyRewardClockBackOneDay();
+		// The main menu started the clock: nothing on its first day.
+		EndSession(1000);
+		Assert.DoesNotContain("daily reward", DismissPopups());
+		Run("frames 90");
+
+		// A day passes.
+		SetDailyRewardClockBack(1);
 		int exp = profile.ExpPoint;
 
 		EndSession(1000);
@@ -160,11 +164,20 @@ public class SessionResultTests
 		Assert.Equal(exp + 30 + 500 + 30, profile.ExpPoint);
 
 		// The next day keeps the streak.
-		SetDailyRewardClockBackOneDay();
+		SetDailyRewardClockBack(1);
 		EndSession(1000);
 		Assert.Contains("INFO: You earned 750 EXP from your daily reward!", DismissPopups());
 		Run("frames 90");
 		Assert.Equal(exp + 30 + 500 + 30 + 30 + 750, profile.ExpPoint);
+
+		// It stops at the table's end; a missed day starts it again.
+		foreach (int[] day in new[] { new[] { 1, 1000 }, new[] { 1, 1000 }, new[] { 2, 500 } })
+		{
+			SetDailyRewardClockBack(day[0]);
+			EndSession(1000);
+			Assert.Contains("INFO: You earned " + day[1] + " EXP from your daily reward!", DismissPopups());
+			Run("frames 90");
+		}
 		Leave();
 	}
 
