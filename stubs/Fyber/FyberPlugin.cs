@@ -15,8 +15,6 @@ namespace FyberPlugin
 	public enum AdStatus
 	{
 		FINISHED,
-		ABORTED,
-		ERROR,
 	}
 
 	public class Settings

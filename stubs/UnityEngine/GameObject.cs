@@ -23,10 +23,6 @@ namespace UnityEngine
 			m_components.Add(m_transform);
 			if (!m_isAsset) Engine.Register(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return m_transform; } }

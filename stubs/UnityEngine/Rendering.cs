@@ -6,16 +6,10 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum SkinQuality { Auto = 0, Bone1 = 1, Bone2 = 2, Bone4 = 4 }
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14 }
 
 	public class Texture : Object { }
 
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
-	}
+	public class Texture2D : Texture { }
 
 	public class Shader : Object
 	{
@@ -35,7 +29,6 @@ namespace UnityEngine
 		public Shader shader { get; set; }
 		public Material(Shader shader) { this.shader = shader; m_name = shader == null ? "" : shader.name; }
 		public Material(Material source) { CopyPropertiesFromMaterial(source); shader = source.shader; m_name = source.m_name; }
-		public Material(string contents) { shader = Shader.Find("Diffuse"); }
 		internal Material() { }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }

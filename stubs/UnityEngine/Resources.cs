@@ -21,7 +21,6 @@ namespace UnityEngine
 	{
 		internal byte[] m_bytes = new byte[0];
 		public TextAsset() { }
-		public TextAsset(string text) { m_bytes = Encoding.UTF8.GetBytes(text ?? ""); }
 		public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
 		public override string ToString() { return text; }
 	}

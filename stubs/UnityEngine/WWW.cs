@@ -1,6 +1,5 @@
 // Stand-ins for Unity's WWW, WWWForm and Security: real HTTP requests (HttpClient) and a real TCP probe.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
@@ -64,8 +63,6 @@ namespace UnityEngine
 
 		public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
 		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-		public WWW(string url, byte[] postData) : this(url, postData, (Dictionary<string, string>)null) { }
-		public WWW(string url, byte[] postData, Hashtable headers) : this(url, postData, ToDict(headers)) { }
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			HttpRequestMessage req;
@@ -83,13 +80,6 @@ namespace UnityEngine
 					else req.Headers.TryAddWithoutValidation(h.Key, h.Value);
 				}
 			Task.Run(() => Send(req));
-		}
-		static Dictionary<string, string> ToDict(Hashtable h)
-		{
-			if (h == null) return null;
-			Dictionary<string, string> d = new Dictionary<string, string>();
-			foreach (DictionaryEntry e in h) d[e.Key.ToString()] = e.Value == null ? "" : e.Value.ToString();
-			return d;
 		}
 		async Task Send(HttpRequestMessage req)
 		{
