@@ -1,11 +1,9 @@
-// Stand-in for the Dolby Audio plug-in for Android (DolbyBinding, DolbyManager): the processing is
-// switched on by initialize and kept as a flag; no sound is processed.
+// Stand-in for the Dolby Audio plug-in for Android (DolbyBinding, DolbyManager): initialize switches
+// the processing on (logged); no sound is processed.
 using UnityEngine;
 
 public static class DolbyBinding
 {
-	private static bool s_isInitialized = false;
-
 	public static bool isAvailable()
 	{
 		return true;
@@ -13,7 +11,6 @@ public static class DolbyBinding
 
 	public static void initialize()
 	{
-		s_isInitialized = true;
 		Debug.Log("[Dolby] audio processing on");
 	}
 }

@@ -12,9 +12,7 @@ public static class Everyplay
 	public static event Action WasClosed;
 
 	private static bool s_isRecording = false;
-	private static bool s_isPaused = false;
 	private static bool s_isLowMemoryDevice = false;
-	private static bool s_isFaceCamPreviewVisible = false;
 	private static Dictionary<string, object> s_metadata = new Dictionary<string, object>();
 
 	public static bool IsRecordingSupported()
@@ -34,19 +32,16 @@ public static class Everyplay
 			return;
 		}
 		s_isRecording = true;
-		s_isPaused = false;
 		Debug.Log("[Everyplay] recording" + (s_isLowMemoryDevice ? " (low memory)" : ""));
 		Prime31.LiveHandlers.Raise(RecordingStarted);
 	}
 
 	public static void PauseRecording()
 	{
-		s_isPaused = s_isRecording;
 	}
 
 	public static void ResumeRecording()
 	{
-		s_isPaused = false;
 	}
 
 	public static void StopRecording()
@@ -56,7 +51,6 @@ public static class Everyplay
 			return;
 		}
 		s_isRecording = false;
-		s_isPaused = false;
 		Debug.Log("[Everyplay] recording stopped");
 		Prime31.LiveHandlers.Raise(RecordingStopped);
 	}
@@ -75,7 +69,6 @@ public static class Everyplay
 
 	public static void FaceCamSetPreviewVisible(bool aVisible)
 	{
-		s_isFaceCamPreviewVisible = aVisible;
 	}
 
 	public static void SetMetadata(Dictionary<string, object> aMetadata)

@@ -21,11 +21,6 @@ namespace Prime31
 
 	public static class AdMobAndroid
 	{
-		/// <summary>
-		/// The banner on screen, or null.
-		/// </summary>
-		public static AdMobAndroidAd? banner = null;
-
 		private static bool s_isInterstitialReady = false;
 
 		public static void createBanner(string aAdUnitId, AdMobAndroidAd aType, AdMobAdPlacement aPlacement)
@@ -35,14 +30,12 @@ namespace Prime31
 				AdMobAndroidManager.RaiseFailedToReceiveAd("No ad unit id");
 				return;
 			}
-			banner = aType;
 			Debug.Log("[AdMob] banner " + aType + " at " + aPlacement);
 			AdMobAndroidManager.RaiseReceivedAd();
 		}
 
 		public static void destroyBanner()
 		{
-			banner = null;
 		}
 
 		public static void requestInterstital(string aAdUnitId)

@@ -1,16 +1,10 @@
-// Stand-in for Prime31's Etcetera plug-in for Android: native dialogs, which here are logged and
-// kept as the dialog now showing.
+// Stand-in for Prime31's Etcetera plug-in for Android: native dialogs, which here are logged.
 using UnityEngine;
 
 namespace Prime31
 {
 	public static class EtceteraAndroid
 	{
-		/// <summary>
-		/// Message of the progress dialog on screen, or null.
-		/// </summary>
-		public static string progressDialogMessage = null;
-
 		public static void showEmailComposer(string aToAddress, string aSubject, string aText, bool aIsHTML)
 		{
 			Debug.Log("[Etcetera] e-mail composer to '" + aToAddress + "': " + aSubject + " / " + aText);
@@ -23,13 +17,11 @@ namespace Prime31
 
 		public static void showProgressDialog(string aTitle, string aMessage)
 		{
-			progressDialogMessage = aMessage;
 			Debug.Log("[Etcetera] progress dialog: " + aMessage);
 		}
 
 		public static void hideProgressDialog()
 		{
-			progressDialogMessage = null;
 		}
 
 		public static void showAlert(string aTitle, string aMessage, string aPositiveButton)

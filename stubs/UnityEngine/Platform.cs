@@ -19,17 +19,10 @@ namespace UnityEngine
 
 namespace UnityEngine.CrashLog
 {
-	/// <summary>Unity's crash-report service: records what it was started with.</summary>
+	/// <summary>Unity's crash-report service: started, nothing is sent.</summary>
 	public static class CrashReporting
 	{
-		public static string appId { get; private set; }
-		public static string appVersion { get; private set; }
-		public static string customId { get; private set; }
-		public static bool isInitialized { get; private set; }
-		public static void Init(string appID, string version, string customIdentifier)
-		{
-			appId = appID; appVersion = version; customId = customIdentifier; isInitialized = true;
-		}
+		public static void Init(string appID, string version, string customIdentifier) { }
 	}
 }
 

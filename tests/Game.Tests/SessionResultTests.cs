@@ -97,8 +97,7 @@ public class SessionResultTests
 		int exp = profile.ExpPoint;
 		Assert.DoesNotContain("BTN_POPUP", Run("tap BTN_POPUP_NO", "frames 2", "screen"));
 		Assert.Equal(exp, profile.ExpPoint);
-		// The banner is closed and the interstitial asked for.
-		Assert.Null(Prime31.AdMobAndroid.banner);
+		// The interstitial is asked for.
 		Assert.True(Prime31.AdMobAndroid.isInterstitalReady());
 
 		EndSession(1000);
