@@ -4,7 +4,7 @@ using UnityEngine;
 /// The level selection: the arrows step through the tracks in unlock order (in the lite app only
 /// the lite tracks), showing each one's name and whether it is locked. Play refuses a locked
 /// track with the lock text; otherwise it makes the track the profile's level and loads its
-/// scene through the loader. Back goes to the main menu.
+/// scene through the loader. Back goes to the locker room.
 /// </summary>
 public class LevelSelectionHandler : UIController
 {
@@ -120,7 +120,7 @@ public class LevelSelectionHandler : UIController
 	private void OnBack()
 	{
 		PlaySoundById(UISound.BACK_SOUND);
-		StartCoroutine(LoadLevelByName(CONST.MAIN_MENU));
+		StartCoroutine(LoadLevelByName(CONST.CHARA_MOD));
 	}
 
 	#endregion

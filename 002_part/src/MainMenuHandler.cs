@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// The main menu: one button for each place the game has. Career and free skate set the game
-/// mode and open the level selection, multiplayer opens its setup; the others open their screen.
-/// The buttons stand in two columns: career, multiplayer, shop, extras on the left; free skate,
-/// locker room, options, leaderboards on the right.
+/// The main menu: one button for each place the game has. Career, free skate and multiplayer set
+/// the game mode and open the locker room, whose continue leads on by the mode; the others open
+/// their screen. The buttons stand in two columns: career, multiplayer, shop, extras on the left;
+/// free skate, options, leaderboards on the right, beside career, shop and extras.
 /// </summary>
 public class MainMenuHandler : UIController
 {
@@ -25,18 +25,16 @@ public class MainMenuHandler : UIController
         GameObject career = Utils.QuickButtonSetup(buttonsGO, "BTN_CAREER", this, "OnCareer").gameObject;
         GameObject freeSkate = Utils.QuickButtonSetup(buttonsGO, "BTN_FREE_SKATE", this, "OnFreeSkate").gameObject;
         GameObject multiPlayer = Utils.QuickButtonSetup(buttonsGO, "BTN_MULTIPLAYER", this, "OnMultiPlayer").gameObject;
-        GameObject lockerRoom = Utils.QuickButtonSetup(buttonsGO, "BTN_LOCKER_ROOM", this, "OnLockerRoom").gameObject;
         GameObject shop = Utils.QuickButtonSetup(buttonsGO, "BTN_SHOP", this, "OnShop").gameObject;
         GameObject options = Utils.QuickButtonSetup(buttonsGO, "BTN_OPTIONS", this, "OnOptions").gameObject;
         GameObject extras = Utils.QuickButtonSetup(buttonsGO, "BTN_EXTRAS", this, "OnExtras").gameObject;
         GameObject leaderBoards = Utils.QuickButtonSetup(buttonsGO, "BTN_LEADERBOARDS", this, "OnLeaderBoards").gameObject;
 
         AddNavButton(career, null, new GameObject[] { freeSkate }, null, new GameObject[] { multiPlayer }, "OnCareer");
-        AddNavButton(freeSkate, new GameObject[] { career }, null, null, new GameObject[] { lockerRoom }, "OnFreeSkate");
-        AddNavButton(multiPlayer, null, new GameObject[] { lockerRoom }, new GameObject[] { career }, new GameObject[] { shop }, "OnMultiPlayer");
-        AddNavButton(lockerRoom, new GameObject[] { multiPlayer }, null, new GameObject[] { freeSkate }, new GameObject[] { options }, "OnLockerRoom");
+        AddNavButton(freeSkate, new GameObject[] { career }, null, null, new GameObject[] { options }, "OnFreeSkate");
+        AddNavButton(multiPlayer, null, null, new GameObject[] { career }, new GameObject[] { shop }, "OnMultiPlayer");
         AddNavButton(shop, null, new GameObject[] { options }, new GameObject[] { multiPlayer }, new GameObject[] { extras }, "OnShop");
-        AddNavButton(options, new GameObject[] { shop }, null, new GameObject[] { lockerRoom }, new GameObject[] { leaderBoards }, "OnOptions");
+        AddNavButton(options, new GameObject[] { shop }, null, new GameObject[] { freeSkate }, new GameObject[] { leaderBoards }, "OnOptions");
         AddNavButton(extras, null, new GameObject[] { leaderBoards }, new GameObject[] { shop }, null, "OnExtras");
         AddNavButton(leaderBoards, new GameObject[] { extras }, null, new GameObject[] { options }, null, "OnLeaderBoards");
 
@@ -56,29 +54,24 @@ public class MainMenuHandler : UIController
 
     private void OnCareer()
     {
-        StartMode(GameMode.Career, CONST.LEVEL_SELECTION);
+        StartMode(GameMode.Career);
     }
 
     private void OnFreeSkate()
     {
-        StartMode(GameMode.FreeSkate, CONST.LEVEL_SELECTION);
+        StartMode(GameMode.FreeSkate);
     }
 
     private void OnMultiPlayer()
     {
-        StartMode(GameMode.MultiPlayer, CONST.MULTI_PLAYER);
+        StartMode(GameMode.MultiPlayer);
     }
 
-    private void StartMode(GameMode mode, string scene)
+    private void StartMode(GameMode mode)
     {
         PlaySoundById(UISound.CONTINUE_SOUND);
         CONST.GAME_MODE = mode;
-        StartCoroutine(LoadLevelByName(scene));
-    }
-
-    private void OnLockerRoom()
-    {
-        Open(CONST.CHARA_MOD);
+        StartCoroutine(LoadLevelByName(CONST.CHARA_MOD));
     }
 
     private void OnShop()

@@ -78,12 +78,12 @@ public class MultiplayerTests : IDisposable
 		m_peer.Connect("127.0.0.1", m_server.Port);
 	}
 
-	/// <summary>Main menu, multiplayer screen, host (course one, the default), continue.</summary>
+	/// <summary>Main menu, locker room, multiplayer screen, host (course one, the default), continue.</summary>
 	private static void HostGame()
 	{
 		TestRun.Boot();
 		Run("frames 60");
-		Run("tap BTN_MULTIPLAYER");
+		Run("tap BTN_MULTIPLAYER", "frames 30", "tap BTN_POPUP_OK", "tap BTN_CONTINUE");
 		Run("frames 60");
 		Assert.Equal(CONST.MULTI_PLAYER, Application.loadedLevelName);
 		Run("tap TOGGLE_HOST");

@@ -31,7 +31,7 @@ public class UITests
 		Runner.Run("frames 5", TextWriter.Null);
 		Assert.Equal(GameMode.FreeSkate, CONST.GAME_MODE);
 		Assert.Equal(CONST.MAIN_MENU, PlayerPrefsExt.GetString(CONST.KEY_PREV_SCENE, ""));
-		Assert.Equal(CONST.LEVEL_SELECTION, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		Assert.Equal(CONST.CHARA_MOD, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
 	}
 
 	[Fact]
@@ -80,6 +80,6 @@ public class UITests
 		Runner.Run("key joystick button 0", TextWriter.Null);
 		Runner.Run("frames 2", TextWriter.Null);
 		Assert.Equal(GameMode.MultiPlayer, CONST.GAME_MODE);
-		Assert.Equal(CONST.MULTI_PLAYER, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		Assert.Equal(CONST.CHARA_MOD, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
 	}
 }
