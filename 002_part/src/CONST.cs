@@ -407,7 +407,8 @@ public class CONST
 
 	/// <summary>
 	/// Makes the global objects once (the _GLOBAL_SCRIPTS prefab, the core and its input), counts
-	/// the run, writes the default settings on the first run and loads the current profile.
+	/// the run, writes the default settings on the first run, opens the launch on the main menu
+	/// (the loader's current scene) and loads the current profile.
 	/// Returns true when they were made inside a level, i.e. the level was started on its own.
 	/// </summary>
 	public static bool InitGlobal()
@@ -429,6 +430,7 @@ public class CONST
 		}
 		APP_RUN_COUNT = PlayerPrefsExt.GetInt(KEY_APP_RUN_COUNT, 0) + 1;
 		PlayerPrefsExt.SetInt(KEY_APP_RUN_COUNT, APP_RUN_COUNT);
+		PlayerPrefsExt.SetString(KEY_CURRENT_SCENE, MAIN_MENU);
 		PlayerProfileManager.GetInstance().GetCurrentProfile();
 		PlayerPrefsExt.Save();
 		PluginController.INSTANCE.StartCoroutine(PluginController.INSTANCE.Initialize());

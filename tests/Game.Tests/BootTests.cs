@@ -24,4 +24,19 @@ public class BootTests
 		Runner.Run("frames 30", TextWriter.Null);
 		Assert.Equal(CONST.MAIN_MENU, Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void NextRunOpensMainMenuWhereverTheLastRunQuit()
+	{
+		string dir = TestRun.Boot();
+		Runner.Run("frames 60", TextWriter.Null);
+		Runner.Run("tap BTN_SHOP", TextWriter.Null);
+		Runner.Run("frames 30", TextWriter.Null);
+		Assert.Equal(CONST.SKATE_SHOP, Application.loadedLevelName);
+		Runner.Run("quit", TextWriter.Null);
+
+		TestRun.Boot(dir);
+		Runner.Run("frames 30", TextWriter.Null);
+		Assert.Equal(CONST.MAIN_MENU, Application.loadedLevelName);
+	}
 }

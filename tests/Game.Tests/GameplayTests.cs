@@ -4,8 +4,8 @@ using Xunit;
 using static TestRun;
 
 /// <summary>
-/// A skating session: the level opened as the program opens it (the loader with the level as the
-/// current scene), the intro skipped with a click. Casts hit nothing under the stand-in, so the
+/// A skating session: the level loaded once the start has opened the main menu, the intro
+/// skipped with a click. Casts hit nothing under the stand-in, so the
 /// engine bails whenever it moves: the scoring tests switch the engine off and drive the score
 /// handler as the engine does.
 /// </summary>
@@ -19,7 +19,8 @@ public class GameplayTests
 		TestRun.Boot();
 		// What the main menu's career button and the level selection set.
 		CONST.GAME_MODE = GameMode.Career;
-		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, "ghosttown");
+		Run("frames 30");
+		Application.LoadLevel("ghosttown");
 		for (int i = 0; i < 300 && (GameController.INSTANCE == null || GameController.INSTANCE.engine == null); i++)
 			Run("frames 1");
 		Assert.Equal("ghosttown", Application.loadedLevelName);

@@ -7,14 +7,14 @@ using static TestRun;
 
 public class LockerRoomTests
 {
-	/// <summary>A fresh run opened on the locker room, its tip closed; prepare runs on the profile first.</summary>
+	/// <summary>A fresh run, the main menu's career to the locker room, its tip closed; prepare runs on the profile first.</summary>
 	static PlayerProfile Enter(Action<PlayerProfile> prepare = null)
 	{
 		TestRun.Boot();
+		Run("frames 60");
 		PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
 		if (prepare != null) prepare(profile);
-		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, CONST.CHARA_MOD);
-		Run("frames 60", "tap BTN_POPUP_OK");
+		Run("tap BTN_CAREER", "frames 30", "tap BTN_POPUP_OK");
 		Assert.Equal(CONST.CHARA_MOD, Application.loadedLevelName);
 		return profile;
 	}
@@ -96,11 +96,9 @@ public class LockerRoomTests
 		Assert.True(profile.IsBoardLocked(1));
 
 		// Yes goes to the shop; coming back opens the boards on the same board.
-		Run("tap BTN_POPUP_YES", "frames 5");
-		Assert.Equal(CONST.SKATE_SHOP, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
-		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, CONST.CHARA_MOD);
-		Application.LoadLevel(CONST.LOADER);
-		Run("frames 60");
+		Run("tap BTN_POPUP_YES", "frames 30");
+		Assert.Equal(CONST.SKATE_SHOP, Application.loadedLevelName);
+		Run("tap BTN_BACK", "frames 60");
 		Assert.Equal(PLAYER_CONST.GetBoardTitle(1), Runner.FindActive("PANEL_COMMON/TITLE_TEXT").GetComponent<SpriteText>().Text);
 		Assert.True(PlayerProfileManager.GetInstance().GetCurrentProfile().IsBoardLocked(1));
 	}

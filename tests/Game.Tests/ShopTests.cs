@@ -97,7 +97,8 @@ public class ShopTests
 		CONST.NEXT_LEVEL = CONST.SESSION_RESULT;
 		try
 		{
-			PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, CONST.UPGRADE_LITE);
+			Run("frames 30");
+			Application.LoadLevel(CONST.UPGRADE_LITE);
 			Run("frames 30");
 			Assert.Equal(CONST.UPGRADE_LITE, Application.loadedLevelName);
 			Assert.NotNull(Runner.FindActive("BTN_CONTINUE"));

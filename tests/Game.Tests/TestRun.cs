@@ -5,16 +5,19 @@ using Player;
 static class TestRun
 {
 	/// <summary>
-	/// A fresh run with PlayerPrefs in a new folder. Earlier runs' PluginControllers left their handlers on the
-	/// store's static events and their achievements in a static table: both are cleared first.
+	/// A fresh run with PlayerPrefs in dataDir (by default a new folder), which it returns. Earlier runs'
+	/// PluginControllers left their handlers on the store's static events and their achievements in a static
+	/// table: both are cleared first.
 	/// </summary>
-	public static void Boot()
+	public static string Boot(string dataDir = null)
 	{
 		DorbeBex.RRIAP.OnProductPurchasedEvent = null;
 		DorbeBex.RRIAP.OnProductPurchasedFailEvent = null;
 		DorbeBex.RRIAP.OnProductPurchasedCancelEvent = null;
 		CONST.GC_ACHIEVEMENTS.Clear();
-		Runner.Boot(Directory.CreateTempSubdirectory().FullName);
+		dataDir = dataDir ?? Directory.CreateTempSubdirectory().FullName;
+		Runner.Boot(dataDir);
+		return dataDir;
 	}
 
 	/// <summary>Runs the command lines; what they printed.</summary>

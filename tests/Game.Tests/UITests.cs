@@ -6,13 +6,15 @@ using Xunit;
 
 public class UITests
 {
-	/// <summary>A fresh run up to its first screen (the one stored as the current scene, the main menu on a first run).</summary>
+	/// <summary>A fresh run up to its first screen, the main menu; then firstScene, when given, loaded.</summary>
 	static void Boot(string firstScene = null, bool withPad = false)
 	{
 		TestRun.Boot();
-		if (firstScene != null) PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, firstScene);
 		if (withPad) Host.SetJoystickNames("Amazon Fire Game Controller");
 		Runner.Run("frames 60", TextWriter.Null);
+		if (firstScene == null) return;
+		Application.LoadLevel(firstScene);
+		Runner.Run("frames 30", TextWriter.Null);
 	}
 
 	[Fact]
