@@ -2,9 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// The level selection: the arrows step through the tracks in unlock order (in the lite app only
-/// the lite tracks), showing each one's name and whether it is locked. Play refuses a locked
-/// track with the lock text; otherwise it makes the track the profile's level and loads its
-/// scene through the loader. Back goes to the locker room.
+/// the lite tracks), showing each one's name and whether it is locked. Play on a locked track
+/// offers its unlock for PLAYER_CONST.TRACK_UNLOCK_COST EXP, as the locker room sells an item;
+/// otherwise it makes the track the profile's level and loads its scene through the loader.
+/// Back goes to the locker room.
 /// </summary>
 public class LevelSelectionHandler : UIController
 {
@@ -104,8 +105,17 @@ public class LevelSelectionHandler : UIController
 		eTrackType track = PLAYER_CONST.GetTrackUnlockOrder(LevelIndex);
 		if (m_profile.IsLevelLocked(LevelIndex))
 		{
-			PlaySoundById(UISound.LOCKED_SOUND);
-			PopUpController.GetInstance().ShowSmallInfoPopup(PLAYER_CONST.GetTrackHowTo(track), Language.Get(EN_LANG.LOCK_TEXT));
+			int cost = PLAYER_CONST.TRACK_UNLOCK_COST[track];
+			if (m_profile.ExpPoint >= cost)
+			{
+				PlaySoundById(UISound.CLICK_SOUND);
+				PopUpController.GetInstance().ShowLargeYesNoPopup(Language.Get("popup_purchase_track"), Language.Get("track_select_btn_purchase"), this, "OnPurchaseConfirm", null, true, cost);
+			}
+			else
+			{
+				PlaySoundById(UISound.LOCKED_SOUND);
+				PopUpController.GetInstance().ShowLargeYesNoPopup(Language.Get(EN_LANG.EMPTY_EXP), Language.Get("text_not_cash_title"), this, "OnBuyPoint", null, true, cost);
+			}
 			return;
 		}
 
@@ -115,6 +125,26 @@ public class LevelSelectionHandler : UIController
 		// The screens after the session (Upgrade in the lite app) come back here.
 		CONST.NEXT_LEVEL = CONST.LEVEL_SELECTION;
 		StartCoroutine(LoadLevelByName(PLAYER_CONST.TRACK_SPEC[track].levelName));
+	}
+
+	/// <summary>
+	/// Runs from the confirm popup: takes the track's cost, unlocks it as the profile's level and starts it.
+	/// </summary>
+	private void OnPurchaseConfirm()
+	{
+		m_profile.ExpPoint -= PLAYER_CONST.TRACK_UNLOCK_COST[PLAYER_CONST.GetTrackUnlockOrder(LevelIndex)];
+		m_profile.UnlockLevel(LevelIndex, true);
+		SyncTrack();
+		OnPlay();
+	}
+
+	/// <summary>
+	/// Runs from the not-enough-EXP popup: the shop, whose back returns here.
+	/// </summary>
+	private void OnBuyPoint()
+	{
+		PlaySoundById(UISound.CLICK_SOUND);
+		StartCoroutine(LoadLevelByName(CONST.SKATE_SHOP));
 	}
 
 	private void OnBack()

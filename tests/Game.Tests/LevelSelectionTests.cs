@@ -26,21 +26,32 @@ public class LevelSelectionTests
 	}
 
 	[Fact]
-	public void RefusesLockedTrackAndStartsUnlockedOne()
+	public void LockedTrackSellsForItsExpOrOffersTheShop()
 	{
 		TestRun.Boot();
-		string output = Run("frames 30", "tap BTN_CAREER", "frames 30", "tap BTN_POPUP_OK", "tap BTN_CONTINUE", "frames 30", "tap BTN_RIGHT_ARROW", "tap BTN_PLAY", "screen");
+		Run("frames 60");
+		PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
+		string output = Run("tap BTN_CAREER", "frames 30", "tap BTN_POPUP_OK", "tap BTN_CONTINUE", "frames 30",
+			"tap BTN_RIGHT_ARROW", "tap BTN_PLAY", "screen");
 
-		// Army Base (second in unlock order) is locked on a new profile: the lock text, no load.
+		// Army Base (second in unlock order) costs 4,000 EXP; a new profile has 1,500: the shop is offered, and its back returns.
 		Assert.Contains("TEXT_TRACK_NAME: Army Base", output);
-		Assert.Contains("SMALL/INFO: " + PLAYER_CONST.GetTrackHowTo(eTrackType.army_base), output);
+		Assert.Contains("LARGE/INFO: " + Language.Get(EN_LANG.EMPTY_EXP), output);
+		Run("tap BTN_POPUP_YES", "frames 30");
+		Assert.Equal(CONST.SKATE_SHOP, Application.loadedLevelName);
+		Run("tap BTN_BACK", "frames 30");
 		Assert.Equal(CONST.LEVEL_SELECTION, Application.loadedLevelName);
+		Assert.Equal(1500, profile.ExpPoint);
+		Assert.True(profile.IsLevelLocked(1));
 
-		Run("tap BTN_POPUP_OK", "tap BTN_LEFT_ARROW", "tap BTN_PLAY", "frames 5");
-
-		Assert.Equal(0, PlayerProfileManager.GetInstance().GetCurrentProfile().LevelIndex);
-		Assert.Equal(eTrackType.ghost_town, CONST.LEVEL_TYPE);
-		// Through the loader to the track's scene.
-		Assert.Equal("ghosttown", Application.loadedLevelName);
+		// With enough EXP: no changes nothing; yes takes the cost, unlocks the track and starts it.
+		profile.ExpPoint = 5000;
+		Run("tap BTN_RIGHT_ARROW", "tap BTN_PLAY", "tap BTN_POPUP_NO");
+		Assert.Equal(5000, profile.ExpPoint);
+		Assert.True(profile.IsLevelLocked(1));
+		Run("tap BTN_PLAY", "tap BTN_POPUP_YES", "frames 5");
+		Assert.Equal(1000, profile.ExpPoint);
+		Assert.False(profile.IsLevelLocked(1));
+		Assert.Equal("armybase", Application.loadedLevelName);
 	}
 }
