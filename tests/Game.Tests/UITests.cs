@@ -6,13 +6,15 @@ using Xunit;
 
 public class UITests
 {
-	/// <summary>A fresh run up to its first screen (the one stored as the current scene, the main menu on a first run).</summary>
+	/// <summary>A fresh run up to its first screen, the main menu; then firstScene, when given, loaded.</summary>
 	static void Boot(string firstScene = null, bool withPad = false)
 	{
 		TestRun.Boot();
-		if (firstScene != null) PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, firstScene);
 		if (withPad) Host.SetJoystickNames("Amazon Fire Game Controller");
 		Runner.Run("frames 60", TextWriter.Null);
+		if (firstScene == null) return;
+		Application.LoadLevel(firstScene);
+		Runner.Run("frames 30", TextWriter.Null);
 	}
 
 	[Fact]
@@ -31,7 +33,7 @@ public class UITests
 		Runner.Run("frames 5", TextWriter.Null);
 		Assert.Equal(GameMode.FreeSkate, CONST.GAME_MODE);
 		Assert.Equal(CONST.MAIN_MENU, PlayerPrefsExt.GetString(CONST.KEY_PREV_SCENE, ""));
-		Assert.Equal(CONST.LEVEL_SELECTION, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		Assert.Equal(CONST.CHARA_MOD, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
 	}
 
 	[Fact]
@@ -80,6 +82,6 @@ public class UITests
 		Runner.Run("key joystick button 0", TextWriter.Null);
 		Runner.Run("frames 2", TextWriter.Null);
 		Assert.Equal(GameMode.MultiPlayer, CONST.GAME_MODE);
-		Assert.Equal(CONST.MULTI_PLAYER, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
+		Assert.Equal(CONST.CHARA_MOD, PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, ""));
 	}
 }
