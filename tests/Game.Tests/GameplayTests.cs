@@ -1,11 +1,10 @@
-using Player;
 using UnityEngine;
 using Xunit;
 using static TestRun;
 
 /// <summary>
-/// A skating session: the level opened as the program opens it (the loader with the level as the
-/// current scene), the intro skipped with a click; the skater lands on the level's floor. Tricks
+/// A skating session: the level loaded once the start has opened the main menu, the intro
+/// skipped with a click; the skater lands on the level's floor. Tricks
 /// come from the HUD's buttons; the score rules' tests switch the engine off and drive the score
 /// handler as the engine does.
 /// </summary>
@@ -19,7 +18,8 @@ public class GameplayTests
 		TestRun.Boot();
 		// What the main menu's career button and the level selection set.
 		CONST.GAME_MODE = GameMode.Career;
-		PlayerPrefsExt.SetString(CONST.KEY_CURRENT_SCENE, "ghosttown");
+		Run("frames 30");
+		Application.LoadLevel("ghosttown");
 		for (int i = 0; i < 300 && (GameController.INSTANCE == null || GameController.INSTANCE.engine == null); i++)
 			Run("frames 1");
 		Assert.Equal("ghosttown", Application.loadedLevelName);
@@ -181,8 +181,6 @@ public class GameplayTests
 		try
 		{
 			StartLevel();
-			if (!Host.SceneNames.Contains(CONST.UPGRADE_LITE))
-				Host.RegisterScene(CONST.UPGRADE_LITE, () => Scenes.MainCamera());
 			PlayerProfile profile = PlayerProfileManager.GetInstance().GetCurrentProfile();
 			long career = profile.CareerPTS;
 			EngineOff(1f);

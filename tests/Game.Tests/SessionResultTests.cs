@@ -1,4 +1,4 @@
-// Issue 11: the session result screen (crediting, local records, daily reward, Twitter bonus), in-process through the Player.
+// Issue 11: the session result screen (crediting, local records, daily reward, Twitter bonus, the video offer), in-process through the Player.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -52,10 +52,9 @@ public class SessionResultTests
 		Assert.Contains("scene: MainMenu", Run("tap BTN_EXIT", "frames 10", "screen"));
 	}
 
-	static void SetDailyRewardClockBackOneDay()
+	static void SetDailyRewardClockBack(int days)
 	{
-		string yesterday = DateTime.Now.AddDays(-1).ToString("o", CultureInfo.InvariantCulture);
-		PlayerPrefs.SetString("RRDailyReward_LastDate", yesterday);
+		PlayerPrefs.SetString("RRDailyReward_LastDate", DateTime.Now.AddDays(-days).ToString("o", CultureInfo.InvariantCulture));
 	}
 
 	[Fact]
@@ -83,6 +82,32 @@ public class SessionResultTests
 		Assert.Contains("scene: LevelSelection", screen);
 		Assert.Equal(20000L, profile.CareerPTS);
 		Assert.Equal(exp + 250, profile.ExpPoint);
+	}
+
+	[Fact]
+	public void VideoOfferAfterTheRollCreditsNothingOnNoAndTheMultipliedRewardOnYes()
+	{
+		PlayerProfile profile = Boot();
+		PlayerPrefsExt.SetInt(CONST.KEY_IAP_DOUBLE_EXP, 1);
+
+		EndSession(1000);
+		DismissPopups();
+		Assert.DoesNotContain("BTN_POPUP_NO", Run("screen"));
+		Assert.Contains("BTN_POPUP_NO", Run("frames 90", "screen"));
+		int exp = profile.ExpPoint;
+		Assert.DoesNotContain("BTN_POPUP", Run("tap BTN_POPUP_NO", "frames 2", "screen"));
+		Assert.Equal(exp, profile.ExpPoint);
+		// The interstitial is asked for.
+		Assert.True(Prime31.AdMobAndroid.isInterstitalReady());
+
+		EndSession(1000);
+		DismissPopups();
+		Assert.Contains("INFO: Watch a video to earn 200 bonus EXP?", Run("frames 90", "screen"));
+		exp = profile.ExpPoint;
+		Assert.Contains("INFO: You received 200 EXP!", Run("tap BTN_POPUP_YES", "frames 2", "screen"));
+		Assert.Equal(exp + 200, profile.ExpPoint);
+		Run("tap BTN_POPUP_OK", "frames 2");
+		Leave();
 	}
 
 	[Fact]
@@ -117,8 +142,13 @@ public class SessionResultTests
 	public void DailyRewardIsGivenOnceADayWithTheStreakAmount()
 	{
 		PlayerProfile profile = Boot();
-		// The main menu started the clock; a day passes.
-		SetDailyRewardClockBackOneDay();
+		// The main menu started the clock: nothing on its first day.
+		EndSession(1000);
+		Assert.DoesNotContain("daily reward", DismissPopups());
+		Run("frames 90");
+
+		// A day passes.
+		SetDailyRewardClockBack(1);
 		int exp = profile.ExpPoint;
 
 		EndSession(1000);
@@ -133,11 +163,20 @@ public class SessionResultTests
 		Assert.Equal(exp + 30 + 500 + 30, profile.ExpPoint);
 
 		// The next day keeps the streak.
-		SetDailyRewardClockBackOneDay();
+		SetDailyRewardClockBack(1);
 		EndSession(1000);
 		Assert.Contains("INFO: You earned 750 EXP from your daily reward!", DismissPopups());
 		Run("frames 90");
 		Assert.Equal(exp + 30 + 500 + 30 + 30 + 750, profile.ExpPoint);
+
+		// It stops at the table's end; a missed day starts it again.
+		foreach (int[] day in new[] { new[] { 1, 1000 }, new[] { 1, 1000 }, new[] { 2, 500 } })
+		{
+			SetDailyRewardClockBack(day[0]);
+			EndSession(1000);
+			Assert.Contains("INFO: You earned " + day[1] + " EXP from your daily reward!", DismissPopups());
+			Run("frames 90");
+		}
 		Leave();
 	}
 
