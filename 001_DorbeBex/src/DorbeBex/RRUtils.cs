@@ -11,34 +11,14 @@ namespace DorbeBex
 		/// </summary>
 		public static GameObject TrySetChildActive(GameObject aParent, string aChildName, bool aActive, bool aRecursive)
 		{
-			Transform lChild = FindChild(aParent.transform, aChildName, aRecursive);
-			if (lChild == null)
+			// The search goes level by level, so a direct child of that name is the one found.
+			GameObject lChild = Utils.FindChildByName(aParent, aChildName);
+			if (lChild == null || (!aRecursive && lChild.transform.parent != aParent.transform))
 			{
 				return null;
 			}
-			lChild.gameObject.SetActive(aActive);
-			return aActive ? lChild.gameObject : null;
-		}
-
-		private static Transform FindChild(Transform aParent, string aName, bool aRecursive)
-		{
-			for (int i = 0; i < aParent.childCount; i++)
-			{
-				Transform lChild = aParent.GetChild(i);
-				if (lChild.name == aName)
-				{
-					return lChild;
-				}
-				if (aRecursive)
-				{
-					Transform lFound = FindChild(lChild, aName, true);
-					if (lFound != null)
-					{
-						return lFound;
-					}
-				}
-			}
-			return null;
+			lChild.SetActive(aActive);
+			return aActive ? lChild : null;
 		}
 	}
 }
