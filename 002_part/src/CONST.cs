@@ -272,25 +272,18 @@ public class CONST
 	#region Methods
 	private static BaseDeviceQuality m_deviceQuality = null;
 	private static BaseDeviceQuality m_deviceQualityMM = null;
-	private static eDeviceClass m_qualityClass = eDeviceClass.None;
 
 	/// <summary>
 	/// The quality profile of DEVICE_CLASS, or its multiplayer twin; one instance of each is kept.
 	/// </summary>
 	public static BaseDeviceQuality GetDeviceQuality(bool isMultiplayer = false)
 	{
-		if (m_qualityClass != DEVICE_CLASS)
-		{
-			m_qualityClass = DEVICE_CLASS;
-			m_deviceQuality = null;
-			m_deviceQualityMM = null;
-		}
 		if (isMultiplayer)
 		{
-			if (m_deviceQualityMM == null) m_deviceQualityMM = CreateDeviceQuality(m_qualityClass, true);
+			if (m_deviceQualityMM == null) m_deviceQualityMM = CreateDeviceQuality(DEVICE_CLASS, true);
 			return m_deviceQualityMM;
 		}
-		if (m_deviceQuality == null) m_deviceQuality = CreateDeviceQuality(m_qualityClass, false);
+		if (m_deviceQuality == null) m_deviceQuality = CreateDeviceQuality(DEVICE_CLASS, false);
 		return m_deviceQuality;
 	}
 
