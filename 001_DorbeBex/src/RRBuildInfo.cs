@@ -7,18 +7,18 @@ namespace RR_BuildInfo
 	/// </summary>
 	public class RRBuildInfo
 	{
-		private static RRBuildInfo s_info = null;
+		private static RRBuildInfo m_info = null;
 
 		private string m_gameVersion;
 
 		public static RRBuildInfo GetInfo()
 		{
-			if (s_info == null)
+			if (m_info == null)
 			{
-				s_info = new RRBuildInfo();
-				s_info.m_gameVersion = Application.version;
+				m_info = new RRBuildInfo();
+				m_info.m_gameVersion = Application.version;
 			}
-			return s_info;
+			return m_info;
 		}
 
 		public string GameVersion

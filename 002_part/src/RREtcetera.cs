@@ -9,7 +9,7 @@ using DorbeBex;
 /// </summary>
 public static class RREtcetera
 {
-	private static int s_spinnerId = 0;
+	private static int m_spinnerId = 0;
 
 	/// <summary>
 	/// Fire OS devices report "Amazon" as their maker.
@@ -57,7 +57,7 @@ public static class RREtcetera
 	/// </summary>
 	public static void SetActivitySpinnerVisible(bool aVisible, string aText, int aAutoCloseMs)
 	{
-		s_spinnerId++;
+		m_spinnerId++;
 		if (!aVisible)
 		{
 			EtceteraAndroid.hideProgressDialog();
@@ -66,7 +66,7 @@ public static class RREtcetera
 		EtceteraAndroid.showProgressDialog(string.Empty, aText);
 		if (aAutoCloseMs > 0)
 		{
-			DorbeBexs.GetInstance().StartCoroutine(HideSpinnerAfter(aAutoCloseMs / 1000f, s_spinnerId));
+			DorbeBexs.GetInstance().StartCoroutine(HideSpinnerAfter(aAutoCloseMs / 1000f, m_spinnerId));
 		}
 	}
 
@@ -78,7 +78,7 @@ public static class RREtcetera
 			yield return null;
 		}
 		// Only if no later call has shown or hidden the spinner since.
-		if (aSpinnerId == s_spinnerId)
+		if (aSpinnerId == m_spinnerId)
 		{
 			EtceteraAndroid.hideProgressDialog();
 		}
