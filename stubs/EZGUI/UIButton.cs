@@ -34,10 +34,7 @@ public class UIButton : UIControlBase
 
 	protected override void OnPointer(POINTER_INFO.INPUT_EVENT evt)
 	{
-		if (evt == POINTER_INFO.INPUT_EVENT.PRESS)
-			m_ctrlState = CONTROL_STATE.ACTIVE;
-		else if (evt != POINTER_INFO.INPUT_EVENT.NO_CHANGE && evt != POINTER_INFO.INPUT_EVENT.DRAG)
-			m_ctrlState = CONTROL_STATE.NORMAL;
+		m_ctrlState = evt == POINTER_INFO.INPUT_EVENT.PRESS ? CONTROL_STATE.ACTIVE : CONTROL_STATE.NORMAL;
 		base.OnPointer(evt);
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the EZ GUI toolkit: what its controls share. Input comes from UIManager; a
-// control that is disabled, hidden or inactive ignores it. On the whenToInvoke event the control
+// control that is disabled, hidden or inactive ignores it. On a tap the control
 // raises its value-changed delegates and sends methodToInvoke to scriptWithMethodToInvoke.
 using UnityEngine;
 
@@ -7,7 +7,6 @@ public abstract class UIControlBase : SpriteRoot, IUIObject
 {
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string methodToInvoke = string.Empty;
-	public POINTER_INFO.INPUT_EVENT whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
 	public Vector3 touchScaleFactor = Vector3.one;
 	[SerializeField]
 	protected bool m_controlIsEnabled = true;
@@ -39,10 +38,10 @@ public abstract class UIControlBase : SpriteRoot, IUIObject
 		OnPointer(ptr.evt);
 	}
 
-	// The control's own answer to an event; by default it fires on whenToInvoke.
+	// The control's own answer to an event; by default it fires on a tap.
 	protected virtual void OnPointer(POINTER_INFO.INPUT_EVENT evt)
 	{
-		if (evt == whenToInvoke)
+		if (evt == POINTER_INFO.INPUT_EVENT.TAP)
 			Fire();
 	}
 

@@ -1,6 +1,5 @@
 // Stand-in for the EZ GUI toolkit: the input hub. Taps come from the Player (no touch screen):
-// Press/Release/Tap hand a control PRESS, then NO_CHANGE each frame while held, then TAP on
-// release. A locked (LockInput) or blocked UIManager refuses them.
+// Tap hands a control PRESS, then TAP. A locked (LockInput) or blocked UIManager refuses them.
 using UnityEngine;
 
 public class UIManager : MonoBehaviour
@@ -9,7 +8,6 @@ public class UIManager : MonoBehaviour
 	private static UIManager s_instance;
 	private int m_inputLocks;
 	private bool m_blockInput;
-	private UIControlBase m_held;
 
 	// Created on first use, kept across scene loads.
 	public static UIManager instance
@@ -55,36 +53,16 @@ public class UIManager : MonoBehaviour
 		m_inputLocks = 0;
 	}
 
-	public bool Press(GameObject go, out string why)
-	{
-		UIControlBase ctl = Accepting(go, out why);
-		if (ctl == null)
-			return false;
-		m_held = ctl;
-		Send(ctl, POINTER_INFO.INPUT_EVENT.PRESS);
-		return true;
-	}
-
-	public bool Release(GameObject go, out string why)
-	{
-		UIControlBase ctl = Accepting(go, out why);
-		if (ctl == null)
-			return false;
-		if (m_held == ctl)
-			m_held = null;
-		Send(ctl, POINTER_INFO.INPUT_EVENT.TAP);
-		return true;
-	}
-
 	public bool Tap(GameObject go, out string why)
 	{
-		return Press(go, out why) && Release(go, out why);
-	}
-
-	private void Update()
-	{
-		if (m_held != null && m_held.TakesInput && !blockInput)
-			Send(m_held, POINTER_INFO.INPUT_EVENT.NO_CHANGE);
+		UIControlBase ctl = Accepting(go, out why);
+		if (ctl == null)
+			return false;
+		Send(ctl, POINTER_INFO.INPUT_EVENT.PRESS);
+		if (Accepting(go, out why) == null)
+			return false;
+		Send(ctl, POINTER_INFO.INPUT_EVENT.TAP);
+		return true;
 	}
 
 	private UIControlBase Accepting(GameObject go, out string why)

@@ -32,7 +32,7 @@ public class UIStateToggleBtn : UIControlBase
 
 	protected override void OnPointer(POINTER_INFO.INPUT_EVENT evt)
 	{
-		if (evt != whenToInvoke)
+		if (evt != POINTER_INFO.INPUT_EVENT.TAP)
 			return;
 		m_state = (m_state + 1) % states.Length;
 		Fire();
