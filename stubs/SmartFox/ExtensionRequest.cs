@@ -1,5 +1,5 @@
 // Stand-in for the SmartFox 2X client API (Sfs2X.Requests.ExtensionRequest): a command to the zone extension.
-// The UDP flag is carried along; the stand-in sends everything over its one loopback TCP connection.
+// The room and the UDP flag are not sent: the server relays to the sender's game room, all over loopback TCP.
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
 
@@ -15,8 +15,6 @@ namespace Sfs2X.Requests
 			Message.PutUtfString("c", "ext");
 			Message.PutUtfString("cmd", extCmd);
 			Message.PutSFSObject("p", parameters ?? new SFSObject());
-			Message.PutBool("udp", useUDP);
-			if (room != null) Message.PutInt("room", room.Id);
 		}
 	}
 }

@@ -3,18 +3,14 @@ namespace Sfs2X.Entities
 {
 	public class Room
 	{
-		public int Id { get; private set; }
 		public string Name { get; private set; }
 		public bool IsGame { get; private set; }
 		public int UserCount { get; internal set; }
 
-		public Room(int id, string name, bool isGame)
+		public Room(string name, bool isGame)
 		{
-			Id = id;
 			Name = name;
 			IsGame = isGame;
 		}
-
-		public override string ToString() { return "[Room: " + Name + ", Id: " + Id + "]"; }
 	}
 }

@@ -1,9 +1,8 @@
 // Stand-in for the SmartFox 2X client API (Sfs2X.Entities.Data.SFSObject). Values keep their type; a missing
 // key or a value of another type throws on Get. ToJson/FromJson are the stand-in's wire form:
-// {"key":[tag,value],...} with tags b i l f d s o ia fa sa.
+// {"key":[tag,value],...} with tags b i l s o.
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Text.Json;
 
@@ -53,13 +52,8 @@ namespace Sfs2X.Entities.Data
 					case bool b: w.WriteStringValue("b"); w.WriteBooleanValue(b); break;
 					case int i: w.WriteStringValue("i"); w.WriteNumberValue(i); break;
 					case long l: w.WriteStringValue("l"); w.WriteNumberValue(l); break;
-					case float f: w.WriteStringValue("f"); w.WriteNumberValue(f); break;
-					case double d: w.WriteStringValue("d"); w.WriteNumberValue(d); break;
 					case string s: w.WriteStringValue("s"); w.WriteStringValue(s); break;
 					case SFSObject o: w.WriteStringValue("o"); o.Write(w); break;
-					case int[] ia: w.WriteStringValue("ia"); w.WriteStartArray(); foreach (int x in ia) w.WriteNumberValue(x); w.WriteEndArray(); break;
-					case float[] fa: w.WriteStringValue("fa"); w.WriteStartArray(); foreach (float x in fa) w.WriteNumberValue(x); w.WriteEndArray(); break;
-					case string[] sa: w.WriteStringValue("sa"); w.WriteStartArray(); foreach (string x in sa) w.WriteStringValue(x); w.WriteEndArray(); break;
 					default: w.WriteNullValue(); break;
 				}
 				w.WriteEndArray();
@@ -79,13 +73,8 @@ namespace Sfs2X.Entities.Data
 					case "b": obj.m_data[p.Name] = v.GetBoolean(); break;
 					case "i": obj.m_data[p.Name] = v.GetInt32(); break;
 					case "l": obj.m_data[p.Name] = v.GetInt64(); break;
-					case "f": obj.m_data[p.Name] = v.GetSingle(); break;
-					case "d": obj.m_data[p.Name] = v.GetDouble(); break;
 					case "s": obj.m_data[p.Name] = v.GetString(); break;
 					case "o": obj.m_data[p.Name] = Read(v); break;
-					case "ia": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetInt32()).ToArray(); break;
-					case "fa": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetSingle()).ToArray(); break;
-					case "sa": obj.m_data[p.Name] = v.EnumerateArray().Select(x => x.GetString()).ToArray(); break;
 				}
 			}
 			return obj;

@@ -270,7 +270,7 @@ namespace Sfs2X
 				return null;
 			}
 			if (!m_rooms.TryGetValue(id, out Room room))
-				m_rooms[id] = room = new Room(id, info.GetUtfString("name"), info.GetBool("game"));
+				m_rooms[id] = room = new Room(info.GetUtfString("name"), info.GetBool("game"));
 			room.UserCount = info.GetInt("users");
 			return room;
 		}

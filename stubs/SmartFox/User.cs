@@ -11,7 +11,5 @@ namespace Sfs2X.Entities
 			Id = id;
 			Name = name;
 		}
-
-		public override string ToString() { return "[User: " + Name + ", Id: " + Id + "]"; }
 	}
 }
