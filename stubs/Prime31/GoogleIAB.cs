@@ -68,11 +68,11 @@ namespace Prime31
 		{
 			if (string.IsNullOrEmpty(aPublicKey))
 			{
-				GoogleIABManager.Raise(GoogleIABManager.billingNotSupportedEvent, "No public key");
+				LiveHandlers.Raise(GoogleIABManager.billingNotSupportedEvent, "No public key");
 				return;
 			}
 			s_publicKey = aPublicKey;
-			GoogleIABManager.Raise(GoogleIABManager.billingSupportedEvent);
+			LiveHandlers.Raise(GoogleIABManager.billingSupportedEvent);
 		}
 
 		/// <summary>
@@ -82,7 +82,7 @@ namespace Prime31
 		{
 			if (s_publicKey == null)
 			{
-				GoogleIABManager.Raise(GoogleIABManager.queryInventoryFailedEvent, "Billing is not set up");
+				LiveHandlers.Raise(GoogleIABManager.queryInventoryFailedEvent, "Billing is not set up");
 				return;
 			}
 			List<GooglePurchase> lOwned = s_owned.FindAll(p => Array.IndexOf(aSkus, p.productId) >= 0);
@@ -98,10 +98,7 @@ namespace Prime31
 					lListed.Add(lInfo);
 				}
 			}
-			if (GoogleIABManager.queryInventorySucceededEvent != null)
-			{
-				GoogleIABManager.queryInventorySucceededEvent(lOwned, lListed);
-			}
+			LiveHandlers.Raise(GoogleIABManager.queryInventorySucceededEvent, lOwned, lListed);
 		}
 
 		public static void purchaseProduct(string aSku)
@@ -109,22 +106,19 @@ namespace Prime31
 			Debug.Log("[GoogleIAB] purchase " + aSku + (s_isPaid ? " (paid)" : " (unpaid)"));
 			if (!s_isPaid || s_publicKey == null)
 			{
-				GoogleIABManager.RaisePurchaseFailed("The payment was not completed", RESPONSE_ERROR);
+				LiveHandlers.Raise(GoogleIABManager.purchaseFailedEvent, "The payment was not completed", RESPONSE_ERROR);
 				return;
 			}
 			if (s_owned.Exists(p => p.productId == aSku))
 			{
-				GoogleIABManager.RaisePurchaseFailed("Item already owned", RESPONSE_ITEM_ALREADY_OWNED);
+				LiveHandlers.Raise(GoogleIABManager.purchaseFailedEvent, "Item already owned", RESPONSE_ITEM_ALREADY_OWNED);
 				return;
 			}
 			GooglePurchase lPurchase = new GooglePurchase();
 			lPurchase.productId = aSku;
 			lPurchase.orderId = "GPA." + (++s_orderCount);
 			s_owned.Add(lPurchase);
-			if (GoogleIABManager.purchaseSucceededEvent != null)
-			{
-				GoogleIABManager.purchaseSucceededEvent(lPurchase);
-			}
+			LiveHandlers.Raise(GoogleIABManager.purchaseSucceededEvent, lPurchase);
 		}
 
 		public static void consumeProduct(string aSku)
@@ -132,14 +126,11 @@ namespace Prime31
 			GooglePurchase lPurchase = s_owned.Find(p => p.productId == aSku);
 			if (lPurchase == null)
 			{
-				GoogleIABManager.Raise(GoogleIABManager.consumePurchaseFailedEvent, "Item not owned");
+				LiveHandlers.Raise(GoogleIABManager.consumePurchaseFailedEvent, "Item not owned");
 				return;
 			}
 			s_owned.Remove(lPurchase);
-			if (GoogleIABManager.consumePurchaseSucceededEvent != null)
-			{
-				GoogleIABManager.consumePurchaseSucceededEvent(lPurchase);
-			}
+			LiveHandlers.Raise(GoogleIABManager.consumePurchaseSucceededEvent, lPurchase);
 		}
 	}
 
@@ -154,19 +145,5 @@ namespace Prime31
 		public static Action<GooglePurchase> consumePurchaseSucceededEvent;
 		public static Action<string> consumePurchaseFailedEvent;
 
-		internal static void Raise(Action aEvent)
-		{
-			if (aEvent != null) aEvent();
-		}
-
-		internal static void Raise(Action<string> aEvent, string aError)
-		{
-			if (aEvent != null) aEvent(aError);
-		}
-
-		internal static void RaisePurchaseFailed(string aError, int aResponse)
-		{
-			if (purchaseFailedEvent != null) purchaseFailedEvent(aError, aResponse);
-		}
 	}
 }

@@ -15,10 +15,7 @@ namespace Prime31
 		public static void authenticate()
 		{
 			s_playerId = "g" + SystemInfo.deviceUniqueIdentifier;
-			if (GPGManager.authenticationSucceededEvent != null)
-			{
-				GPGManager.authenticationSucceededEvent(s_playerId);
-			}
+			LiveHandlers.Raise(GPGManager.authenticationSucceededEvent, s_playerId);
 		}
 
 		public static void signOut()
@@ -49,10 +46,7 @@ namespace Prime31
 			{
 				s_bestScores[aLeaderboardId] = aScore;
 			}
-			if (GPGManager.submitScoreSucceededEvent != null)
-			{
-				GPGManager.submitScoreSucceededEvent(aLeaderboardId, aScore);
-			}
+			LiveHandlers.Raise(GPGManager.submitScoreSucceededEvent, aLeaderboardId, aScore);
 		}
 
 		public static void unlockAchievement(string aAchievementId, bool aShowsCompletionNotification)
