@@ -1,5 +1,5 @@
 // Stand-in for the EZ GUI toolkit: the base of sprites and controls. No drawing: size, offset,
-// anchor, colour, truncation and hidden state are kept; Hide also switches the renderer.
+// colour and hidden state are kept; Hide also switches the renderer.
 using UnityEngine;
 
 public class SpriteRoot : MonoBehaviour
@@ -9,12 +9,9 @@ public class SpriteRoot : MonoBehaviour
 		MIDDLE_CENTER = 4
 	}
 
-	public ANCHOR_METHOD anchor = ANCHOR_METHOD.MIDDLE_CENTER;
 	public float width = 1f;
-	public float height = 1f;
 	public Vector3 offset = Vector3.zero;
 	public Color color = Color.white;
-	protected float m_truncateRight = 1f;
 	protected bool m_hidden;
 	private Camera m_renderCamera;
 
@@ -48,18 +45,14 @@ public class SpriteRoot : MonoBehaviour
 		offset = o;
 	}
 
-	// Shows only the left pct (0..1) of the sprite.
+	// Shows only the left pct (0..1) of the sprite: drawing only.
 	public void TruncateRight(float pct)
 	{
-		m_truncateRight = Mathf.Clamp01(pct);
 	}
 
-	// World position of the sprite's centre, from its transform, offset and anchor.
+	// World position of the sprite's centre (anchored in the middle), from its transform and offset.
 	public Vector3 GetCenterPoint()
 	{
-		int col = (int)anchor % 3;
-		int row = (int)anchor / 3;
-		Vector3 local = offset + new Vector3((1 - col) * width * 0.5f, (row - 1) * height * 0.5f, 0f);
-		return transform.TransformPoint(local);
+		return transform.TransformPoint(offset);
 	}
 }

@@ -33,7 +33,6 @@ namespace FyberPlugin
 		internal static int s_transactionCount = 0;
 
 		private string m_appId;
-		private string m_securityToken;
 
 		public static Fyber With(string aAppId)
 		{
@@ -44,7 +43,6 @@ namespace FyberPlugin
 
 		public Fyber WithSecurityToken(string aSecurityToken)
 		{
-			m_securityToken = aSecurityToken;
 			return this;
 		}
 

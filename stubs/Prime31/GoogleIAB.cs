@@ -11,7 +11,6 @@ namespace Prime31
 	public class GooglePurchase
 	{
 		public string productId;
-		public string orderId;
 	}
 
 	public class GoogleSkuInfo
@@ -40,7 +39,6 @@ namespace Prime31
 
 		private static bool s_isPaid = false;
 		private static string s_publicKey = null;
-		private static int s_orderCount = 0;
 		private static Dictionary<string, List<GooglePurchase>> s_ownedByAccount = new Dictionary<string, List<GooglePurchase>>();
 
 		private static List<GooglePurchase> s_owned
@@ -116,7 +114,6 @@ namespace Prime31
 			}
 			GooglePurchase lPurchase = new GooglePurchase();
 			lPurchase.productId = aSku;
-			lPurchase.orderId = "GPA." + (++s_orderCount);
 			s_owned.Add(lPurchase);
 			LiveHandlers.Raise(GoogleIABManager.purchaseSucceededEvent, lPurchase);
 		}
