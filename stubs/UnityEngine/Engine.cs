@@ -47,17 +47,11 @@ namespace UnityEngine
 		internal static T[] Collect<T>(GameObject go, bool children, bool includeInactive, bool firstOnly)
 		{
 			List<T> r = new List<T>();
-			foreach (Component c in CollectList(go, typeof(T), children, includeInactive, firstOnly)) r.Add((T)(object)c);
-			return r.ToArray();
-		}
-		static List<Component> CollectList(GameObject go, Type type, bool children, bool includeInactive, bool firstOnly)
-		{
-			List<Component> r = new List<Component>();
 			List<Transform> ts = children ? Tree(go.m_transform, includeInactive || go.m_isAsset) : new List<Transform> { go.m_transform };
 			foreach (Transform t in ts)
 				foreach (Component c in t.m_gameObject.m_components)
-					if (!c.m_destroyed && type.IsInstanceOfType(c)) { r.Add(c); if (firstOnly) return r; }
-			return r;
+					if (!c.m_destroyed && c is T) { r.Add((T)(object)c); if (firstOnly) return r.ToArray(); }
+			return r.ToArray();
 		}
 		#endregion
 

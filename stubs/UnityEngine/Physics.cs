@@ -53,15 +53,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>The enabled box colliders of the active objects.</summary>
-		static List<BoxCollider> Boxes()
-		{
-			List<BoxCollider> r = new List<BoxCollider>();
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.m_components)
-						if (c is BoxCollider && !c.m_destroyed && ((BoxCollider)c).enabled) r.Add((BoxCollider)c);
-			return r;
-		}
+		static List<BoxCollider> Boxes() { return new List<BoxCollider>(Object.FindObjectsOfType<BoxCollider>()).FindAll(c => c.enabled); }
 
 		/// <summary>The box's world corners (grown by grow), as float[3]s.</summary>
 		static void Box(BoxCollider box, float grow, out float[] min, out float[] max)

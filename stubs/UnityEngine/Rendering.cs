@@ -87,16 +87,7 @@ namespace UnityEngine
 		public Camera() { fieldOfView = 60f; nearClipPlane = 0.3f; farClipPlane = 1000f; orthographicSize = 5f; cullingMask = -1; rect = new Rect(0, 0, 1, 1); }
 
 		/// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
-		public static Camera main
-		{
-			get
-			{
-				foreach (GameObject go in Engine.SceneObjects())
-					if (go.m_tag == "MainCamera" && go.activeInHierarchy)
-						foreach (Component c in go.m_components) if (c is Camera && ((Camera)c).enabled && !c.m_destroyed) return (Camera)c;
-				return null;
-			}
-		}
+		public static Camera main { get { return Array.Find(FindObjectsOfType<Camera>(), c => c.enabled && c.gameObject.m_tag == "MainCamera"); } }
 		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
 		public float aspect { get { Rect r = pixelRect; return r.height == 0 ? 1f : r.width / r.height; } set { } }
 		/// <summary>Unity's (OpenGL-style) projection from fieldOfView/orthographicSize, aspect and clip planes.</summary>
