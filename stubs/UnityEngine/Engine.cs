@@ -117,24 +117,18 @@ namespace UnityEngine
 			bool hasArg = args.Length > 0;
 			MethodInfo m = Pick(Methods(target.GetType(), name), hasArg ? args[0] : null, hasArg);
 			if (m == null) return false;
-			Call(target, m, hasArg ? args[0] : null);
-			return true;
-		}
-		internal static object Call(object target, MethodInfo m, object arg)
-		{
+			object arg = hasArg ? args[0] : null;
 			ParameterInfo[] p = m.GetParameters();
 			object[] a = p.Length == 0 ? null : new object[] { arg ?? (p[0].IsOptional && p[0].HasDefaultValue ? p[0].DefaultValue : p[0].ParameterType.IsValueType ? Activator.CreateInstance(p[0].ParameterType) : null) };
 			try
 			{
-				object r = m.Invoke(target, a);
-				IEnumerator e = r as IEnumerator;
+				IEnumerator e = m.Invoke(target, a) as IEnumerator;
 				MonoBehaviour mb = target as MonoBehaviour;
 				if (e != null && mb != null) StartCoroutine(mb, e);
-				return r;
 			}
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
 			catch (ArgumentException ex) { Debug.LogException(ex); }
-			return null;
+			return true;
 		}
 		/// <summary>SendMessage on one object: every MonoBehaviour (disabled ones too) of an active object.</summary>
 		internal static bool Send(GameObject go, string name, object value)
@@ -142,13 +136,7 @@ namespace UnityEngine
 			if (!go.activeInHierarchy) return false;
 			bool got = false;
 			foreach (Component c in go.m_components.ToArray())
-			{
-				if (!(c is MonoBehaviour) || c.m_destroyed) continue;
-				MethodInfo m = Pick(Methods(c.GetType(), name), value, true);
-				if (m == null) continue;
-				got = true;
-				Call(c, m, value);
-			}
+				if (c is MonoBehaviour && !c.m_destroyed) got |= Message(c, name, value);
 			return got;
 		}
 		#endregion
@@ -184,14 +172,13 @@ namespace UnityEngine
 			foreach (Transform t in Tree(go.m_transform, true))
 			{
 				GameObject g = t.m_gameObject;
-				bool live = g.activeInHierarchy;
 				foreach (Component c in g.m_components.ToArray())
 				{
 					Behaviour b = c as Behaviour;
 					if (b == null || b.m_destroyed || b.m_gameObject != g) continue;
-					if (live && g.activeInHierarchy) Wake(b);
+					if (g.activeInHierarchy) Wake(b);
 					RefreshEnabled(b);
-					if (!g.activeInHierarchy && b is MonoBehaviour) StopCoroutines((MonoBehaviour)b, k => true);
+					if (!g.activeInHierarchy && b is MonoBehaviour) StopCoroutines((MonoBehaviour)b);
 				}
 			}
 		}
@@ -207,8 +194,7 @@ namespace UnityEngine
 			Component c = o as Component;
 			if (c != null)
 			{
-				Behaviour b = c as Behaviour;
-				if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
+				Disable(c as Behaviour);
 				if (c is MonoBehaviour && ((MonoBehaviour)c).m_awoken) Message(c, "OnDestroy");
 				c.m_destroyed = true;
 				if (c.m_gameObject != null) c.m_gameObject.m_components.Remove(c);
@@ -221,11 +207,7 @@ namespace UnityEngine
 		{
 			List<Transform> tree = Tree(go.m_transform, true);
 			foreach (Transform t in tree)
-				foreach (Component c in t.m_gameObject.m_components.ToArray())
-				{
-					Behaviour b = c as Behaviour;
-					if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
-				}
+				foreach (Component c in t.m_gameObject.m_components.ToArray()) Disable(c as Behaviour);
 			foreach (Transform t in tree)
 				foreach (Component c in t.m_gameObject.m_components.ToArray())
 					if (c is MonoBehaviour && ((MonoBehaviour)c).m_awoken && !c.m_destroyed) Message(c, "OnDestroy");
@@ -236,6 +218,10 @@ namespace UnityEngine
 			}
 			if (go.m_transform.m_parent != null) go.m_transform.m_parent.m_children.Remove(go.m_transform);
 			s_scene.RemoveAll(g => g.m_destroyed);
+		}
+		static void Disable(Behaviour b)
+		{
+			if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
 		}
 		#endregion
 
@@ -296,10 +282,10 @@ namespace UnityEngine
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
 		}
-		internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> match)
+		static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine c in s_coroutines)
-				if (c.m_owner == (object)mb && !c.m_done && match(c)) c.m_done = true;
+				if (c.m_owner == (object)mb) c.m_done = true;
 		}
 		#endregion
 
@@ -326,10 +312,7 @@ namespace UnityEngine
 				if (e.mb.m_destroyed) { e.dead = true; continue; }
 				if (Time.time < e.at) continue;
 				if (e.repeat > 0f) e.at += e.repeat; else if (e.repeat < 0f) e.dead = true;
-				MethodInfo m = null;
-				foreach (MethodInfo k in Methods(e.mb.GetType(), e.name)) if (k.GetParameters().Length == 0) { m = k; break; }
-				if (m == null) Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
-				else Call(e.mb, m, null);
+				if (!Message(e.mb, e.name)) Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
 			}
 			s_invokes.RemoveAll(e => e.dead);
 		}
@@ -415,10 +398,10 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 		/// <summary>Sends a message to every awoken MonoBehaviour of the active objects.</summary>
-		internal static void Broadcast(string name, params object[] args)
+		internal static void Broadcast(string name)
 		{
 			foreach (Behaviour b in Snapshot())
-				if (b is MonoBehaviour && !b.m_destroyed && b.m_gameObject.activeInHierarchy) Message(b, name, args);
+				if (b is MonoBehaviour && !b.m_destroyed && b.m_gameObject.activeInHierarchy) Message(b, name);
 		}
 		internal static void Reset()
 		{
