@@ -58,7 +58,6 @@ namespace UnityEngine
 		#region Types
 		static readonly Dictionary<string, Type> s_typeCache = new Dictionary<string, Type>();
 		static bool s_gameLoaded;
-		internal static Type FindComponentType(string name) { return FindType(name, typeof(Component)); }
 		/// <summary>A class by name (full or short) among the loaded assemblies, game or stand-in, deriving from baseType.</summary>
 		internal static Type FindType(string name, Type baseType)
 		{

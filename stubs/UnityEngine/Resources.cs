@@ -159,7 +159,7 @@ namespace UnityEngine
 						if (cn.Length == 0) continue;
 						int par = cn.IndexOf('(');
 						if (par > 0 && cn.EndsWith(")")) { mat = cn.Substring(par + 1, cn.Length - par - 2).Trim(); cn = cn.Substring(0, par).Trim(); }
-						Type t = Engine.FindComponentType(cn);
+						Type t = Engine.FindType(cn, typeof(Component));
 						if (t == null) Debug.LogError("Prefab " + path + " line " + (n + 1) + ": no component class '" + cn + "'");
 						else if (t != typeof(Transform))
 						{
@@ -210,8 +210,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					JsonElement v;
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true))) continue;
-					if (obj.TryGetProperty(f.Name, out v)) f.SetValue(target, Convert(v, f.FieldType));
+					if (Object.IsSerialized(f) && obj.TryGetProperty(f.Name, out v)) f.SetValue(target, Convert(v, f.FieldType));
 				}
 		}
 		static object Convert(JsonElement v, Type t)
