@@ -11,7 +11,7 @@
 //   Host.SetJoystickNames(names)        the connected pads (Input.GetJoystickNames), until changed.
 //   Host.Type(text)                     answers the open TouchScreenKeyboard (text, done).
 //   Host.Quit()                         OnApplicationQuit to every live script, then PlayerPrefs.Save().
-//   Host.SceneNames, Objects, PathOf:   what the scripts registered and built.
+//   Host.Objects, PathOf:               what the scripts built.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -41,7 +41,6 @@ namespace UnityEngine
 			if (i >= 0) Engine.s_builders[i] = new KeyValuePair<string, Action>(name, build);
 			else Engine.s_builders.Add(new KeyValuePair<string, Action>(name, build));
 		}
-		public static IList<string> SceneNames { get { return Engine.s_builders.ConvertAll(kv => kv.Key); } }
 		public static bool LoadFirstScene(string name)
 		{
 			if (Engine.RequestLevel(name, false) == null) return false;
@@ -52,13 +51,12 @@ namespace UnityEngine
 		#endregion
 
 		#region Input
-		public static void PressKey(KeyCode key) { Input.Press(key, true); }
 		/// <summary>By KeyCode name ("Escape", "JoystickButton7") or Unity key name ("escape", "joystick button 7"); false if unknown.</summary>
 		public static bool PressKey(string name)
 		{
 			KeyCode k = Input.KeyFromName(name);
 			if (k == KeyCode.None) return false;
-			PressKey(k);
+			Input.Press(k);
 			return true;
 		}
 		public static void SetJoystickNames(params string[] names) { Input.s_joysticks = names ?? new string[0]; }

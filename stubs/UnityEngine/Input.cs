@@ -17,12 +17,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		static HashSet<KeyCode> s_held = new HashSet<KeyCode>(), s_down = new HashSet<KeyCode>(), s_up = new HashSet<KeyCode>();
-		static HashSet<KeyCode> s_nextDown = new HashSet<KeyCode>(), s_nextUp = new HashSet<KeyCode>(), s_tapped = new HashSet<KeyCode>();
-		static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
-		static Touch[] s_touches = new Touch[0];
-		static readonly List<Touch> s_nextTouches = new List<Touch>();
-		internal static Vector3 s_acceleration = new Vector3(0f, 0f, -1f);
-		internal static Vector3 s_mousePosition;
+		static HashSet<KeyCode> s_nextDown = new HashSet<KeyCode>(), s_nextUp = new HashSet<KeyCode>();
+		static readonly Touch[] s_touches = new Touch[0];
 		internal static string[] s_joysticks = new string[0];
 		static Dictionary<string, KeyCode> s_names;
 
@@ -33,11 +29,9 @@ namespace UnityEngine
 		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
 		public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
-		/// <summary>A host-set axis, else Unity's default "Horizontal" (left/right, a/d) and "Vertical" (down/up, s/w) keys, unsmoothed.</summary>
+		/// <summary>Unity's default "Horizontal" (left/right, a/d) and "Vertical" (down/up, s/w) keys, unsmoothed.</summary>
 		public static float GetAxis(string name)
 		{
-			float v;
-			if (s_axes.TryGetValue(name, out v)) return v;
 			if (name == "Horizontal") return KeyAxis(KeyCode.LeftArrow, KeyCode.A, KeyCode.RightArrow, KeyCode.D);
 			if (name == "Vertical") return KeyAxis(KeyCode.DownArrow, KeyCode.S, KeyCode.UpArrow, KeyCode.W);
 			return 0f;
@@ -50,8 +44,8 @@ namespace UnityEngine
 		public static bool GetMouseButton(int b) { return GetKey(KeyCode.Mouse0 + b); }
 		public static bool GetMouseButtonDown(int b) { return GetKeyDown(KeyCode.Mouse0 + b); }
 		public static bool GetMouseButtonUp(int b) { return GetKeyUp(KeyCode.Mouse0 + b); }
-		public static Vector3 mousePosition { get { return s_mousePosition; } }
-		public static Vector3 acceleration { get { return s_acceleration; } }
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static Vector3 acceleration { get { return new Vector3(0f, 0f, -1f); } }
 		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
 		public static int touchCount { get { return s_touches.Length; } }
 		public static Touch GetTouch(int index) { return s_touches[index]; }
@@ -80,9 +74,9 @@ namespace UnityEngine
 			return s.ToLowerInvariant();
 		}
 		/// <summary>A joystick button pressed while no joystick is connected connects one, as a pad does when used.</summary>
-		internal static void Press(KeyCode k, bool oneFrame)
+		internal static void Press(KeyCode k)
 		{
-			s_nextDown.Add(k); if (oneFrame) s_tapped.Add(k);
+			s_nextDown.Add(k);
 			if (k >= KeyCode.JoystickButton0 && s_joysticks.Length == 0) s_joysticks = new[] { "Joystick" };
 		}
 		internal static void BeginFrame()
@@ -91,18 +85,12 @@ namespace UnityEngine
 			s_nextDown = new HashSet<KeyCode>(); s_nextUp = new HashSet<KeyCode>();
 			s_held.UnionWith(s_down);
 			s_held.ExceptWith(s_up);
-			s_touches = s_nextTouches.ToArray();
-			s_nextTouches.Clear();
 		}
-		internal static void EndFrame()
-		{
-			foreach (KeyCode k in s_down) if (s_tapped.Remove(k)) s_nextUp.Add(k);
-		}
+		internal static void EndFrame() { s_nextUp.UnionWith(s_down); }
 		internal static void Reset()
 		{
-			s_held.Clear(); s_down.Clear(); s_up.Clear(); s_nextDown.Clear(); s_nextUp.Clear(); s_tapped.Clear();
-			s_axes.Clear(); s_touches = new Touch[0]; s_nextTouches.Clear();
-			s_acceleration = new Vector3(0f, 0f, -1f); s_mousePosition = Vector3.zero; s_joysticks = new string[0];
+			s_held.Clear(); s_down.Clear(); s_up.Clear(); s_nextDown.Clear(); s_nextUp.Clear();
+			s_joysticks = new string[0];
 		}
 		#endregion
 	}
