@@ -1,20 +1,17 @@
 // Stand-ins for Unity's Animation, AnimationState, AnimationClip, AudioClip, AudioSource and AudioListener.
-// No art is shipped, so clips have set lengths: an Animation state asked for by a name that was never added
-// gets a clip of Animation.DefaultClipLength seconds; a placeholder AudioClip lasts AudioClip.DefaultLength seconds.
+// No art is shipped, so clips have set lengths: an Animation state, asked for by name, gets a clip of
+// Animation.DefaultClipLength seconds; a placeholder AudioClip lasts AudioClip.DefaultLength seconds.
 // Time advances each frame (scaled), so code that waits on clip lengths or isPlaying moves on.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum WrapMode { Loop = 2, Default = 0 }
 
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
-		public WrapMode wrapMode { get; set; }
 		public AnimationClip() { length = Animation.DefaultClipLength; }
 	}
 
@@ -25,22 +22,17 @@ namespace UnityEngine
 		public AnimationClip clip { get; internal set; }
 		public float speed { get; set; }
 		public float time { get; set; }
-		public float weight { get; set; }
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip.length; } }
 		public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
 	}
 
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
-		/// <summary>Length in seconds of a clip asked for by name without having been added (no art here).</summary>
+		/// <summary>Length in seconds of a clip asked for by name (no art here).</summary>
 		public static float DefaultClipLength = 1f;
 		Dictionary<string, AnimationState> m_states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip { get; set; }
-		public bool playAutomatically { get; set; }
-		public WrapMode wrapMode { get; set; }
-		public Animation() { playAutomatically = true; }
 
 		public AnimationState this[string name] { get { return State(name); } }
 		AnimationState State(string name)
@@ -48,7 +40,7 @@ namespace UnityEngine
 			if (name == null) return null;
 			AnimationState s;
 			if (!m_states.TryGetValue(name, out s))
-				m_states[name] = s = new AnimationState { name = name, clip = new AnimationClip { m_name = name }, speed = 1f, weight = 1f, wrapMode = WrapMode.Default };
+				m_states[name] = s = new AnimationState { name = name, clip = new AnimationClip { m_name = name }, speed = 1f };
 			return s;
 		}
 		internal override void AfterClone()
@@ -56,28 +48,15 @@ namespace UnityEngine
 			Dictionary<string, AnimationState> old = m_states;
 			m_states = new Dictionary<string, AnimationState>();
 			foreach (AnimationState s in old.Values)
-				m_states[s.name] = new AnimationState { name = s.name, clip = s.clip, speed = s.speed, weight = s.weight, wrapMode = s.wrapMode, layer = s.layer };
-		}
-		internal override void EngineEnable(bool on) { if (on && playAutomatically && clip != null) Play(); }
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			AnimationState s = State(newName);
-			s.clip = clip;
+				m_states[s.name] = new AnimationState { name = s.name, clip = s.clip, speed = s.speed, wrapMode = s.wrapMode, layer = s.layer };
 		}
 
 		public bool IsPlaying(string name) { AnimationState s; return m_states.TryGetValue(name, out s) && s.m_playing; }
-		public bool Play()
-		{
-			if (clip == null) return false;
-			if (!m_states.ContainsKey(clip.name)) AddClip(clip, clip.name);
-			return Play(clip.name);
-		}
-		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-		public bool Play(string animation, PlayMode mode)
+		public bool Play(string animation)
 		{
 			AnimationState s = State(animation);
 			foreach (AnimationState o in m_states.Values)
-				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) { o.m_playing = false; o.time = 0f; }
+				if (o != s && o.layer == s.layer) { o.m_playing = false; o.time = 0f; }
 			s.time = s.speed < 0 ? s.length : 0f;
 			s.m_playing = true;
 			return true;
@@ -85,7 +64,6 @@ namespace UnityEngine
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void Stop() { foreach (AnimationState s in m_states.Values) { s.m_playing = false; s.time = 0f; } }
-		public IEnumerator GetEnumerator() { return new List<AnimationState>(m_states.Values).GetEnumerator(); }
 
 		internal override void EngineTick(float dt)
 		{
@@ -94,9 +72,7 @@ namespace UnityEngine
 				if (!s.m_playing) continue;
 				s.time += dt * s.speed;
 				float len = s.length;
-				WrapMode w = s.wrapMode == WrapMode.Default ? (wrapMode == WrapMode.Default ? s.clip.wrapMode : wrapMode) : s.wrapMode;
-				if (w == WrapMode.Loop || w == WrapMode.PingPong) { if (len > 0 && (s.time > len || s.time < 0)) s.time = Mathf.Repeat(s.time, len); }
-				else if (w == WrapMode.ClampForever) s.time = Mathf.Clamp(s.time, 0f, len);
+				if (s.wrapMode == WrapMode.Loop) { if (len > 0 && (s.time > len || s.time < 0)) s.time = Mathf.Repeat(s.time, len); }
 				else if (s.time >= len || s.time < 0f) { s.m_playing = false; s.time = 0f; }
 			}
 		}
@@ -106,8 +82,7 @@ namespace UnityEngine
 	{
 		/// <summary>Length in seconds of a placeholder clip (no sound files here).</summary>
 		public static float DefaultLength = 1f;
-		float m_length = DefaultLength;
-		public float length { get { return m_length; } }
+		public float length { get { return DefaultLength; } }
 	}
 
 	public class AudioSource : Behaviour

@@ -89,7 +89,7 @@ namespace UnityEngine
 		/// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
 		public static Camera main { get { return Array.Find(FindObjectsOfType<Camera>(), c => c.enabled && c.gameObject.m_tag == "MainCamera"); } }
 		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
-		public float aspect { get { Rect r = pixelRect; return r.height == 0 ? 1f : r.width / r.height; } set { } }
+		public float aspect { get { Rect r = pixelRect; return r.height == 0 ? 1f : r.width / r.height; } }
 		/// <summary>Unity's (OpenGL-style) projection from fieldOfView/orthographicSize, aspect and clip planes.</summary>
 		public Matrix4x4 projectionMatrix
 		{
