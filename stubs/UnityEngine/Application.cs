@@ -13,15 +13,11 @@ namespace UnityEngine
 		IPhonePlayer = 8, Android = 11
 	}
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum LogType { Error, Assert, Warning, Log, Exception }
 
 	public static class Application
 	{
 		internal static string s_loadedLevelName = "";
 		internal static string s_persistentDataPath = "PlayerData";
-		public delegate void LogCallback(string condition, string stackTrace, LogType type);
-		public static event LogCallback logMessageReceived;
-		internal static void RaiseLog(string msg, string stack, LogType type) { LogCallback cb = logMessageReceived; if (cb != null) cb(msg, stack, type); }
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isWebPlayer { get { return false; } }
@@ -39,21 +35,15 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Write(LogType.Log, message); }
-		public static void Log(object message, Object context) { Write(LogType.Log, message); }
-		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-		public static void LogError(object message) { Write(LogType.Error, message); }
-		public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
+		public static void Log(object message) { Write("", message); }
+		public static void Log(object message, Object context) { Write("", message); }
+		public static void LogWarning(object message) { Write("Warning: ", message); }
+		public static void LogError(object message) { Write("Error: ", message); }
+		public static void LogException(Exception e) { Write("Exception: ", e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 
-		static void Write(LogType type, object message)
-		{
-			string text = message == null ? "Null" : message.ToString();
-			string prefix = type == LogType.Log ? "" : type == LogType.Warning ? "Warning: " : type == LogType.Exception ? "Exception: " : "Error: ";
-			Console.Out.WriteLine(prefix + text);
-			Application.RaiseLog(text, "", type);
-		}
+		static void Write(string prefix, object message) { Console.Out.WriteLine(prefix + (message == null ? "Null" : message.ToString())); }
 	}
 
 	/// <summary>Key/value store kept in memory and written to persistentDataPath/PlayerPrefs.txt on Save() and on quit.</summary>

@@ -1,5 +1,5 @@
 // The stand-in's player loop (what Unity's native runtime does): the scene's objects, lifecycle messages,
-// the frame (FixedUpdate and trigger messages, Start, Update, coroutines, Invoke, LateUpdate, end of frame, deferred Destroy),
+// the frame (FixedUpdate and trigger messages, Start, Update, coroutines, Invoke, LateUpdate, deferred Destroy),
 // scene loading through registered builders. Driven by UnityEngine.Host.
 using System;
 using System.Collections;
@@ -257,27 +257,25 @@ namespace UnityEngine
 			if (y is WaitForSeconds) c.m_resumeAt = Time.time + ((WaitForSeconds)y).m_seconds;
 			else if (y is IEnumerator) c.m_wait = StartCoroutine(c.m_owner, (IEnumerator)y);
 		}
-		static bool Ready(Coroutine c, bool endOfFrame)
+		static bool Ready(Coroutine c)
 		{
 			object w = c.m_wait;
-			if (w is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame || c.m_lastStep == s_frame) return false;
+			if (c.m_lastStep == s_frame) return false;
 			if (w == null) return true;
 			if (w is WaitForSeconds) return Time.time >= c.m_resumeAt;
 			if (w is Coroutine) return ((Coroutine)w).m_done;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
 			if (w is WWW) { ((WWW)w).Wait(5000); return ((WWW)w).isDone; }
-			if (w is CustomYieldInstruction) return !((CustomYieldInstruction)w).keepWaiting;
 			return true;
 		}
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			for (int i = 0; i < s_coroutines.Count; i++)
 			{
 				Coroutine c = s_coroutines[i];
 				if (c.m_done) continue;
 				if (c.m_owner.m_destroyed || !c.m_owner.m_gameObject.activeInHierarchy) { c.m_done = true; continue; }
-				if (Ready(c, endOfFrame)) Step(c);
+				if (Ready(c)) Step(c);
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
 		}
@@ -387,11 +385,10 @@ namespace UnityEngine
 			RunPhase("Update");
 			foreach (Behaviour b in Snapshot())
 				if (!(b is MonoBehaviour) && b.m_isEnabledState && !b.m_destroyed) b.EngineTick(dt);
-			RunCoroutines(false);
+			RunCoroutines();
 			RunInvokes();
 			RunStarts();
 			RunPhase("LateUpdate");
-			RunCoroutines(true);
 			foreach (KeyValuePair<Object, float> kv in s_destroyQueue.ToArray())
 				if (kv.Value <= Time.s_time) { s_destroyQueue.Remove(kv); if (!kv.Key.m_destroyed) DestroyNow(kv.Key); }
 			Input.EndFrame();

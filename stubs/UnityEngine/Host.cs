@@ -6,7 +6,7 @@
 //   Host.RegisterScene(name, build)     a builder for Application.LoadLevel(name): it creates the scene's objects.
 //   Host.LoadFirstScene(name)           builds that scene now (Awake/OnEnable run); Start comes with the first frame.
 //   Host.Frames(n) / Host.Frame()       run frames: FixedUpdate, Start, Update, coroutines, Invoke, LateUpdate,
-//                                       end of frame, deferred Destroy. A pending LoadLevel happens at a frame's start.
+//                                       deferred Destroy. A pending LoadLevel happens at a frame's start.
 //   Host.PressKey(key)                  key down (GetKey/GetKeyDown) in the next frame, up (GetKeyUp) in the one after.
 //   Host.SetJoystickNames(names)        the connected pads (Input.GetJoystickNames), until changed.
 //   Host.Type(text)                     answers the open TouchScreenKeyboard (text, done).

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Time and the yield instructions (Coroutine, WaitForSeconds, WaitForEndOfFrame, AsyncOperation...).
+// Stand-in for UnityEngine.Time and the yield instructions (Coroutine, WaitForSeconds, AsyncOperation).
 // A frame lasts 1/30 s of game time (times timeScale); nothing depends on the wall clock.
 using System.Collections;
 
@@ -44,15 +44,6 @@ namespace UnityEngine
 	{
 		internal float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
-	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
 	}
 
 	/// <summary>A level load (done at the next frame) or other background operation.</summary>
