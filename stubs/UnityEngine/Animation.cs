@@ -2,7 +2,6 @@
 // No art is shipped, so clips have set lengths: an Animation state, asked for by name, gets a clip of
 // Animation.DefaultClipLength seconds; a placeholder AudioClip lasts AudioClip.DefaultLength seconds.
 // Time advances each frame (scaled), so code that waits on clip lengths or isPlaying moves on.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -91,17 +90,13 @@ namespace UnityEngine
 		float m_time;
 		public AudioClip clip { get; set; }
 		public float volume { get; set; }
-		public float pitch { get; set; }
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public bool playOnAwake { get; set; }
-		public int priority { get; set; }
 		public bool bypassEffects { get; set; }
 		public bool bypassListenerEffects { get; set; }
 		public bool bypassReverbZones { get; set; }
-		public float minDistance { get; set; }
-		public float maxDistance { get; set; }
-		public AudioSource() { volume = 1f; pitch = 1f; playOnAwake = true; priority = 128; minDistance = 1f; maxDistance = 500f; }
+		public AudioSource() { volume = 1f; playOnAwake = true; }
 		public bool isPlaying { get { return m_playing && !m_paused; } }
 		public void Play() { if (clip == null) return; m_playing = true; m_paused = false; m_time = 0f; }
 		public void Stop() { m_playing = false; m_paused = false; m_time = 0f; }
@@ -112,7 +107,7 @@ namespace UnityEngine
 		internal override void EngineTick(float dt)
 		{
 			if (!m_playing || m_paused || clip == null) return;
-			m_time += dt * Math.Abs(pitch);
+			m_time += dt;
 			if (m_time < clip.length) return;
 			if (loop && clip.length > 0f) m_time %= clip.length;
 			else { m_playing = false; m_time = 0f; }

@@ -80,34 +80,21 @@ namespace UnityEngine
 		public float fieldOfView { get; set; }
 		public float nearClipPlane { get; set; }
 		public float farClipPlane { get; set; }
-		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; }
 		public int cullingMask { get; set; }
-		public Rect rect { get; set; }
-		public Camera() { fieldOfView = 60f; nearClipPlane = 0.3f; farClipPlane = 1000f; orthographicSize = 5f; cullingMask = -1; rect = new Rect(0, 0, 1, 1); }
+		public Camera() { fieldOfView = 60f; nearClipPlane = 0.3f; farClipPlane = 1000f; cullingMask = -1; }
 
 		/// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
 		public static Camera main { get { return Array.Find(FindObjectsOfType<Camera>(), c => c.enabled && c.gameObject.m_tag == "MainCamera"); } }
-		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
-		public float aspect { get { Rect r = pixelRect; return r.height == 0 ? 1f : r.width / r.height; } }
-		/// <summary>Unity's (OpenGL-style) projection from fieldOfView/orthographicSize, aspect and clip planes.</summary>
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		/// <summary>Unity's (OpenGL-style) perspective projection from fieldOfView, aspect and clip planes.</summary>
 		public Matrix4x4 projectionMatrix
 		{
 			get
 			{
 				if (m_customProjection) return m_projection;
 				Matrix4x4 m = Matrix4x4.zero;
-				float n = nearClipPlane, f = farClipPlane;
-				if (orthographic)
-				{
-					float h = orthographicSize, w = h * aspect;
-					m.m00 = 1f / w; m.m11 = 1f / h; m.m22 = -2f / (f - n); m.m23 = -(f + n) / (f - n); m.m33 = 1f;
-				}
-				else
-				{
-					float c = 1f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-					m.m00 = c / aspect; m.m11 = c; m.m22 = -(f + n) / (f - n); m.m23 = -2f * f * n / (f - n); m.m32 = -1f;
-				}
+				float n = nearClipPlane, f = farClipPlane, c = 1f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+				m.m00 = c / aspect; m.m11 = c; m.m22 = -(f + n) / (f - n); m.m23 = -2f * f * n / (f - n); m.m32 = -1f;
 				return m;
 			}
 			set { m_projection = value; m_customProjection = true; }
@@ -119,12 +106,11 @@ namespace UnityEngine
 		public Vector3 ViewportToWorldPoint(Vector3 vp)
 		{
 			float z = vp.z;
-			float hh = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z;
+			float hh = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z;
 			float hw = hh * aspect;
 			return transform.TransformPoint(new Vector3((vp.x - 0.5f) * 2f * hw, (vp.y - 0.5f) * 2f * hh, z));
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 sp) { Rect r = pixelRect; return new Vector3(r.width == 0 ? 0 : (sp.x - r.x) / r.width, r.height == 0 ? 0 : (sp.y - r.y) / r.height, sp.z); }
-		public Vector3 ScreenToWorldPoint(Vector3 sp) { return ViewportToWorldPoint(ScreenToViewportPoint(sp)); }
+		public Vector3 ScreenToWorldPoint(Vector3 sp) { return ViewportToWorldPoint(new Vector3(sp.x / Screen.width, sp.y / Screen.height, sp.z)); }
 	}
 
 	public static class QualitySettings
