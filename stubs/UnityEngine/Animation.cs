@@ -1,5 +1,5 @@
-// Stand-ins for Unity's Animation, AnimationState, AnimationClip, AudioClip, AudioSource and AudioListener.
-// No art is shipped, so clips have set lengths: an Animation state, asked for by name, gets a clip of
+// Stand-ins for Unity's Animation, AnimationState, AudioClip, AudioSource and AudioListener.
+// No art is shipped, so clips have set lengths: an Animation state, asked for by name, lasts
 // Animation.DefaultClipLength seconds; a placeholder AudioClip lasts AudioClip.DefaultLength seconds.
 // Time advances each frame (scaled), so code that waits on clip lengths or isPlaying moves on.
 using System.Collections.Generic;
@@ -8,22 +8,15 @@ namespace UnityEngine
 {
 	public enum WrapMode { Loop = 2, Default = 0 }
 
-	public class AnimationClip : Object
-	{
-		public float length { get; set; }
-		public AnimationClip() { length = Animation.DefaultClipLength; }
-	}
-
 	public class AnimationState
 	{
 		internal bool m_playing;
 		public string name { get; set; }
-		public AnimationClip clip { get; internal set; }
 		public float speed { get; set; }
 		public float time { get; set; }
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public float length { get { return clip.length; } }
+		public float length { get { return Animation.DefaultClipLength; } }
 		public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
 	}
 
@@ -39,7 +32,7 @@ namespace UnityEngine
 			if (name == null) return null;
 			AnimationState s;
 			if (!m_states.TryGetValue(name, out s))
-				m_states[name] = s = new AnimationState { name = name, clip = new AnimationClip { m_name = name }, speed = 1f };
+				m_states[name] = s = new AnimationState { name = name, speed = 1f };
 			return s;
 		}
 		internal override void AfterClone()
@@ -47,7 +40,7 @@ namespace UnityEngine
 			Dictionary<string, AnimationState> old = m_states;
 			m_states = new Dictionary<string, AnimationState>();
 			foreach (AnimationState s in old.Values)
-				m_states[s.name] = new AnimationState { name = s.name, clip = s.clip, speed = s.speed, wrapMode = s.wrapMode, layer = s.layer };
+				m_states[s.name] = new AnimationState { name = s.name, speed = s.speed, wrapMode = s.wrapMode, layer = s.layer };
 		}
 
 		public bool IsPlaying(string name) { AnimationState s; return m_states.TryGetValue(name, out s) && s.m_playing; }
