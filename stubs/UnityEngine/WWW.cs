@@ -1,7 +1,6 @@
 // Stand-ins for Unity's WWW, WWWForm and Security: real HTTP requests (HttpClient) and a real TCP probe.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
@@ -13,41 +12,16 @@ namespace UnityEngine
 	public sealed class WWWForm
 	{
 		readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
-		readonly List<Tuple<string, byte[], string, string>> m_files = new List<Tuple<string, byte[], string, string>>();
-		const string Boundary = "----UnityFormBoundary7d93b2";
 		public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-		public Dictionary<string, string> headers
-		{
-			get
-			{
-				Dictionary<string, string> h = new Dictionary<string, string>();
-				h["Content-Type"] = m_files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + Boundary + "\"";
-				return h;
-			}
-		}
+		/// <summary>The fields, URL-encoded.</summary>
 		public byte[] data
 		{
 			get
 			{
-				if (m_files.Count == 0)
-				{
-					StringBuilder b = new StringBuilder();
-					foreach (KeyValuePair<string, string> f in m_fields)
-						b.Append(b.Length > 0 ? "&" : "").Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
-					return Encoding.UTF8.GetBytes(b.ToString());
-				}
-				MemoryStream m = new MemoryStream();
-				Action<string> w = s => { byte[] x = Encoding.UTF8.GetBytes(s); m.Write(x, 0, x.Length); };
+				StringBuilder b = new StringBuilder();
 				foreach (KeyValuePair<string, string> f in m_fields)
-					w("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-				foreach (Tuple<string, byte[], string, string> f in m_files)
-				{
-					w("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Item1 + "\"; filename=\"" + f.Item3 + "\"\r\nContent-Type: " + f.Item4 + "\r\n\r\n");
-					m.Write(f.Item2, 0, f.Item2.Length);
-					w("\r\n");
-				}
-				w("--" + Boundary + "--\r\n");
-				return m.ToArray();
+					b.Append(b.Length > 0 ? "&" : "").Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
+				return Encoding.UTF8.GetBytes(b.ToString());
 			}
 		}
 	}
@@ -61,24 +35,18 @@ namespace UnityEngine
 		byte[] m_bytes = new byte[0];
 		string m_error;
 
-		public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
-		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		public WWW(string url) : this(url, null) { }
+		/// <summary>A form gives a POST of its URL-encoded fields.</summary>
+		public WWW(string url, WWWForm form)
 		{
 			HttpRequestMessage req;
-			try { req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url); }
+			try { req = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, url); }
 			catch (Exception e) { m_error = e.Message; m_done = true; return; }
-			if (postData != null)
+			if (form != null)
 			{
-				req.Content = new ByteArrayContent(postData);
+				req.Content = new ByteArrayContent(form.data);
 				req.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
 			}
-			if (headers != null)
-				foreach (KeyValuePair<string, string> h in headers)
-				{
-					if (req.Content != null && h.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase)) { req.Content.Headers.Remove("Content-Type"); req.Content.Headers.TryAddWithoutValidation(h.Key, h.Value); }
-					else req.Headers.TryAddWithoutValidation(h.Key, h.Value);
-				}
 			Task.Run(() => Send(req));
 		}
 		async Task Send(HttpRequestMessage req)
