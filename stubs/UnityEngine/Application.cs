@@ -27,7 +27,7 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get { return s_loadedLevelName; } }
 		/// <summary>Takes effect at the start of the next frame; an unknown level logs an error, as Unity does.</summary>
-		public static void LoadLevel(string name) { Engine.RequestLevel(name, false); }
+		public static void LoadLevel(string name) { Engine.RequestLevel(name); }
 
 		/// <summary>Prints the URL (no browser here).</summary>
 		public static void OpenURL(string url) { Console.Out.WriteLine("OpenURL: " + url); }

@@ -19,8 +19,6 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> s_destroyQueue = new List<KeyValuePair<Object, float>>();
 		internal static readonly List<KeyValuePair<string, Action>> s_builders = new List<KeyValuePair<string, Action>>();
 		static string s_pendingLevel;
-		static bool s_pendingAdditive;
-		static AsyncOperation s_pendingOp;
 		internal static int s_frame;
 		static float s_fixedTime;
 
@@ -316,35 +314,28 @@ namespace UnityEngine
 		#endregion
 
 		#region Scenes
-		internal static AsyncOperation RequestLevel(string name, bool additive)
+		internal static bool RequestLevel(string name)
 		{
 			if (LevelIndex(name) < 0)
 			{
 				Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
-				return null;
+				return false;
 			}
 			s_pendingLevel = name;
-			s_pendingAdditive = additive;
-			s_pendingOp = new AsyncOperation();
-			return s_pendingOp;
+			return true;
 		}
 		internal static int LevelIndex(string name) { return s_builders.FindIndex(kv => kv.Key == name); }
 		internal static bool LoadPending()
 		{
 			if (s_pendingLevel == null) return false;
 			string name = s_pendingLevel;
-			bool additive = s_pendingAdditive;
-			AsyncOperation op = s_pendingOp;
-			s_pendingLevel = null; s_pendingOp = null;
-			if (!additive)
-				foreach (GameObject go in s_scene.ToArray())
-					if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
-			int index = LevelIndex(name);
+			s_pendingLevel = null;
+			foreach (GameObject go in s_scene.ToArray())
+				if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
 			Application.s_loadedLevelName = name;
 			Time.s_levelLoadTime = Time.time;
-			try { s_builders[index].Value(); }
+			try { s_builders[LevelIndex(name)].Value(); }
 			catch (Exception e) { Debug.LogException(e); }
-			if (op != null) op.m_isDone = true;
 			return true;
 		}
 		#endregion
@@ -407,7 +398,7 @@ namespace UnityEngine
 					if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
 			s_scene.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear();
 			s_builders.Clear();
-			s_pendingLevel = null; s_pendingOp = null;
+			s_pendingLevel = null;
 			s_frame = 0; s_fixedTime = 0f;
 			s_suspendLifecycle = 0; s_buildingAsset = 0;
 		}

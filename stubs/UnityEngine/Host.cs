@@ -41,11 +41,7 @@ namespace UnityEngine
 			if (i >= 0) Engine.s_builders[i] = new KeyValuePair<string, Action>(name, build);
 			else Engine.s_builders.Add(new KeyValuePair<string, Action>(name, build));
 		}
-		public static bool LoadFirstScene(string name)
-		{
-			if (Engine.RequestLevel(name, false) == null) return false;
-			return Engine.LoadPending();
-		}
+		public static bool LoadFirstScene(string name) { return Engine.RequestLevel(name) && Engine.LoadPending(); }
 		public static void Frame() { Engine.Frame(); }
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 		#endregion
