@@ -103,14 +103,11 @@ namespace UnityEngine
 		bool m_customProjection;
 
 		// camera space: x right, y up, z forward (Unity view space flips z; the results below match Unity's)
-		public Vector3 ViewportToWorldPoint(Vector3 vp)
+		public Vector3 ScreenToWorldPoint(Vector3 sp)
 		{
-			float z = vp.z;
-			float hh = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z;
-			float hw = hh * aspect;
-			return transform.TransformPoint(new Vector3((vp.x - 0.5f) * 2f * hw, (vp.y - 0.5f) * 2f * hh, z));
+			float hh = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * sp.z, hw = hh * aspect;
+			return transform.TransformPoint(new Vector3((sp.x / Screen.width - 0.5f) * 2f * hw, (sp.y / Screen.height - 0.5f) * 2f * hh, sp.z));
 		}
-		public Vector3 ScreenToWorldPoint(Vector3 sp) { return ViewportToWorldPoint(new Vector3(sp.x / Screen.width, sp.y / Screen.height, sp.z)); }
 	}
 
 	public static class QualitySettings

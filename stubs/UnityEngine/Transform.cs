@@ -40,7 +40,7 @@ namespace UnityEngine
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 
 		#region Hierarchy
-		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
+		public Transform parent { get { return m_parent; } set { SetParent(value); } }
 		public Transform root { get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
 		public int childCount { get { return m_children.Count; } }
 		public Transform GetChild(int index)
@@ -48,7 +48,8 @@ namespace UnityEngine
 			if (index < 0 || index >= m_children.Count) throw new UnityException("Transform child out of bounds");
 			return m_children[index];
 		}
-		public void SetParent(Transform p, bool worldPositionStays)
+		/// <summary>The world position, rotation and scale stay.</summary>
+		void SetParent(Transform p)
 		{
 			if (p == m_parent) return;
 			for (Transform a = p; a != null; a = a.m_parent)
@@ -57,12 +58,9 @@ namespace UnityEngine
 			if (m_parent != null) m_parent.m_children.Remove(this);
 			m_parent = p;
 			if (p != null) p.m_children.Add(this);
-			if (worldPositionStays)
-			{
-				position = wp; rotation = wr;
-				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
-				m_localScale = new Vector3(ps.x != 0 ? ws.x / ps.x : ws.x, ps.y != 0 ? ws.y / ps.y : ws.y, ps.z != 0 ? ws.z / ps.z : ws.z);
-			}
+			position = wp; rotation = wr;
+			Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+			m_localScale = new Vector3(ps.x != 0 ? ws.x / ps.x : ws.x, ps.y != 0 ? ws.y / ps.y : ws.y, ps.z != 0 ? ws.z / ps.z : ws.z);
 			Engine.Refresh(m_gameObject);
 		}
 
