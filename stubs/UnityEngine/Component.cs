@@ -16,7 +16,7 @@ namespace UnityEngine
 		internal virtual void AfterClone() { }
 		/// <summary>Engine components that advance with time (Animation, AudioSource) override this.</summary>
 		internal virtual void EngineTick(float dt) { }
-		/// <summary>Engine behaviours' OnEnable/OnDisable (AudioSource.playOnAwake, Animation.playAutomatically).</summary>
+		/// <summary>Engine behaviours' OnEnable/OnDisable (AudioSource.playOnAwake).</summary>
 		internal virtual void EngineEnable(bool on) { }
 
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }

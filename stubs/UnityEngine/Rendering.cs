@@ -51,7 +51,7 @@ namespace UnityEngine
 		public Material material
 		{
 			get { Instance(); return m_materials.Length > 0 ? m_materials[0] : null; }
-			set { m_instanced = true; if (m_materials.Length == 0) m_materials = new Material[1]; m_materials[0] = value; }
+			set { m_instanced = true; sharedMaterial = value; }
 		}
 		public Material sharedMaterial
 		{
