@@ -1,5 +1,5 @@
 // The stand-in's player loop (what Unity's native runtime does): the scene's objects, lifecycle messages,
-// the frame (FixedUpdate and trigger messages, Start, Update, coroutines, Invoke, LateUpdate, end of frame, deferred Destroy),
+// the frame (FixedUpdate and trigger messages, Start, Update, coroutines, Invoke, LateUpdate, deferred Destroy),
 // scene loading through registered builders. Driven by UnityEngine.Host.
 using System;
 using System.Collections;
@@ -19,8 +19,6 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> s_destroyQueue = new List<KeyValuePair<Object, float>>();
 		internal static readonly List<KeyValuePair<string, Action>> s_builders = new List<KeyValuePair<string, Action>>();
 		static string s_pendingLevel;
-		static bool s_pendingAdditive;
-		static AsyncOperation s_pendingOp;
 		internal static int s_frame;
 		static float s_fixedTime;
 
@@ -47,24 +45,17 @@ namespace UnityEngine
 		internal static T[] Collect<T>(GameObject go, bool children, bool includeInactive, bool firstOnly)
 		{
 			List<T> r = new List<T>();
-			foreach (Component c in CollectList(go, typeof(T), children, includeInactive, firstOnly)) r.Add((T)(object)c);
-			return r.ToArray();
-		}
-		static List<Component> CollectList(GameObject go, Type type, bool children, bool includeInactive, bool firstOnly)
-		{
-			List<Component> r = new List<Component>();
 			List<Transform> ts = children ? Tree(go.m_transform, includeInactive || go.m_isAsset) : new List<Transform> { go.m_transform };
 			foreach (Transform t in ts)
 				foreach (Component c in t.m_gameObject.m_components)
-					if (!c.m_destroyed && type.IsInstanceOfType(c)) { r.Add(c); if (firstOnly) return r; }
-			return r;
+					if (!c.m_destroyed && c is T) { r.Add((T)(object)c); if (firstOnly) return r.ToArray(); }
+			return r.ToArray();
 		}
 		#endregion
 
 		#region Types
 		static readonly Dictionary<string, Type> s_typeCache = new Dictionary<string, Type>();
 		static bool s_gameLoaded;
-		internal static Type FindComponentType(string name) { return FindType(name, typeof(Component)); }
 		/// <summary>A class by name (full or short) among the loaded assemblies, game or stand-in, deriving from baseType.</summary>
 		internal static Type FindType(string name, Type baseType)
 		{
@@ -123,24 +114,18 @@ namespace UnityEngine
 			bool hasArg = args.Length > 0;
 			MethodInfo m = Pick(Methods(target.GetType(), name), hasArg ? args[0] : null, hasArg);
 			if (m == null) return false;
-			Call(target, m, hasArg ? args[0] : null);
-			return true;
-		}
-		internal static object Call(object target, MethodInfo m, object arg)
-		{
+			object arg = hasArg ? args[0] : null;
 			ParameterInfo[] p = m.GetParameters();
 			object[] a = p.Length == 0 ? null : new object[] { arg ?? (p[0].IsOptional && p[0].HasDefaultValue ? p[0].DefaultValue : p[0].ParameterType.IsValueType ? Activator.CreateInstance(p[0].ParameterType) : null) };
 			try
 			{
-				object r = m.Invoke(target, a);
-				IEnumerator e = r as IEnumerator;
+				IEnumerator e = m.Invoke(target, a) as IEnumerator;
 				MonoBehaviour mb = target as MonoBehaviour;
 				if (e != null && mb != null) StartCoroutine(mb, e);
-				return r;
 			}
 			catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
 			catch (ArgumentException ex) { Debug.LogException(ex); }
-			return null;
+			return true;
 		}
 		/// <summary>SendMessage on one object: every MonoBehaviour (disabled ones too) of an active object.</summary>
 		internal static bool Send(GameObject go, string name, object value)
@@ -148,13 +133,7 @@ namespace UnityEngine
 			if (!go.activeInHierarchy) return false;
 			bool got = false;
 			foreach (Component c in go.m_components.ToArray())
-			{
-				if (!(c is MonoBehaviour) || c.m_destroyed) continue;
-				MethodInfo m = Pick(Methods(c.GetType(), name), value, true);
-				if (m == null) continue;
-				got = true;
-				Call(c, m, value);
-			}
+				if (c is MonoBehaviour && !c.m_destroyed) got |= Message(c, name, value);
 			return got;
 		}
 		#endregion
@@ -190,14 +169,13 @@ namespace UnityEngine
 			foreach (Transform t in Tree(go.m_transform, true))
 			{
 				GameObject g = t.m_gameObject;
-				bool live = g.activeInHierarchy;
 				foreach (Component c in g.m_components.ToArray())
 				{
 					Behaviour b = c as Behaviour;
 					if (b == null || b.m_destroyed || b.m_gameObject != g) continue;
-					if (live && g.activeInHierarchy) Wake(b);
+					if (g.activeInHierarchy) Wake(b);
 					RefreshEnabled(b);
-					if (!g.activeInHierarchy && b is MonoBehaviour) StopCoroutines((MonoBehaviour)b, k => true);
+					if (!g.activeInHierarchy && b is MonoBehaviour) StopCoroutines((MonoBehaviour)b);
 				}
 			}
 		}
@@ -213,8 +191,7 @@ namespace UnityEngine
 			Component c = o as Component;
 			if (c != null)
 			{
-				Behaviour b = c as Behaviour;
-				if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
+				Disable(c as Behaviour);
 				if (c is MonoBehaviour && ((MonoBehaviour)c).m_awoken) Message(c, "OnDestroy");
 				c.m_destroyed = true;
 				if (c.m_gameObject != null) c.m_gameObject.m_components.Remove(c);
@@ -227,11 +204,7 @@ namespace UnityEngine
 		{
 			List<Transform> tree = Tree(go.m_transform, true);
 			foreach (Transform t in tree)
-				foreach (Component c in t.m_gameObject.m_components.ToArray())
-				{
-					Behaviour b = c as Behaviour;
-					if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
-				}
+				foreach (Component c in t.m_gameObject.m_components.ToArray()) Disable(c as Behaviour);
 			foreach (Transform t in tree)
 				foreach (Component c in t.m_gameObject.m_components.ToArray())
 					if (c is MonoBehaviour && ((MonoBehaviour)c).m_awoken && !c.m_destroyed) Message(c, "OnDestroy");
@@ -242,6 +215,10 @@ namespace UnityEngine
 			}
 			if (go.m_transform.m_parent != null) go.m_transform.m_parent.m_children.Remove(go.m_transform);
 			s_scene.RemoveAll(g => g.m_destroyed);
+		}
+		static void Disable(Behaviour b)
+		{
+			if (b != null && b.m_isEnabledState) { b.m_isEnabledState = false; if (b is MonoBehaviour) Message(b, "OnDisable"); }
 		}
 		#endregion
 
@@ -278,34 +255,32 @@ namespace UnityEngine
 			if (y is WaitForSeconds) c.m_resumeAt = Time.time + ((WaitForSeconds)y).m_seconds;
 			else if (y is IEnumerator) c.m_wait = StartCoroutine(c.m_owner, (IEnumerator)y);
 		}
-		static bool Ready(Coroutine c, bool endOfFrame)
+		static bool Ready(Coroutine c)
 		{
 			object w = c.m_wait;
-			if (w is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame || c.m_lastStep == s_frame) return false;
+			if (c.m_lastStep == s_frame) return false;
 			if (w == null) return true;
 			if (w is WaitForSeconds) return Time.time >= c.m_resumeAt;
 			if (w is Coroutine) return ((Coroutine)w).m_done;
 			if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
 			if (w is WWW) { ((WWW)w).Wait(5000); return ((WWW)w).isDone; }
-			if (w is CustomYieldInstruction) return !((CustomYieldInstruction)w).keepWaiting;
 			return true;
 		}
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines()
 		{
 			for (int i = 0; i < s_coroutines.Count; i++)
 			{
 				Coroutine c = s_coroutines[i];
 				if (c.m_done) continue;
 				if (c.m_owner.m_destroyed || !c.m_owner.m_gameObject.activeInHierarchy) { c.m_done = true; continue; }
-				if (Ready(c, endOfFrame)) Step(c);
+				if (Ready(c)) Step(c);
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
 		}
-		internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> match)
+		static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine c in s_coroutines)
-				if (c.m_owner == (object)mb && !c.m_done && match(c)) c.m_done = true;
+				if (c.m_owner == (object)mb) c.m_done = true;
 		}
 		#endregion
 
@@ -332,45 +307,35 @@ namespace UnityEngine
 				if (e.mb.m_destroyed) { e.dead = true; continue; }
 				if (Time.time < e.at) continue;
 				if (e.repeat > 0f) e.at += e.repeat; else if (e.repeat < 0f) e.dead = true;
-				MethodInfo m = null;
-				foreach (MethodInfo k in Methods(e.mb.GetType(), e.name)) if (k.GetParameters().Length == 0) { m = k; break; }
-				if (m == null) Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
-				else Call(e.mb, m, null);
+				if (!Message(e.mb, e.name)) Debug.LogError("Trying to Invoke method: " + e.mb.GetType().Name + "." + e.name + " couldn't be called.");
 			}
 			s_invokes.RemoveAll(e => e.dead);
 		}
 		#endregion
 
 		#region Scenes
-		internal static AsyncOperation RequestLevel(string name, bool additive)
+		internal static bool RequestLevel(string name)
 		{
 			if (LevelIndex(name) < 0)
 			{
 				Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
-				return null;
+				return false;
 			}
 			s_pendingLevel = name;
-			s_pendingAdditive = additive;
-			s_pendingOp = new AsyncOperation();
-			return s_pendingOp;
+			return true;
 		}
 		internal static int LevelIndex(string name) { return s_builders.FindIndex(kv => kv.Key == name); }
 		internal static bool LoadPending()
 		{
 			if (s_pendingLevel == null) return false;
 			string name = s_pendingLevel;
-			bool additive = s_pendingAdditive;
-			AsyncOperation op = s_pendingOp;
-			s_pendingLevel = null; s_pendingOp = null;
-			if (!additive)
-				foreach (GameObject go in s_scene.ToArray())
-					if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
-			int index = LevelIndex(name);
+			s_pendingLevel = null;
+			foreach (GameObject go in s_scene.ToArray())
+				if (!go.m_destroyed && go.m_transform.m_parent == null && !go.m_dontDestroyOnLoad) DestroyNow(go);
 			Application.s_loadedLevelName = name;
 			Time.s_levelLoadTime = Time.time;
-			try { s_builders[index].Value(); }
+			try { s_builders[LevelIndex(name)].Value(); }
 			catch (Exception e) { Debug.LogException(e); }
-			if (op != null) op.m_isDone = true;
 			return true;
 		}
 		#endregion
@@ -411,20 +376,19 @@ namespace UnityEngine
 			RunPhase("Update");
 			foreach (Behaviour b in Snapshot())
 				if (!(b is MonoBehaviour) && b.m_isEnabledState && !b.m_destroyed) b.EngineTick(dt);
-			RunCoroutines(false);
+			RunCoroutines();
 			RunInvokes();
 			RunStarts();
 			RunPhase("LateUpdate");
-			RunCoroutines(true);
 			foreach (KeyValuePair<Object, float> kv in s_destroyQueue.ToArray())
 				if (kv.Value <= Time.s_time) { s_destroyQueue.Remove(kv); if (!kv.Key.m_destroyed) DestroyNow(kv.Key); }
 			Input.EndFrame();
 		}
 		/// <summary>Sends a message to every awoken MonoBehaviour of the active objects.</summary>
-		internal static void Broadcast(string name, params object[] args)
+		internal static void Broadcast(string name)
 		{
 			foreach (Behaviour b in Snapshot())
-				if (b is MonoBehaviour && !b.m_destroyed && b.m_gameObject.activeInHierarchy) Message(b, name, args);
+				if (b is MonoBehaviour && !b.m_destroyed && b.m_gameObject.activeInHierarchy) Message(b, name);
 		}
 		internal static void Reset()
 		{
@@ -434,7 +398,7 @@ namespace UnityEngine
 					if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
 			s_scene.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear();
 			s_builders.Clear();
-			s_pendingLevel = null; s_pendingOp = null;
+			s_pendingLevel = null;
 			s_frame = 0; s_fixedTime = 0f;
 			s_suspendLifecycle = 0; s_buildingAsset = 0;
 		}
