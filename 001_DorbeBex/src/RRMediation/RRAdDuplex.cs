@@ -331,22 +331,24 @@ namespace RRMediation
 		{
 			Debug.Log("AdDuplex medium ad " + aID + " failed with message: " + aError);
 			
+			ePlacementId failedID = currentID;
+
 			// Destroy banner
 			CloseMediumAd();
 
-			if (currentID == ePlacementId.AdSize_300x250)
+			if (failedID == ePlacementId.AdSize_300x250)
 			{
 				// Show next smaller medium ad as fallback
 				fallbackID = ePlacementId.AdSize_250x250;
 				ShowMediumAd();
 			}
-			else if (currentID == ePlacementId.AdSize_250x250)
+			else if (failedID == ePlacementId.AdSize_250x250)
 			{
 				// Show next smaller medium ad as fallback
 				fallbackID = ePlacementId.AdSize_160x600;
 				ShowMediumAd();
 			}
-			else if (currentID == ePlacementId.AdSize_160x600)
+			else if (failedID == ePlacementId.AdSize_160x600)
 			{
 				// No more fallback ad unit left, close and inform
 				currentID = ePlacementId.None;
