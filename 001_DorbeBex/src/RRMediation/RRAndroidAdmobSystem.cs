@@ -15,6 +15,7 @@ namespace RRMediation
         bool m_isLarge = false;
         bool m_isXLarge = false;
         bool m_isActive = false;
+        bool m_isInterstitialActive = false;
         bool m_skipLBBanner = false;
         bool m_isRequestPending = false;
         bool m_hasInitialized = false;
@@ -77,7 +78,7 @@ namespace RRMediation
 
         void HandleinterstitialReceivedAdEvent()
         {
-            if (IsActive(m_requestedType))
+            if (m_isInterstitialActive)
             {
                 Debug.Log("HandleinterstitialReceivedAdEvent");
 
@@ -90,7 +91,7 @@ namespace RRMediation
 
         void HandleinterstitialFailedToReceiveAdEvent(string obj)
         {
-            if (IsActive(m_requestedType))
+            if (m_isInterstitialActive)
             {
                 Debug.Log("HandleinterstitialReceivedAdEvent: " + obj);
 
@@ -99,16 +100,22 @@ namespace RRMediation
                     interstitialAdFailedEvent(this);
                 }
 
-                // Clearing the active flag makes later plugin callbacks be ignored until a new
-                // request sets it again.
-                m_isActive = false;
+                // Clearing the interstitial flag makes later interstitial callbacks be ignored
+                // until a new request sets it again.
+                m_isInterstitialActive = false;
                 m_isShowingInterstitial = false;
             }
         }
 
         void HandleinterstitialDismissingScreenEvent()
         {
-            m_isActive = false;
+            m_isInterstitialActive = false;
+            m_isShowingInterstitial = false;
+
+            if (interstitialAdClosedEvent != null)
+            {
+                interstitialAdClosedEvent(this);
+            }
 
             Debug.Log("HandleinterstitialDismissingScreenEvent");
         }
@@ -138,7 +145,7 @@ namespace RRMediation
                 }
 
                 // Resets to the "no request" state, so the next ShowBannerAd starts again from the
-                // largest size instead of reporting a loaded banner.
+                // largest size instead of asking for this size again.
                 m_currentAd = AdMobAndroidAd.smartBanner;
             }
         }
@@ -204,8 +211,7 @@ namespace RRMediation
 
         public bool IsActive(AdType type)
         {
-            // One flag is shared by banner and interstitial requests, so closing either one
-            // silences the callbacks for both.
+            // This flag tracks banner requests only; interstitials use their own flag.
             return m_isActive;
         }
 
@@ -258,9 +264,9 @@ namespace RRMediation
                 m_fallBackAd = AdMobAndroidAd.smartBanner;
                 AdMobAndroid.createBanner(m_bannerAdUnit, m_currentAd, AdMobAdPlacement.TopLeft);
             }
-            else if (bannerAdLoadedEvent != null)
+            else
             {
-                bannerAdLoadedEvent(this);
+                AdMobAndroid.createBanner(m_bannerAdUnit, m_currentAd, AdMobAdPlacement.TopLeft);
             }
         }
 
@@ -293,7 +299,7 @@ namespace RRMediation
 
         public void RequestFullScreenAd()
         {
-            m_isActive = true;
+            m_isInterstitialActive = true;
             AdMobAndroid.requestInterstital(m_interstitialAdUnit);
         }
 
@@ -311,7 +317,7 @@ namespace RRMediation
 
         public void CloseFullScreenAd()
         {
-            m_isActive = false;
+            m_isInterstitialActive = false;
             m_isShowingInterstitial = false;
         }
 
