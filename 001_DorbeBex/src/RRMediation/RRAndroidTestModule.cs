@@ -15,6 +15,7 @@ namespace RRMediation
         bool m_isLarge = false;
         bool m_isXLarge = false;
         bool m_isActive = false;
+        bool m_isInterstitialActive = false;
         bool m_skipLBBanner = false;
         bool m_isRequestPending = false;
         bool m_hasInitialized = false;
@@ -71,7 +72,7 @@ namespace RRMediation
 
         void HandleinterstitialReceivedAdEvent()
         {
-            if (IsActive(m_requestedType))
+            if (m_isInterstitialActive)
             {
                 Debug.Log("HandleinterstitialReceivedAdEvent");
 
@@ -84,7 +85,7 @@ namespace RRMediation
 
         void HandleinterstitialFailedToReceiveAdEvent(string obj)
         {
-            if (IsActive(m_requestedType))
+            if (m_isInterstitialActive)
             {
                 Debug.Log("HandleinterstitialReceivedAdEvent: " + obj);
 
@@ -93,15 +94,20 @@ namespace RRMediation
                     interstitialAdFailedEvent(this);
                 }
 
-                m_isActive = false;
+                m_isInterstitialActive = false;
             }
         }
 
         void HandleinterstitialDismissingScreenEvent()
         {
-            m_isActive = false;
+            m_isInterstitialActive = false;
 
             Debug.Log("HandleinterstitialDismissingScreenEvent");
+
+            if (interstitialAdClosedEvent != null)
+            {
+                interstitialAdClosedEvent(this);
+            }
         }
 
         void HandlereceivedAdEvent()
@@ -238,9 +244,9 @@ namespace RRMediation
                 // Every fallback size uses the phone id at index 1, whatever the size.
                 AdMobAndroid.createBanner(m_ids[1] as string, m_currentAd, AdMobAdPlacement.TopLeft);
             }
-            else if (bannerAdLoadedEvent != null)
+            else
             {
-                bannerAdLoadedEvent(this);
+                AdMobAndroid.createBanner(m_ids[1] as string, m_currentAd, AdMobAdPlacement.TopLeft);
             }
         }
 
@@ -272,7 +278,7 @@ namespace RRMediation
 
         public void RequestFullScreenAd()
         {
-            m_isActive = true;
+            m_isInterstitialActive = true;
             AdMobAndroid.requestInterstital(m_ids[4] as string);
         }
 
@@ -289,7 +295,7 @@ namespace RRMediation
 
         public void CloseFullScreenAd()
         {
-            m_isActive = false;
+            m_isInterstitialActive = false;
         }
 
         public bool HasInterstitialLoaded()
