@@ -122,7 +122,7 @@ public class CameraSkate
                 // Changes m_campos_2 itself, so the sideways shift carries over between frames,
                 // limited to -5..5.
                 targetPosTrans.localPosition = new Vector3(
-                    Mathf.Max(targetPosTrans.localPosition.x - 12f * 0.01f * Time.deltaTime, -5.0f), 
+                    Mathf.Max(targetPosTrans.localPosition.x - 12f * Time.deltaTime, -5.0f), 
                     targetPosTrans.localPosition.y, 
                     targetPosTrans.localPosition.z);
             } else {
