@@ -152,7 +152,7 @@ public class CharacterProfile
                 // names below.
                 item.material.SetTexture("_LightTex", lightMapTex);
             }
-            if (item.material.name.IndexOf("skater_mat") > -1)
+            if (item.material.name.IndexOf("skater_mat") > -1 || item.material.name.IndexOf("shoe_mat") > -1 || item.material.name.IndexOf("shoes_mat") > -1)
             {
                 item.sharedMaterial.mainTexture = Utils.LoadTexture(textOF);
             }
