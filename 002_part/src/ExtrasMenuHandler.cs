@@ -113,7 +113,7 @@ public class ExtrasMenuHandler : UIController
 		// These positions must be read before ExtrasSlideIn moves partnerGO, since the tween
 		// returns to partnerGOdefaultPos.y.
 		titleGOdefaultPos = titleGO.transform.position;
-		partnerGOdefaultPos = partnerGO.transform.position;
+		partnerGOdefaultPos = partnerGO.transform.localPosition;
 		// When banner ads are possible and this is not a TV build, the top blackout is turned off
 		// and the title text hidden.
 		if(DorbeBex.DorbeBexs.GetInstance().MediationController.IsImplemented() 
