@@ -77,7 +77,7 @@ public class GameIntroHandler : MonoBehaviour
 			
 			if(m_hasPendingSkip)
 			{
-				StartGame();
+				LaunchGame();
 			}
 		}
 	}
@@ -87,7 +87,7 @@ public class GameIntroHandler : MonoBehaviour
 		camIndex++;
 		if(camIndex >= introGOList.Count)
 		{
-			StartGame();
+			if(m_hasPendingSkip) LaunchGame(); else StartGame();
 		}
 		else
 		{
