@@ -304,7 +304,7 @@ public class LeaderBoardHandler : UIController {
 
 
 
-		lbinfoGOdefaultPos = lbinfoGO.transform.position;
+		lbinfoGOdefaultPos = lbinfoGO.transform.localPosition;
 
 	}
 
@@ -313,7 +313,7 @@ public class LeaderBoardHandler : UIController {
 		// Every row starts hidden. PopulateLB unhides only rows that receive a record.
 		listGO.BroadcastMessage("Hide", true, SendMessageOptions.DontRequireReceiver);
 
-		scoresGOdefaultPos = scoresGO.transform.position;
+		scoresGOdefaultPos = scoresGO.transform.localPosition;
 	}
 
 	private void PopulateLB(ArrayList list) {
@@ -383,6 +383,7 @@ public class LeaderBoardHandler : UIController {
 		string sceneName = PlayerPrefsExt.GetString(CONST.KEY_PREV_SCENE,CONST.MAIN_MENU);
 		if(sceneName == CONST.CONGRATS){
 			sceneName = CongratsHandler.PREV_SCENE;
+			StartCoroutine(LoadLevelByName(sceneName));
 		} else {
 			StartCoroutine(LoadLevelByName(CONST.LEVEL_SELECTION));
 		}
