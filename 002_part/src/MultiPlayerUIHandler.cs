@@ -161,8 +161,8 @@ public class MultiPlayerUIHandler : UIController
 
         // The resting positions are captured here, before MultiplayerSlideIn moves the panels off
         // to the side, because the slide uses them as its target x.
-        m_connectGOdefaultPos = m_connectGO.transform.position;
-        m_settingsPanelGOdefaultPos = m_settingsPanelGO.transform.position;
+        m_connectGOdefaultPos = m_connectGO.transform.localPosition;
+        m_settingsPanelGOdefaultPos = m_settingsPanelGO.transform.localPosition;
 
         string previousScene = PlayerPrefsExt.GetString(CONST.KEY_PREV_SCENE, CONST.MAIN_MENU);
 
@@ -481,10 +481,10 @@ public class MultiPlayerUIHandler : UIController
         }
         else
         {
-            // A valid host name is required only for connection type 1 as a client in private
+            // A valid host name is required only for connection type 0 (online) as a client in private
             // mode. Without one, the name prompt opens and nothing connects until Continue is
             // pressed again.
-            if (m_connectionType == 1 && CONST.SESSION_MODE == GameKitSessionMode.Client && GUEST_CONNECTION_MODE == eConnectionMode.Private)
+            if (m_connectionType == 0 && CONST.SESSION_MODE == GameKitSessionMode.Client && GUEST_CONNECTION_MODE == eConnectionMode.Private)
             {
                 if (!IsValidName(HOST_NAME))
                 {

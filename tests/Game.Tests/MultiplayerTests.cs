@@ -128,6 +128,16 @@ public class MultiplayerTests : IDisposable
 	}
 
 	[Fact]
+	public void JoiningAPrivateGameOnlineAsksForTheHostsNameFirst()
+	{
+		TestRun.Boot();
+		Run("frames 60", "tap BTN_MULTIPLAYER", "frames 30", "tap BTN_POPUP_OK", "tap BTN_CONTINUE", "frames 60");
+		Run("tap TOGGLE_JOIN", "tap BTN_MODE_RIGHT", "tap BTN_CONTINUE", "frames 2");
+		Assert.Equal(PopupType.InputPopup, PopUpController.GetInstance().currentPopUp);
+		Assert.Equal(CONST.MULTI_PLAYER, Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void AfterTheWaitTimesOutTheRetryIsWhatTheOpponentMeets()
 	{
 		HostGame();
