@@ -228,7 +228,7 @@ public class RRControllerAmazon : RRControllerBase
             case RRInput.eKey.Action8:
                 return Input.GetKeyUp(c_szPause);
             case RRInput.eKey.Action9:
-                return Input.GetKey(c_szSelect);
+                return Input.GetKeyUp(c_szSelect);
             default:
                 return false;
         }
@@ -248,7 +248,7 @@ public class RRControllerAmazon : RRControllerBase
             case RRInput.eKey.Action8:
                 return Input.GetKeyDown(c_szPause);
             case RRInput.eKey.Action9:
-                return Input.GetKey(c_szSelect);
+                return Input.GetKeyDown(c_szSelect);
             default:
                 return false;
         }
