@@ -1383,9 +1383,6 @@ public class SessionResultHandler:UIController {
         if (SkatingScore.EXP_GAIN.Data > 0)
         {
             gainText.Text = "+" + PluginController.INSTANCE.EXPMultiplier(SkatingScore.EXP_GAIN.Data).ToString("N0");
-            // The daily bonus is only displayed when the session itself earned experience. It is
-            // added to ExpPoint below in either case.
-            this.UpdateCashGain(PluginController.INSTANCE.EXPMultiplier(SkatingScore.EXP_GAIN.Data) + bonusDailyRewardEXP);
         }
         else
         {
@@ -1399,6 +1396,12 @@ public class SessionResultHandler:UIController {
         currentProfile.CareerPTS += SkatingScore.TOTAL_SCORE.Data;
         currentProfile.ExpPoint += PluginController.INSTANCE.EXPMultiplier(SkatingScore.EXP_GAIN.Data)+bonusDailyRewardEXP;
         this.ConfigProfile();
+        if (SkatingScore.EXP_GAIN.Data > 0)
+        {
+            // The daily bonus is only displayed when the session itself earned experience. It is
+            // added to ExpPoint above in either case.
+            this.UpdateCashGain(PluginController.INSTANCE.EXPMultiplier(SkatingScore.EXP_GAIN.Data) + bonusDailyRewardEXP);
+        }
         careerText.Text = currentProfile.CareerPTS.ToString("N0");
 
 

@@ -75,6 +75,8 @@ public class SessionResultTests
 		Assert.Contains("TEXT_CAREER_TOTAL: 20,000", screen);
 		// EXP gain 20000 x 0.5% + 25 = 125, doubled.
 		Assert.Contains("TEXT_GAIN: +250", screen);
+		// The earned EXP shows beside the profile's, after ConfigProfile refreshed it.
+		Assert.Contains("EXP: +250 EXP", screen);
 		Assert.Equal(20000L, profile.CareerPTS);
 		Assert.Equal(exp + 250, profile.ExpPoint);
 
