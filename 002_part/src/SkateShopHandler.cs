@@ -614,15 +614,15 @@ public class SkateShopHandler : UIController {
 		GameObject HoverGo = rootGo.transform.Find ("HOVER").gameObject;
 		GameObject TitleGo = rootGo.transform.Find ("TITLE").gameObject;
 
-		bool normalActive = NormalGo.activeInHierarchy;
+		bool normalActive = NormalGo.activeSelf;
 		// The child is switched on so SetColor runs on an active object, and then its previous
-		// state is put back. The saved value is activeInHierarchy, so a child hidden only by an
-		// inactive parent is itself deactivated afterwards.
+		// state is put back. The saved value is activeSelf, so a child hidden only by an
+		// inactive parent keeps its own active state.
 		NormalGo.SetActive (true);
 		NormalGo.GetComponent<RRTextController> ().SetColor (col);
 		NormalGo.SetActive (normalActive);
 
-		bool hoverActive = HoverGo.activeInHierarchy;
+		bool hoverActive = HoverGo.activeSelf;
 		HoverGo.SetActive (true);
 		HoverGo.GetComponent<RRTextController> ().SetColor (col);
 		HoverGo.SetActive (hoverActive);
@@ -1290,6 +1290,7 @@ public class SkateShopHandler : UIController {
 	
 	void HandleVideoAdReady() {
 		if (m_didPressVideoButton && RRMediation.RRMediationController.INSTANCE != null){
+			m_didPressVideoButton = false;
 			UIManager.instance.UnlockInput(false);
 			DorbeBex.DorbeBexs.GetInstance().ActivityView.SetActivityViewEnabled(false, 0f);
 			UISoundController.GetInstance().PauseUIMusic(false);
