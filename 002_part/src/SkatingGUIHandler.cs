@@ -752,7 +752,7 @@ public class SkatingGUIHandler : MonoBehaviour {
 				
                 stickBTN.SetOffset (stickBaseBTN.offset + new Vector3 (value.x * stickRadius, value.y * stickRadius,0));
                 gScript.RawStickNorm = value;
-                UpdateGameValue(valueX * stickRadius, valueY * stickRadius, worldPoint.x, worldPoint.y);
+                UpdateGameValue(valueX, valueY, worldPoint.x, worldPoint.y);
         }
         else
         {
