@@ -1566,7 +1566,7 @@ public class CharacterRoomHandler : UIController {
         btn.SetColor(col);
 
         GameObject go = rootGo.transform.Find("NORMAL").gameObject;
-        bool activeStated = go.activeInHierarchy;
+        bool activeStated = go.activeSelf;
         go.SetActive(true);
         go.GetComponent<RRTextController>().SetColor(col);
         go.SetActive(activeStated);
@@ -2986,6 +2986,7 @@ public class CharacterRoomHandler : UIController {
     {
         if (m_didPressVideoButton && RRMediation.RRMediationController.INSTANCE != null)
         {
+            m_didPressVideoButton = false;
             UIManager.instance.UnlockInput(false);
             UISoundController.GetInstance().PauseUIMusic(false);
             DorbeBex.DorbeBexs.GetInstance().ActivityView.SetActivityViewEnabled(false, 0);
