@@ -1,4 +1,4 @@
-// Issue 6: the locker room (CharacterRoomHandler), in-process through the Player.
+// The locker room (CharacterRoomHandler), in-process through the Player.
 using System;
 using Player;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 12: an online match through the server stand-in, in-process. The game hosts from the multiplayer
+// An online match through the server stand-in, in-process. The game hosts from the multiplayer
 // screen; the opponent is a second SmartFox client driven here as the other player's game drives its own.
 using System;
 using System.Collections.Generic;

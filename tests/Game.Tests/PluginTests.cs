@@ -1,4 +1,4 @@
-// Issue 5: the shop's rewarded video through RRMediation and PluginController; in-process through the Player.
+// The shop's rewarded video through RRMediation and PluginController; in-process through the Player.
 using System.IO;
 using Player;
 using Xunit;

@@ -1,4 +1,4 @@
-// Issue 11: the session result screen (crediting, local records, daily reward, Twitter bonus, the video offer), in-process through the Player.
+// The session result screen (crediting, local records, daily reward, Twitter bonus, the video offer), in-process through the Player.
 using System;
 using System.Collections;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Issue 7: the skate shop and the lite Upgrade screen, in-process through the Player (main menu -> shop, a session end -> Upgrade).
+// The skate shop and the lite Upgrade screen, in-process through the Player (main menu -> shop, a session end -> Upgrade).
 using Player;
 using UnityEngine;
 using Xunit;

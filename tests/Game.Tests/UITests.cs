@@ -1,4 +1,4 @@
-// Issue 4: moving between screens, a popup calling back its target, gamepad navigation; in-process through the Player.
+// Moving between screens, a popup calling back its target, gamepad navigation; in-process through the Player.
 using System.IO;
 using Player;
 using UnityEngine;
