@@ -25,7 +25,7 @@ public class GameIntroHandler : MonoBehaviour
 			Transform childTR = envGO.transform.GetChild(i);
 			if(childTR.name.StartsWith("intro_"))
 			{
-				introGOList.Add((childTR as Transform).gameObject);
+				introGOList.Add(childTR.gameObject);
 			}
 		}
 	}
