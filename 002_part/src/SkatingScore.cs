@@ -61,7 +61,7 @@ public class SkatingScore
 			// writes nor sets SESSION_HAS_NEW_SCORE.
 			if(PlayerPrefsExt.GetLong(CONST.KEY_BEST_LOCAL_SCORE, 0)  < value && CONST.GAME_MODE == CONST.MODE_SINGLE )
 			{
-				PlayerPrefsExt.SetLong(CONST.KEY_BEST_LOCAL_SCORE, (long)value);
+				PlayerPrefsExt.SetLong(CONST.KEY_BEST_LOCAL_SCORE, value);
 				SESSION_HAS_NEW_SCORE = true;
 			}
 		}
