@@ -87,7 +87,7 @@ public class SkatingEngine : MonoBehaviour {
                         // The cast starts popCastUpDist (9) units above the board and runs level
                         // for 50 units along the heading, on layer 8 only, so it finds the slope
                         // ahead even when the board sits on it.
-                        if (Physics.Raycast(m_trans.position + Vector3.up * 9f, projectedVec.normalized, out hit, 50f, 1 << 8) && hit.collider != null)
+                        if (Physics.Raycast(m_trans.position + Vector3.up * popCastUpDist, projectedVec.normalized, out hit, 50f, 1 << 8) && hit.collider != null)
                         {
                             if (hit.collider.name == colName && Vector3.Dot(hit.normal, Vector3.up) > 0.5f)
                             {
@@ -649,7 +649,7 @@ public class SkatingEngine : MonoBehaviour {
         Vector3 projectedVec = m_trans.forward;
         projectedVec.y = 0;
 
-        Gizmos.DrawRay(m_trans.position + Vector3.up * 9f, (projectedVec.normalized) * 50f);
+        Gizmos.DrawRay(m_trans.position + Vector3.up * popCastUpDist, (projectedVec.normalized) * 50f);
     }
     void LateUpdate() {
         if (myStat != "bail" && !gPause)
@@ -955,7 +955,7 @@ public class SkatingEngine : MonoBehaviour {
         if (button_2) {
             // A grind cannot be started within 0.5 s of the last balance or grind release, so the
             // rider does not immediately re-grab the same rail.
-            if (!hold_2 && Time.time > lastBalanceReleaseTime + 0.5f)
+            if (!hold_2 && Time.time > lastBalanceReleaseTime + balanceLockTime)
             {
                 timeDiff_U = 1000f; timeDiff_D = 1000f; timeDiff_L = 1000f; timeDiff_R = 1000f; manualTrick = "none"; plantTrick = "none";
                 if (!isBalance && !isGrind)
