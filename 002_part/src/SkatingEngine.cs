@@ -209,7 +209,7 @@ public class SkatingEngine : MonoBehaviour {
     private bool worldDownRay;
     private bool wasRamps;
     private bool isRestarting;
-    private float RAY_DOWN_DIRECTION = 37f;
+    private float RAY_DOWN_LENGTH = 37f;
 
     public CameraSkate camSkate
     {
@@ -3450,8 +3450,8 @@ public class SkatingEngine : MonoBehaviour {
                 if (hasFoundDownRay)
                 {
                     Vector3 castPos = new Vector3(m_trans.position.x, m_trans.position.y + 0.1f, m_trans.position.z);
-                    Debug.DrawRay(castPos, Vector3.down * RAY_DOWN_DIRECTION, Color.magenta);
-                    if (Physics.Raycast(castPos, Vector3.down, out hitSurface, RAY_DOWN_DIRECTION, 1 << 8))
+                    Debug.DrawRay(castPos, Vector3.down * RAY_DOWN_LENGTH, Color.magenta);
+                    if (Physics.Raycast(castPos, Vector3.down, out hitSurface, RAY_DOWN_LENGTH, 1 << 8))
                     {
                         pt = hitSurface.point;
                         pt = hitSurface.point;
@@ -3541,8 +3541,8 @@ public class SkatingEngine : MonoBehaviour {
             Vector3 posD2;
 
             posD2 = new Vector3(m_trans.position.x, m_trans.position.y + 1f, m_trans.position.z);
-            Debug.DrawRay(posD2, Vector3.down * RAY_DOWN_DIRECTION, Color.gray);
-            if (!isGrind && Physics.Raycast(posD2, Vector3.down, out hitSurface, RAY_DOWN_DIRECTION, 1 << 8))
+            Debug.DrawRay(posD2, Vector3.down * RAY_DOWN_LENGTH, Color.gray);
+            if (!isGrind && Physics.Raycast(posD2, Vector3.down, out hitSurface, RAY_DOWN_LENGTH, 1 << 8))
             {
                 lastGroundNormal = hitSurface.normal;
                 foundDownRay = true;
