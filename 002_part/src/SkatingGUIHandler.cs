@@ -141,7 +141,7 @@ public class SkatingGUIHandler : MonoBehaviour {
         
         // The saved truck type is used as an index into TIGHTNESS_FACTOR, so it must stay within
         // that array.
-        CONST.STEERING_VALUE = CONST.TIGHTNESS_FACTOR[(int)trucks_type];
+        CONST.STEERING_VALUE = CONST.TIGHTNESS_FACTOR[trucks_type];
         
         Debug.Log("CONST.STEERING_VALUE-> "+CONST.STEERING_VALUE);
 		if (CONST.GAME_MODE != GameMode.Career)
