@@ -63,8 +63,8 @@ public class SkatingGUIHandler : MonoBehaviour {
 	private float m_percentageY;
 	private float m_rotation;
 	private float m_tiltRotation;
-	private float valueX;
-	private float valueY;
+	private float leftAxisValue;
+	private float rightAxisValue;
 	private SkatingInGameOption ingameOption;
 
 	#endregion
@@ -1044,17 +1044,17 @@ public class SkatingGUIHandler : MonoBehaviour {
             float val = 0;
             if ((RRInput.Instance.GetAxis(RRInput.eAxis.Axis0)) < 0)
             {
-                valueX = Mathf.SmoothDamp(valueX, RRInput.Instance.GetAxis(RRInput.eAxis.Axis0), ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
+                leftAxisValue = Mathf.SmoothDamp(leftAxisValue, RRInput.Instance.GetAxis(RRInput.eAxis.Axis0), ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
             }
             else if(RRInput.Instance.GetKey(RRInput.eKey.Action0))
             {
-                valueX = Mathf.SmoothDamp(valueX, -1, ref velocity, Time.deltaTime * CONST.DEVICE_INPUT_SMOOTHING);
+                leftAxisValue = Mathf.SmoothDamp(leftAxisValue, -1, ref velocity, Time.deltaTime * CONST.DEVICE_INPUT_SMOOTHING);
             }
             else
             {
-                valueX = 0;
+                leftAxisValue = 0;
             }
-            val = valueX;
+            val = leftAxisValue;
             steeringSpeedfactor = (gScript.MySpeed) / PLAYER_CONST.MAX_SPEED;
             float speedFactor = Mathf.Clamp(CONST.MAX_SPEED_FACTOR - steeringSpeedfactor, CONST.MIN_SPEED_FACTOR, CONST.MAX_SPEED_FACTOR);
             
@@ -1076,7 +1076,7 @@ public class SkatingGUIHandler : MonoBehaviour {
                 steeringSpeedfactor = (gScript.MySpeed) / PLAYER_CONST.MAX_SPEED;
             }
             gScript.button_L = false;
-            valueX  = 0;
+            leftAxisValue  = 0;
         }
 
         if ((RRInput.Instance.GetAxis(RRInput.eAxis.Axis0) > 0) || RRInput.Instance.GetKey(RRInput.eKey.Action2))
@@ -1084,18 +1084,18 @@ public class SkatingGUIHandler : MonoBehaviour {
             float val = 0;
             if ((RRInput.Instance.GetAxis(RRInput.eAxis.Axis0)) > 0)
             {
-                valueY = Mathf.SmoothDamp(valueY,RRInput.Instance.GetAxis(RRInput.eAxis.Axis0), ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
+                rightAxisValue = Mathf.SmoothDamp(rightAxisValue,RRInput.Instance.GetAxis(RRInput.eAxis.Axis0), ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
             }
             else if(RRInput.Instance.GetKey(RRInput.eKey.Action2))
             {
-                valueY = Mathf.SmoothDamp(valueY, -1, ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
+                rightAxisValue = Mathf.SmoothDamp(rightAxisValue, -1, ref velocity, Time.deltaTime*CONST.DEVICE_INPUT_SMOOTHING);
             }
             else
             {
-                valueY = 0;
+                rightAxisValue = 0;
             }
 			
-            val = valueY;
+            val = rightAxisValue;
             steeringSpeedfactor = (gScript.MySpeed) / PLAYER_CONST.MAX_SPEED;
             float speedFactor = Mathf.Clamp(CONST.MAX_SPEED_FACTOR - steeringSpeedfactor, CONST.MIN_SPEED_FACTOR, CONST.MAX_SPEED_FACTOR);
             float dest = CONST.MAX_ROTATION;
@@ -1113,7 +1113,7 @@ public class SkatingGUIHandler : MonoBehaviour {
                 steeringSpeedfactor = (gScript.MySpeed) / PLAYER_CONST.MAX_SPEED;
             }
             gScript.button_R = false;
-            valueY = 0;
+            rightAxisValue = 0;
         }
 
         // With no side input, or while locked or bailing, the target rotation is the current
