@@ -3029,12 +3029,12 @@ public class SkatingEngine : MonoBehaviour {
             float Angle = Vector3.Angle(m_trans.up, Vector3.up);
             float Angle2 = Vector3.Angle(m_trans.forward, Vector3.up);
             float rotAngle = Vector3.Angle(m_trans.forward, r_trans.forward);
-            bool san2End = false;
+            bool isSketchyLanding = false;
             if (isSpin == true) {
                 if (Angle >= CONST.BAILLING_ANGLE) {
                     if (rotAngle > CONST.BAILLING_ANGLE) {
                         isSpin = false;
-                        san2End = true;
+                        isSketchyLanding = true;
                     }
                     else {
                         isSpin = false;
@@ -3047,14 +3047,14 @@ public class SkatingEngine : MonoBehaviour {
                         }
                         else if ((rotAngle > CONST.ANGLE_LOW_SPEED_SKETCHY) && (rotAngle <= CONST.ANGLE_LOW_SPEED_BAIL)) {
                             isSpin = false;
-                            san2End = true;
+                            isSketchyLanding = true;
                         }
                         else if ((rotAngle > CONST.ANGLE_LOW_SPEED_BAIL) && (rotAngle <= CONST.ANGLE_LOW_SPEED_SKETCHY_HIGH)) {
                             isSpin = true;
                         }
                         else if ((rotAngle > CONST.ANGLE_LOW_SPEED_SKETCHY_HIGH) && (rotAngle <= CONST.ANGLE_LOW_SPEED_STANCE)) {
                             isSpin = false;
-                            san2End = true;
+                            isSketchyLanding = true;
                             switch_stance();
                         }
                         else {
@@ -3068,14 +3068,14 @@ public class SkatingEngine : MonoBehaviour {
                         }
                         else if ((rotAngle > CONST.ANGLE_SPEED_SKETCHY) && (rotAngle <= CONST.ANGLE_SPEED_BAIL)) {
                             isSpin = false;
-                            san2End = true;
+                            isSketchyLanding = true;
                         }
                         else if ((rotAngle > CONST.ANGLE_SPEED_BAIL) && (rotAngle <= CONST.ANGLE_SPEED_SKETCHY_HIGH)) {
                             isSpin = true;
                         }
                         else if ((rotAngle > CONST.ANGLE_SPEED_SKETCHY_HIGH) && (rotAngle <= CONST.ANGLE_SPEED_STANCE)) {
                             isSpin = false;
-                            san2End = true;
+                            isSketchyLanding = true;
                             switch_stance();
                         }
                         else {
@@ -3088,12 +3088,12 @@ public class SkatingEngine : MonoBehaviour {
 
             bool colmpt = true;
             if (myStat != "bail") {
-                bool dTrick = false;
+                bool skipLanding = false;
                 // While a trick is active and the nose points within 75 degrees of straight up, no
                 // landing result is applied this frame.
                 if (Angle2 <= 75f && colmpt && m_trickType != eTrickType.none)
                 {
-                    dTrick = true;
+                    skipLanding = true;
                 }
 
                 // A kickflip touching a ramp or hill counts as finished, so it does not bail,
@@ -3113,7 +3113,7 @@ public class SkatingEngine : MonoBehaviour {
                     }
                 }
 
-                if (!dTrick) {
+                if (!skipLanding) {
                     Debug.Log("spin : " + isSpin + " Trick: " + isTrick + " mySpeed: " + mySpeed + " rotAngle: " + rotAngle);
                     // If the down ray was the only ground found, any landing becomes a bail.
                     if (hasFoundDownRay)
@@ -3123,7 +3123,7 @@ public class SkatingEngine : MonoBehaviour {
                     }
                     else if ((isSpin == false & isTrick == false) || gMode == "roundend")
                     {
-                        if (san2End == false)
+                        if (isSketchyLanding == false)
                         {
                             if (!isGrind)
                             {
@@ -3145,7 +3145,7 @@ public class SkatingEngine : MonoBehaviour {
                                 }
                             }
                         }
-                        else if (san2End == true)
+                        else if (isSketchyLanding == true)
                         {
                             push_land("sketchy");
                         }
