@@ -516,8 +516,7 @@ public class SkatingEngine : MonoBehaviour {
     }
     private GameObject fadeInd;
     public void push_skater() {
-        bool iair = inAir;
-        if (iair) {
+        if (inAir) {
             return;
         }
         float diff = Vector3.Angle(m_trans.up, Vector3.up);
