@@ -3256,7 +3256,7 @@ public class SkatingEngine : MonoBehaviour {
         Vector3 pt, rotN, nVec;
         Quaternion cRot = Quaternion.identity;
         Quaternion tot1;
-        float PointHeight;
+        float PointAngle;
         string tName;
 
         // While grinding, only the surface ahead is probed to keep sr_trans aligned. No bump or
@@ -3272,7 +3272,7 @@ public class SkatingEngine : MonoBehaviour {
                 tName = hitSurface.collider.gameObject.name;
                 sr_trans.position = pt;
                 sr_trans.rotation = tot1;
-                PointHeight = Vector3.Angle(m_trans.up, sr_trans.up);
+                PointAngle = Vector3.Angle(m_trans.up, sr_trans.up);
             }
         }
         else {
@@ -3324,7 +3324,7 @@ public class SkatingEngine : MonoBehaviour {
                     sr_trans.position = pt;
                     sr_trans.rotation = tot1;
                     float cTerrain = Vector3.Angle(Vector3.up, sr_trans.up);
-                    PointHeight = Vector3.Angle(m_trans.up, sr_trans.up);
+                    PointAngle = Vector3.Angle(m_trans.up, sr_trans.up);
 
                     // cross lies along the obstacle's face. diffProj is the heading's angle to
                     // that face, folded into 0–90 degrees. 0 means sliding along the face; 90
@@ -3418,10 +3418,10 @@ public class SkatingEngine : MonoBehaviour {
                     tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                     sr_trans.position = pt;
                     sr_trans.rotation = tot1;
-                    PointHeight = Vector3.Angle(Vector3.up, sr_trans.up);
+                    PointAngle = Vector3.Angle(Vector3.up, sr_trans.up);
                     // A near-vertical face within the side ray pushes the rider away from it
                     // through fx and px.
-                    if (PointHeight > 80f) {
+                    if (PointAngle > 80f) {
                         px = "left";
                         fx = 0.4f;
                     }
@@ -3437,8 +3437,8 @@ public class SkatingEngine : MonoBehaviour {
                     tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                     sr_trans.position = pt;
                     sr_trans.rotation = tot1;
-                    PointHeight = Vector3.Angle(Vector3.up, sr_trans.up);
-                    if (PointHeight > 80f) {
+                    PointAngle = Vector3.Angle(Vector3.up, sr_trans.up);
+                    if (PointAngle > 80f) {
                         px = "right";
                         fx = 0.4f;
                     }
