@@ -3255,7 +3255,7 @@ public class SkatingEngine : MonoBehaviour {
         RaycastHit hitSurface = new RaycastHit();
         Vector3 pt, rotN, nVec;
         Quaternion cRot = Quaternion.identity;
-        Quaternion tot1;
+        Quaternion surfaceRot;
         float PointAngle;
         string tName;
 
@@ -3268,10 +3268,10 @@ public class SkatingEngine : MonoBehaviour {
                 pt = hitSurface.point;
                 nVec = hitSurface.normal;
                 cRot = Quaternion.FromToRotation(Vector3.up, nVec);
-                tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
+                surfaceRot = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                 tName = hitSurface.collider.gameObject.name;
                 sr_trans.position = pt;
-                sr_trans.rotation = tot1;
+                sr_trans.rotation = surfaceRot;
                 PointAngle = Vector3.Angle(m_trans.up, sr_trans.up);
             }
         }
@@ -3320,9 +3320,9 @@ public class SkatingEngine : MonoBehaviour {
                     pt = hitSurface.point;
                     nVec = hitSurface.normal;
                     cRot = Quaternion.FromToRotation(Vector3.up, nVec);
-                    tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
+                    surfaceRot = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                     sr_trans.position = pt;
-                    sr_trans.rotation = tot1;
+                    sr_trans.rotation = surfaceRot;
                     float cTerrain = Vector3.Angle(Vector3.up, sr_trans.up);
                     PointAngle = Vector3.Angle(m_trans.up, sr_trans.up);
 
@@ -3415,9 +3415,9 @@ public class SkatingEngine : MonoBehaviour {
                     pt = hitSurface.point;
                     nVec = hitSurface.normal;
                     cRot = Quaternion.FromToRotation(Vector3.up, nVec);
-                    tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
+                    surfaceRot = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                     sr_trans.position = pt;
-                    sr_trans.rotation = tot1;
+                    sr_trans.rotation = surfaceRot;
                     PointAngle = Vector3.Angle(Vector3.up, sr_trans.up);
                     // A near-vertical face within the side ray pushes the rider away from it
                     // through fx and px.
@@ -3434,9 +3434,9 @@ public class SkatingEngine : MonoBehaviour {
                     pt = hitSurface.point;
                     nVec = hitSurface.normal;
                     cRot = Quaternion.FromToRotation(Vector3.up, nVec);
-                    tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
+                    surfaceRot = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                     sr_trans.position = pt;
-                    sr_trans.rotation = tot1;
+                    sr_trans.rotation = surfaceRot;
                     PointAngle = Vector3.Angle(Vector3.up, sr_trans.up);
                     if (PointAngle > 80f) {
                         px = "right";
@@ -3456,9 +3456,9 @@ public class SkatingEngine : MonoBehaviour {
                         pt = hitSurface.point;
                         nVec = hitSurface.normal;
                         cRot = Quaternion.FromToRotation(Vector3.up, nVec);
-                        tot1 = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
+                        surfaceRot = cRot * Quaternion.AngleAxis(sr_trans.eulerAngles.y, Vector3.up);
                         sr_trans.position = pt;
-                        sr_trans.rotation = tot1;
+                        sr_trans.rotation = surfaceRot;
                     }
                 }
             }
@@ -3636,9 +3636,9 @@ public class SkatingEngine : MonoBehaviour {
     /// everything else is normal ground or ramp.
     /// </summary>
     private void check_surface(string _colName, RaycastHit hitSurface) {
-        Quaternion tot1 = Quaternion.FromToRotation(Vector3.up, hitSurface.normal) * Quaternion.AngleAxis(m_trans.eulerAngles.y, Vector3.up);
+        Quaternion surfaceRot = Quaternion.FromToRotation(Vector3.up, hitSurface.normal) * Quaternion.AngleAxis(m_trans.eulerAngles.y, Vector3.up);
         sr2_trans.position = hitSurface.point;
-        sr2_trans.rotation = tot1;
+        sr2_trans.rotation = surfaceRot;
         castLength = 50f;
         float PointAngle = Vector3.Angle(m_trans.up, Vector3.up);
 
