@@ -24,8 +24,8 @@ public static class SkateboardDailyReward
 		// availability check below.
 		if (!DorbeBexs.GetInstance().DailyReward.HasInitialDate())
 		{
-			int num;
-			RRDailyReward.eConsumeResult eConsumeResult = DorbeBexs.GetInstance().DailyReward.ConsumeReward(out num);
+			int dayIndex;
+			RRDailyReward.eConsumeResult eConsumeResult = DorbeBexs.GetInstance().DailyReward.ConsumeReward(out dayIndex);
 		}
 		if (SkateboardDailyReward.CanShowRewardAvailablePopup())
 		{
@@ -41,35 +41,35 @@ public static class SkateboardDailyReward
 	/// </summary>
 	public static long TryConsumeReward(MonoBehaviour targetMono, string targetDone)
 	{
-		long num = 0L;
-		int num2 = 0;
+		long rewardExp = 0L;
+		int dayIndex = 0;
 		// Starts as eFailed, so skipping the consume call falls through and returns 0.
 		RRDailyReward.eConsumeResult eConsumeResult = RRDailyReward.eConsumeResult.eFailed;
 		if (DorbeBexs.GetInstance().DailyReward.IsRewardAvailable())
 		{
-			eConsumeResult = DorbeBexs.GetInstance().DailyReward.ConsumeReward(out num2);
+			eConsumeResult = DorbeBexs.GetInstance().DailyReward.ConsumeReward(out dayIndex);
 		}
 		if (eConsumeResult == RRDailyReward.eConsumeResult.eConsumed)
 		{
 			PlayerProfile currentProfile = PlayerProfileManager.GetInstance().GetCurrentProfile();
 			// Clears the shown flag so the next available reward can trigger its popup again.
 			currentProfile.HasShownRewardAvailablePopup = false;
-			int num3 = SkateboardDailyReward.rewardValues.Length;
+			int valueCount = SkateboardDailyReward.rewardValues.Length;
 			// Index is clamped to the table's end. For example, 0 gives 500, 2 gives 1000, and 5
 			// also gives 1000.
-			num = (long)SkateboardDailyReward.rewardValues[Mathf.Min(num2, num3 - 1)];
+			rewardExp = (long)SkateboardDailyReward.rewardValues[Mathf.Min(dayIndex, valueCount - 1)];
 			// The multiplier is applied after the table lookup. The popup and the return value
 			// both show the multiplied amount.
-			num = (long)PluginController.INSTANCE.EXPMultiplier((int)num);
-			SkateboardDailyReward.ShowRewardConsumedPopup(num, targetMono, targetDone);
+			rewardExp = (long)PluginController.INSTANCE.EXPMultiplier((int)rewardExp);
+			SkateboardDailyReward.ShowRewardConsumedPopup(rewardExp, targetMono, targetDone);
 			Debug.Log(string.Concat(new object[]
 			{
 				"Consuming reward [",
-				num,
+				rewardExp,
 				"]EXP"
 			}));
 		}
-		return num;
+		return rewardExp;
 	}
 
 	private static void ShowDailyRewardAvailablePopup(MonoBehaviour targetMono, string targetDone)
