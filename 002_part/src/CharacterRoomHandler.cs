@@ -164,7 +164,7 @@ public class CharacterRoomHandler : UIController {
         // next entry reads the profile.
         if (PlayerPrefsExt.GetInt(LOCKER_PREVIEW_CHAR, -1) != -1)
         {                        
-            characterIndex = PlayerPrefsExt.GetInt(LOCKER_PREVIEW_CHAR, (int)characterIndex);
+            characterIndex = PlayerPrefsExt.GetInt(LOCKER_PREVIEW_CHAR, characterIndex);
             PlayerPrefsExt.SetInt(LOCKER_PREVIEW_CHAR, -1);
 
             boardIndex = lastBoardIndex;
@@ -311,7 +311,7 @@ public class CharacterRoomHandler : UIController {
     void UnlockOutfit()
     {
         int cost = PLAYER_CONST.GetOutfitCost(currentCharType, characterOutFit);
-        currentProfile.UnlockOutfit((int)characterIndex, characterOutFit);
+        currentProfile.UnlockOutfit(characterIndex, characterOutFit);
         currentProfile.ExpPoint -= cost;
         AdjustOutFit();
         ShowPTSDeduction(cost);
@@ -354,7 +354,7 @@ public class CharacterRoomHandler : UIController {
     void ConfigCommon()
     {
         lockPadGO = Utils.FindChildByName(prefabGO, "LOCK_PAD");
-        titleText = (SpriteText)Utils.FindChildByName(prefabGO, "TITLE_TEXT").GetComponent<SpriteText>();
+        titleText = Utils.FindChildByName(prefabGO, "TITLE_TEXT").GetComponent<SpriteText>();
         // With an ad mediation in place and not on TV, the top bar and title are hidden to make
         // room for the banner.
         if (DorbeBex.DorbeBexs.GetInstance().MediationController.IsImplemented() && !isTV)
@@ -1165,20 +1165,20 @@ public class CharacterRoomHandler : UIController {
         UIButton btn = null;
 
         go = Utils.FindChildByName(trucksUITightnessGO, "BTN_MINUS");
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnPrevTightness";
         btn.touchScaleFactor = new Vector3(2f, 6, 1);
 
         go = Utils.FindChildByName(trucksUITightnessGO, "BTN_PLUS");
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnNextTightness";
         btn.touchScaleFactor = new Vector3(2f, 2.5f, 1);
 
         // Tapping the tab itself also steps forward.
         go = Utils.FindChildByName(trucksUITightnessGO, "TIGHTNESS_TAB");
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnNextTightness";
 
@@ -1299,11 +1299,11 @@ public class CharacterRoomHandler : UIController {
     void UnlockCharacter()
     {
         int cost = PLAYER_CONST.GetCharacterCost(currentCharType);
-        currentProfile.UnlockCharacter((int)characterIndex);
+        currentProfile.UnlockCharacter(characterIndex);
         currentProfile.ExpPoint -= cost;
         currentProfile.CharacterProfileID = characterIndex;
         isLocked = currentProfile.IsCharacterLocked(characterIndex);
-        characterOutFit = currentProfile.GetOutFitByCharacter((int)characterIndex);
+        characterOutFit = currentProfile.GetOutFitByCharacter(characterIndex);
 
         UpdateCommonPanel(false, string.Empty, 0, false);
 
@@ -1331,51 +1331,51 @@ public class CharacterRoomHandler : UIController {
         go = Utils.FindChildByName(charUpgrade, "BTN_BALANCE");
         m_balanceGO = go;
 
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnBalanceUpgrade";
-        btnBalance = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnBalance = go.GetComponent<UIButtonExtention>();
 
         //Ollie
         go = Utils.FindChildByName(charUpgrade, "BTN_OLLIE");
         m_olieGO = go;
 
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnOllieUpgrade";
-        btnOllie = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnOllie = go.GetComponent<UIButtonExtention>();
 
         //Speed
         go = Utils.FindChildByName(charUpgrade, "BTN_SPEED");
         m_speedGO = go;
 
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnSpeedUpgrade";
-        btnSpeed = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnSpeed = go.GetComponent<UIButtonExtention>();
 
         //Spin
         go = Utils.FindChildByName(charUpgrade, "BTN_SPIN");
         m_spinGO = go;
 
-        btn = (UIButton)go.GetComponent<UIButton>();
+        btn = go.GetComponent<UIButton>();
         btn.scriptWithMethodToInvoke = this;
         btn.methodToInvoke = "OnSpinUpgrade";
-        btnSpin = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnSpin = go.GetComponent<UIButtonExtention>();
 
         //Confirm
         go = Utils.FindChildByName(charUpgrade, "CONFIRM");
-        btnConfirm = (UIButton)go.GetComponent<UIButton>();
+        btnConfirm = go.GetComponent<UIButton>();
         btnConfirm.scriptWithMethodToInvoke = this;
         btnConfirm.methodToInvoke = "OnUpgradeConfirm";
-        btnConfirmExt = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnConfirmExt = go.GetComponent<UIButtonExtention>();
 
         //Back
         go = Utils.FindChildByName(charUpgrade, "BACK");
-        btnBack = (UIButton)go.GetComponent<UIButton>();
+        btnBack = go.GetComponent<UIButton>();
         btnBack.scriptWithMethodToInvoke = this;
         btnBack.methodToInvoke = "OnUpgradeBack";
-        btnBackExt = (UIButtonExtention)go.GetComponent<UIButtonExtention>();
+        btnBackExt = go.GetComponent<UIButtonExtention>();
     }
 
     /// <summary>
@@ -1908,9 +1908,9 @@ public class CharacterRoomHandler : UIController {
         }
         else
         {
-            characterOutFit = currentProfile.GetOutFitByCharacter((int)characterIndex);
+            characterOutFit = currentProfile.GetOutFitByCharacter(characterIndex);
         }
-        isLocked = currentProfile.IsOutfitLocked((int)characterIndex, characterOutFit);
+        isLocked = currentProfile.IsOutfitLocked(characterIndex, characterOutFit);
 
         outfitGO.transform.localPosition = new Vector3(xOffSet, outfitGO.transform.localPosition.y, outfitGO.transform.localPosition.z);
         iTween.MoveTo(outfitGO, iTween.Hash("x", outfitGOdefaultPos.x, "islocal", true, "time", simulationTime, "easeType", "linear"));
@@ -2005,7 +2005,7 @@ public class CharacterRoomHandler : UIController {
             {
                 // The model is chosen by matching its GameObject name to the prefab name for the
                 // slot.
-                if (go.name == PLAYER_CONST.GetPrefabName((int)characterIndex))
+                if (go.name == PLAYER_CONST.GetPrefabName(characterIndex))
                 {
                     characterGO = go;
                     break;
@@ -2075,7 +2075,7 @@ public class CharacterRoomHandler : UIController {
                     }
                     else
                     {
-                        text.Text = Language.Get(EN_LANG.BOARD_HOWTO[(int)boardIndex]);
+                        text.Text = Language.Get(EN_LANG.BOARD_HOWTO[boardIndex]);
                     }
                 }
                 break;
@@ -2126,7 +2126,7 @@ public class CharacterRoomHandler : UIController {
         characterIndex = (characterIndex + 1) % 9;
         currentCharType = PLAYER_CONST.GetCharUnlockOrder(characterIndex);
         isLocked = currentProfile.IsCharacterLocked(characterIndex);
-        characterOutFit = currentProfile.GetOutFitByCharacter((int)characterIndex);
+        characterOutFit = currentProfile.GetOutFitByCharacter(characterIndex);
         SyncWithCharacter();
     }
 
@@ -2137,7 +2137,7 @@ public class CharacterRoomHandler : UIController {
         characterIndex = (characterIndex - 1 + 9) % 9;
         currentCharType = PLAYER_CONST.GetCharUnlockOrder(characterIndex);
         isLocked = currentProfile.IsCharacterLocked(characterIndex);
-        characterOutFit = currentProfile.GetOutFitByCharacter((int)characterIndex);
+        characterOutFit = currentProfile.GetOutFitByCharacter(characterIndex);
         SyncWithCharacter();
     }
 
@@ -2145,7 +2145,7 @@ public class CharacterRoomHandler : UIController {
     {
         PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
 
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         characterOutFit = (characterOutFit + 1) % charProfile.MAX_OUTFIT;
         AdjustOutFit();
     }
@@ -2154,7 +2154,7 @@ public class CharacterRoomHandler : UIController {
     {
         PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
 
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         characterOutFit = (characterOutFit - 1 + charProfile.MAX_OUTFIT) % charProfile.MAX_OUTFIT;
         AdjustOutFit();
     }
@@ -2165,7 +2165,7 @@ public class CharacterRoomHandler : UIController {
     /// </summary>
     void AdjustOutFit()
     {
-        isLocked = currentProfile.IsOutfitLocked((int)characterIndex, characterOutFit);
+        isLocked = currentProfile.IsOutfitLocked(characterIndex, characterOutFit);
         char suffix = (char)(65 + characterOutFit);
         string outfitStr = (characterIndex + 1).ToString() + suffix.ToString();
 
@@ -2177,7 +2177,7 @@ public class CharacterRoomHandler : UIController {
 
         if (!isLocked)
         {
-            currentProfile.SetOutFitByCharacter((int)characterIndex, characterOutFit);
+            currentProfile.SetOutFitByCharacter(characterIndex, characterOutFit);
         }
 
         lockPadGO.gameObject.SetActive(isLocked);
@@ -2651,12 +2651,12 @@ public class CharacterRoomHandler : UIController {
 
     void AdjustUpgradeBars()
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
-        UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex), 0, charProfile.MAX_SPEED, m_speedGO);
-        UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex), 0, charProfile.MAX_SPIN, m_spinGO);
-        UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex), 0, charProfile.MAX_OLLIE, m_olieGO);
-        UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex), 0, charProfile.MAX_BALANCE, m_balanceGO);
-        Debug.Log("Index: " + characterIndex + "Ch: Balance: " + charProfile.MIN_BALANCE + " Profile Balance: " + currentProfile.GetBalanceByCharacter((int)characterIndex));
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
+        UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex), 0, charProfile.MAX_SPEED, m_speedGO);
+        UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex), 0, charProfile.MAX_SPIN, m_spinGO);
+        UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex), 0, charProfile.MAX_OLLIE, m_olieGO);
+        UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex), 0, charProfile.MAX_BALANCE, m_balanceGO);
+        Debug.Log("Index: " + characterIndex + "Ch: Balance: " + charProfile.MIN_BALANCE + " Profile Balance: " + currentProfile.GetBalanceByCharacter(characterIndex));
     }
 
     void ResetPrevRecord()
@@ -2685,9 +2685,9 @@ public class CharacterRoomHandler : UIController {
     /// </summary>
     float GetCharacterSpinAmount(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = amnt / 100.0f * charProfile.MAX_SPIN;
-        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_SPIN - (charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex) + upgradeAdon.spinAddOn)));
+        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_SPIN - (charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex) + upgradeAdon.spinAddOn)));
     }
 
     /// <summary>
@@ -2698,10 +2698,10 @@ public class CharacterRoomHandler : UIController {
     /// </summary>
     public void PreviewSpinAddOn(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = GetCharacterSpinAmount(amnt);
-        float currentSpin = charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex) + upgradeAdon.spinAddOn + amnt;
-        float percentage = (1.0f) * (currentProfile.GetSpinByCharacter((int)characterIndex) + upgradeAdon.spinAddOn + amnt) / (charProfile.MAX_SPIN - charProfile.MIN_SPIN);
+        float currentSpin = charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex) + upgradeAdon.spinAddOn + amnt;
+        float percentage = (1.0f) * (currentProfile.GetSpinByCharacter(characterIndex) + upgradeAdon.spinAddOn + amnt) / (charProfile.MAX_SPIN - charProfile.MIN_SPIN);
         int cost = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
 
         if (amnt == 0)
@@ -2727,9 +2727,9 @@ public class CharacterRoomHandler : UIController {
             upgradeAdon.spinAddOn += amnt;
             PLAYER_CONST.PENDING_SPIN_TOTAL += cost;
 
-            UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex), upgradeAdon.spinAddOn, charProfile.MAX_SPIN, m_spinGO);
+            UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex), upgradeAdon.spinAddOn, charProfile.MAX_SPIN, m_spinGO);
         }
-        currentSpin = charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex) + upgradeAdon.spinAddOn;
+        currentSpin = charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex) + upgradeAdon.spinAddOn;
         // Grays the button when pending gains fill the stat exactly to MAX.
         if (currentSpin == charProfile.MAX_SPIN)
         {
@@ -2739,17 +2739,17 @@ public class CharacterRoomHandler : UIController {
 
     float GetCharacterSpeedAmount(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = amnt / 100.0f * charProfile.MAX_SPEED;
-        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_SPEED - (charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex) + upgradeAdon.speedAddOn)));
+        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_SPEED - (charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex) + upgradeAdon.speedAddOn)));
     }
 
     public void PreviewSpeedAddOn(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = GetCharacterSpeedAmount(amnt);
-        float currentSpeed = charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex) + upgradeAdon.speedAddOn + amnt;
-        float percentage = (1.0f) * (currentProfile.GetSpeedByCharacter((int)characterIndex) + upgradeAdon.speedAddOn + amnt) / (charProfile.MAX_SPEED - charProfile.MIN_SPEED);
+        float currentSpeed = charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex) + upgradeAdon.speedAddOn + amnt;
+        float percentage = (1.0f) * (currentProfile.GetSpeedByCharacter(characterIndex) + upgradeAdon.speedAddOn + amnt) / (charProfile.MAX_SPEED - charProfile.MIN_SPEED);
         int cost = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
 
         if (amnt == 0)
@@ -2772,9 +2772,9 @@ public class CharacterRoomHandler : UIController {
             PreviewTotalPTS(cost);
             upgradeAdon.speedAddOn += amnt;
             PLAYER_CONST.PENDING_SPEED_TOTAL += cost;
-            UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex), upgradeAdon.speedAddOn, charProfile.MAX_SPEED, m_speedGO);
+            UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex), upgradeAdon.speedAddOn, charProfile.MAX_SPEED, m_speedGO);
         }
-        currentSpeed = charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex) + upgradeAdon.speedAddOn;
+        currentSpeed = charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex) + upgradeAdon.speedAddOn;
         if (currentSpeed == charProfile.MAX_SPEED)
         {
             SetButtonGray(m_speedGO);
@@ -2783,17 +2783,17 @@ public class CharacterRoomHandler : UIController {
 
     float GetCharacterOllieAmount(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = amnt / 100.0f * charProfile.MAX_OLLIE;
-        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_OLLIE - (charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex) + upgradeAdon.ollieAddOn)));
+        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_OLLIE - (charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex) + upgradeAdon.ollieAddOn)));
     }
 
     public void PreviewOllieAddOn(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = GetCharacterOllieAmount(amnt);
-        float currentOllie = charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex) + upgradeAdon.ollieAddOn + amnt;
-        float percentage = (1.0f) * (currentProfile.GetOllieByCharacter((int)characterIndex) + upgradeAdon.ollieAddOn + amnt) / (charProfile.MAX_OLLIE - charProfile.MIN_OLLIE);
+        float currentOllie = charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex) + upgradeAdon.ollieAddOn + amnt;
+        float percentage = (1.0f) * (currentProfile.GetOllieByCharacter(characterIndex) + upgradeAdon.ollieAddOn + amnt) / (charProfile.MAX_OLLIE - charProfile.MIN_OLLIE);
         int cost = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
 
         if (amnt == 0)
@@ -2817,10 +2817,10 @@ public class CharacterRoomHandler : UIController {
             upgradeAdon.ollieAddOn += amnt;
             PLAYER_CONST.PENDING_OLLIE_TOTAL += cost;
 
-            UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex), upgradeAdon.ollieAddOn, charProfile.MAX_OLLIE, m_olieGO);
+            UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex), upgradeAdon.ollieAddOn, charProfile.MAX_OLLIE, m_olieGO);
         }
 
-        currentOllie = charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex) + upgradeAdon.ollieAddOn;
+        currentOllie = charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex) + upgradeAdon.ollieAddOn;
         if (currentOllie == charProfile.MAX_OLLIE)
         {
             SetButtonGray(m_olieGO);
@@ -2829,17 +2829,17 @@ public class CharacterRoomHandler : UIController {
 
     float GetCharacterBalanceAmount(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = amnt / 100.0f * charProfile.MAX_BALANCE;
-        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_BALANCE - (charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex) + upgradeAdon.balanceAddOn)));
+        return Mathf.Min(amnt, Mathf.Max(0.0f, charProfile.MAX_BALANCE - (charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex) + upgradeAdon.balanceAddOn)));
     }
 
     public void PreviewBalanceAddOn(float amnt)
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         amnt = GetCharacterBalanceAmount(amnt);
-        float currentBalance = charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex) + upgradeAdon.balanceAddOn + amnt;
-        float percentage = (1.0f) * (currentProfile.GetBalanceByCharacter((int)characterIndex) + upgradeAdon.balanceAddOn + amnt) / (charProfile.MAX_BALANCE - charProfile.MIN_BALANCE);
+        float currentBalance = charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex) + upgradeAdon.balanceAddOn + amnt;
+        float percentage = (1.0f) * (currentProfile.GetBalanceByCharacter(characterIndex) + upgradeAdon.balanceAddOn + amnt) / (charProfile.MAX_BALANCE - charProfile.MIN_BALANCE);
 
         int cost = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
 
@@ -2863,10 +2863,10 @@ public class CharacterRoomHandler : UIController {
             PreviewTotalPTS(cost);
             upgradeAdon.balanceAddOn += amnt;
             PLAYER_CONST.PENDING_BALANCE_TOTAL += cost;
-            UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex), upgradeAdon.balanceAddOn, charProfile.MAX_BALANCE, m_balanceGO);
+            UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex), upgradeAdon.balanceAddOn, charProfile.MAX_BALANCE, m_balanceGO);
         }
 
-        currentBalance = charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex) + upgradeAdon.balanceAddOn;
+        currentBalance = charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex) + upgradeAdon.balanceAddOn;
         if (currentBalance == charProfile.MAX_BALANCE)
         {
             SetButtonGray(m_balanceGO);
@@ -3048,7 +3048,7 @@ public class CharacterRoomHandler : UIController {
             lastBalanceAddon = upgradeAdon.balanceAddOn;
             lastSpinAddOn = upgradeAdon.spinAddOn;
         }
-        PlayerPrefsExt.SetInt(LOCKER_PREVIEW_CHAR, (int)characterIndex);
+        PlayerPrefsExt.SetInt(LOCKER_PREVIEW_CHAR, characterIndex);
         PlayerPrefsExt.SetInt(LOCKER_PREVIEW_OUTFIT, characterOutFit);
         PlayerPrefsExt.SetInt(LOCKER_ROOM_STATE, (int)lockerState);
         lastBoardIndex = boardIndex;
@@ -3098,17 +3098,17 @@ public class CharacterRoomHandler : UIController {
     /// </summary>
     void AdjustPreview()
     {
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
 
         upgradeAdon.speedAddOn = lastSpeedAddOn;
         upgradeAdon.ollieAddOn = lastOllieAddOn;
         upgradeAdon.balanceAddOn = lastBalanceAddon;
         upgradeAdon.spinAddOn = lastSpinAddOn;
 
-        UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter((int)characterIndex), upgradeAdon.spinAddOn, charProfile.MAX_SPIN, m_spinGO);
-        UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter((int)characterIndex), upgradeAdon.speedAddOn, charProfile.MAX_SPEED, m_speedGO);
-        UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter((int)characterIndex), upgradeAdon.ollieAddOn, charProfile.MAX_OLLIE, m_olieGO);
-        UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter((int)characterIndex), upgradeAdon.balanceAddOn, charProfile.MAX_BALANCE, m_balanceGO);
+        UpdateBar(spinBar, spinText, charProfile.MIN_SPIN + currentProfile.GetSpinByCharacter(characterIndex), upgradeAdon.spinAddOn, charProfile.MAX_SPIN, m_spinGO);
+        UpdateBar(speedBar, speedText, charProfile.MIN_SPEED + currentProfile.GetSpeedByCharacter(characterIndex), upgradeAdon.speedAddOn, charProfile.MAX_SPEED, m_speedGO);
+        UpdateBar(ollieBar, ollieText, charProfile.MIN_OLLIE + currentProfile.GetOllieByCharacter(characterIndex), upgradeAdon.ollieAddOn, charProfile.MAX_OLLIE, m_olieGO);
+        UpdateBar(balanceBar, balanceText, charProfile.MIN_BALANCE + currentProfile.GetBalanceByCharacter(characterIndex), upgradeAdon.balanceAddOn, charProfile.MAX_BALANCE, m_balanceGO);
 
         int totalSpending = (PLAYER_CONST.PENDING_SPIN_TOTAL + PLAYER_CONST.PENDING_SPEED_TOTAL + PLAYER_CONST.PENDING_OLLIE_TOTAL + PLAYER_CONST.PENDING_BALANCE_TOTAL);
         int reducedPPT = currentProfile.ExpPoint - totalSpending;
@@ -3123,21 +3123,21 @@ public class CharacterRoomHandler : UIController {
     void UpdateStatCost()
     {
         //Speed
-        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile((int)characterIndex);
+        CharacterProfile charProfile = PLAYER_CONST.GetCharacterProfile(characterIndex);
         float amnt = GetCharacterSpeedAmount(5f);
-        float percentage = (1.0f) * (currentProfile.GetSpeedByCharacter((int)characterIndex) + upgradeAdon.speedAddOn + amnt) / (charProfile.MAX_SPEED - charProfile.MIN_SPEED);
+        float percentage = (1.0f) * (currentProfile.GetSpeedByCharacter(characterIndex) + upgradeAdon.speedAddOn + amnt) / (charProfile.MAX_SPEED - charProfile.MIN_SPEED);
         int pptspeed = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
         //Spin
         amnt = GetCharacterSpinAmount(5f);
-        percentage = (1.0f) * (currentProfile.GetSpinByCharacter((int)characterIndex) + upgradeAdon.spinAddOn + amnt) / (charProfile.MAX_SPIN - charProfile.MIN_SPIN);
+        percentage = (1.0f) * (currentProfile.GetSpinByCharacter(characterIndex) + upgradeAdon.spinAddOn + amnt) / (charProfile.MAX_SPIN - charProfile.MIN_SPIN);
         int pptspin = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
         //Ollie
         amnt = GetCharacterOllieAmount(5f);
-        percentage = (1.0f) * (currentProfile.GetOllieByCharacter((int)characterIndex) + upgradeAdon.ollieAddOn + amnt) / (charProfile.MAX_OLLIE - charProfile.MIN_OLLIE);
+        percentage = (1.0f) * (currentProfile.GetOllieByCharacter(characterIndex) + upgradeAdon.ollieAddOn + amnt) / (charProfile.MAX_OLLIE - charProfile.MIN_OLLIE);
         int pptolley = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
         //Balance
         amnt = GetCharacterBalanceAmount(5f);
-        percentage = (1.0f) * (currentProfile.GetBalanceByCharacter((int)characterIndex) + upgradeAdon.balanceAddOn + amnt) / (charProfile.MAX_BALANCE - charProfile.MIN_BALANCE);
+        percentage = (1.0f) * (currentProfile.GetBalanceByCharacter(characterIndex) + upgradeAdon.balanceAddOn + amnt) / (charProfile.MAX_BALANCE - charProfile.MIN_BALANCE);
         int pptbalnace = PLAYER_CONST.StatUpgradeCost((int)Mathf.Clamp(Mathf.Round(percentage * 100), 0, 100));
         //Speed
         UpdateStatButton(m_speedGO, pptspeed);
@@ -3202,10 +3202,10 @@ public class CharacterRoomHandler : UIController {
     /// </summary>
     public void SaveUpgrade()
     {
-        currentProfile.UpgradeCharacterSpeed((int)characterIndex, upgradeAdon.speedAddOn);
-        currentProfile.UpgradeCharacterOllie((int)characterIndex, upgradeAdon.ollieAddOn);
-        currentProfile.UpgradeCharacterBalance((int)characterIndex, upgradeAdon.balanceAddOn);
-        currentProfile.UpgradeCharacterSpin((int)characterIndex, upgradeAdon.spinAddOn);
+        currentProfile.UpgradeCharacterSpeed(characterIndex, upgradeAdon.speedAddOn);
+        currentProfile.UpgradeCharacterOllie(characterIndex, upgradeAdon.ollieAddOn);
+        currentProfile.UpgradeCharacterBalance(characterIndex, upgradeAdon.balanceAddOn);
+        currentProfile.UpgradeCharacterSpin(characterIndex, upgradeAdon.spinAddOn);
 
         totalPTSDeducted = PLAYER_CONST.PENDING_SPIN_TOTAL + PLAYER_CONST.PENDING_SPEED_TOTAL + PLAYER_CONST.PENDING_OLLIE_TOTAL + PLAYER_CONST.PENDING_BALANCE_TOTAL;
         upgradeAdon.speedAddOn = 0.0f;
