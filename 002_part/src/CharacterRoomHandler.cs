@@ -664,12 +664,12 @@ public class CharacterRoomHandler : UIController {
         }
         else if (lockerState == LockerRoomState.TrucksSelection)
         {
-            currentProfile.UnlockTruck((UnlockKey)(30 + truckIndex));
+            currentProfile.UnlockTruck(UnlockKey.Trucks1 + truckIndex);
             SyncTruck();
         }
         else
         {
-            currentProfile.UnlockWheel((UnlockKey)(40 + wheelIndex));
+            currentProfile.UnlockWheel(UnlockKey.Wheels1 + wheelIndex);
             SyncWheel();
         }
     }
@@ -3075,11 +3075,11 @@ public class CharacterRoomHandler : UIController {
     static int lastWheelIndex = -1;
     static LockerRoomState lastState;
     /// <summary>
-    /// Writes a raw state value for the next Start to open with; it is reset after that one read.
+    /// Writes BoardSelection for the next Start to open with; it is reset after that one read.
     /// </summary>
     public static void ForceBoardState()
     {
-        PlayerPrefsExt.SetInt(LOCKER_ROOM_STATE, 3);
+        PlayerPrefsExt.SetInt(LOCKER_ROOM_STATE, (int)LockerRoomState.BoardSelection);
     }
 
     static string LOCKER_ROOM_STATE = "LOCKER_ROOM_STATE";
