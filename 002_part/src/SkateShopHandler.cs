@@ -296,101 +296,101 @@ public class SkateShopHandler : UIController {
 		btn.methodToInvoke = "OnBack";
 		btn.touchScaleFactor = new Vector3(2f, 2f, 1f);
 
-		var p1 = go;
+		var backGO = go;
 //		EXP ID
 		exp1 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_1");
 		btn = exp1.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy1";
-		var p2 = exp1;
+		var packExp1 = exp1;
 		
 		exp2 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_2");
 		btn = exp2.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy2";
-		var p3 = exp2;
+		var packExp2 = exp2;
 		
 		exp3 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_3");
 		btn = exp3.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy3";
-		var p4 = exp3;
+		var packExp3 = exp3;
 		exp4 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_4");
 		btn = exp4.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy4";
-		var p5 = exp4;
+		var packExp4 = exp4;
 		exp5 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_5");
 		btn = exp5.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy5";
-		var p6 = exp5;
+		var packExp5 = exp5;
 		exp6 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_6");
 		btn = exp6.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy6";
-		var p7 = exp6;
+		var packExp6 = exp6;
 		exp7 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_7");
 		btn = exp7.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy7";
-		var p8 = exp7;
+		var packExp7 = exp7;
 		exp8 = Utils.FindChildByName(buttonsGO, "BTN_PACK_EXP_8");
 		btn = exp8.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuy8";
-		var p9 = exp8;
+		var packExp8 = exp8;
 //		EXP ID
 //		ITEM ID
 		item1 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_1");
 		btn = item1.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem1";
-		var p10 = item1;
+		var packItem1 = item1;
 		item2 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_2");
 		btn = item2.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem2";
-		var p11 = item2;
+		var packItem2 = item2;
 		item3 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_3");
 		btn = item3.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem3";
-		var p12 = item3;
+		var packItem3 = item3;
 		item4 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_4");
 		btn = item4.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem4";
-		var p13 = item4;
+		var packItem4 = item4;
 		item5 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_5");
 		btn = item5.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem5";
-		var p14 = item5;
+		var packItem5 = item5;
 		item6 = Utils.FindChildByName(buttonsGO, "BTN_PACK_ITEM_6");
 		btn = item6.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnBuyItem6";
-		var p15 = item6;
+		var packItem6 = item6;
 //		ITEM ID
 
 		offerBtn = buttonsGO.transform.FindChild ("BTN_FREE_EXP").gameObject;
 		btn = offerBtn.GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnMoreExp";
-		var p16 = offerBtn.gameObject;
+		var freeExpGO = offerBtn.gameObject;
 
 		go = buttonsGO.transform.FindChild("BTN_EXP_TAB").gameObject;
 		expTabBtn = go.GetComponent<UIStateToggleBtn>();
 		expTabBtn.scriptWithMethodToInvoke = this;
 		expTabBtn.methodToInvoke = "OnEXPTab";
-		var p17 = go.gameObject;
+		var expTabGO = go.gameObject;
 		
 		go = buttonsGO.transform.FindChild("BTN_ITEM_TAB").gameObject;
 		itemTabBtn = go.GetComponent<UIStateToggleBtn>();
 		itemTabBtn.scriptWithMethodToInvoke = this;
 		itemTabBtn.methodToInvoke = "OnItemTab";
-		var p18 = go.gameObject;
+		var itemTabGO = go.gameObject;
 		
 
 		// The free-points button is shown only when a mediation controller exists and reports
@@ -405,68 +405,68 @@ public class SkateShopHandler : UIController {
 		
 		// AddNavButton arguments are: owner, left, right, up, down, callback name. Each direction
 		// takes a list of candidate targets, and null means no move that way.
-		AddNavButton(p1, null, null, new GameObject[] {p6 , p13}, null,
+		AddNavButton(backGO, null, null, new GameObject[] {packExp5 , packItem4}, null,
 		             "OnBack", 
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		// The EXP bundles form two rows of four, p2 to p5 and p6 to p9. Going up from the top row
-		// reaches the free-points button or the EXP tab, and going down from the bottom row
-		// reaches Back.
-		AddNavButton(p2, null, new GameObject[] { p3 }, new GameObject[] { p16, p17 }, new GameObject[] { p6 },
+		// The EXP bundles form two rows of four, packExp1 to packExp4 and packExp5 to packExp8.
+		// Going up from the top row reaches the free-points button or the EXP tab, and going down
+		// from the bottom row reaches Back.
+		AddNavButton(packExp1, null, new GameObject[] { packExp2 }, new GameObject[] { freeExpGO, expTabGO }, new GameObject[] { packExp5 },
 		             "OnBuy1",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p3, new GameObject[] { p2 }, new GameObject[] { p4 }, new GameObject[] { p16, p17 }, new GameObject[] { p7 },
+		AddNavButton(packExp2, new GameObject[] { packExp1 }, new GameObject[] { packExp3 }, new GameObject[] { freeExpGO, expTabGO }, new GameObject[] { packExp6 },
 		             "OnBuy2",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p4, new GameObject[] { p3 }, new GameObject[] { p5 }, new GameObject[] { p16, p17 }, new GameObject[] { p8 },
+		AddNavButton(packExp3, new GameObject[] { packExp2 }, new GameObject[] { packExp4 }, new GameObject[] { freeExpGO, expTabGO }, new GameObject[] { packExp7 },
 		             "OnBuy3",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p5, new GameObject[] { p4 }, null, new GameObject[] { p16, p17 }, new GameObject[] { p9 },
+		AddNavButton(packExp4, new GameObject[] { packExp3 }, null, new GameObject[] { freeExpGO, expTabGO }, new GameObject[] { packExp8 },
 		             "OnBuy4",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		
-		AddNavButton(p6, null, new GameObject[] { p7 }, new GameObject[] { p2 }, new GameObject[] { p1 },
+		AddNavButton(packExp5, null, new GameObject[] { packExp6 }, new GameObject[] { packExp1 }, new GameObject[] { backGO },
 		             "OnBuy5",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p7, new GameObject[] { p6 }, new GameObject[] { p8 }, new GameObject[] { p3 }, new GameObject[] { p1 },
+		AddNavButton(packExp6, new GameObject[] { packExp5 }, new GameObject[] { packExp7 }, new GameObject[] { packExp2 }, new GameObject[] { backGO },
 		             "OnBuy6",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p8, new GameObject[] { p7 }, new GameObject[] { p9 }, new GameObject[] { p4 }, new GameObject[] { p1 },
+		AddNavButton(packExp7, new GameObject[] { packExp6 }, new GameObject[] { packExp8 }, new GameObject[] { packExp3 }, new GameObject[] { backGO },
 		             "OnBuy7",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p9, new GameObject[] { p8 }, null, new GameObject[] { p5 }, new GameObject[] { p1 },
+		AddNavButton(packExp8, new GameObject[] { packExp7 }, null, new GameObject[] { packExp4 }, new GameObject[] { backGO },
 		             "OnBuy8",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		
-		// The items form two rows of three, p10 to p12 and p13 to p15. Their up links point to the
-		// ITEMS tab instead of the EXP tab.
-		AddNavButton(p10, null, new GameObject[] { p11 }, new GameObject[] { p16, p18 }, new GameObject[] { p13 },
+		// The items form two rows of three, packItem1 to packItem3 and packItem4 to packItem6. Their
+		// up links point to the ITEMS tab instead of the EXP tab.
+		AddNavButton(packItem1, null, new GameObject[] { packItem2 }, new GameObject[] { freeExpGO, itemTabGO }, new GameObject[] { packItem4 },
 		             "OnBuyItem1",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p11, new GameObject[] { p10 }, new GameObject[] { p12 }, new GameObject[] { p16, p18 }, new GameObject[] { p14 },
+		AddNavButton(packItem2, new GameObject[] { packItem1 }, new GameObject[] { packItem3 }, new GameObject[] { freeExpGO, itemTabGO }, new GameObject[] { packItem5 },
 		             "OnBuyItem2",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p12, new GameObject[] { p11 }, null, new GameObject[] { p16, p18 }, new GameObject[] { p15 },
+		AddNavButton(packItem3, new GameObject[] { packItem2 }, null, new GameObject[] { freeExpGO, itemTabGO }, new GameObject[] { packItem6 },
 		             "OnBuyItem3",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p13, new GameObject[] { p1 }, new GameObject[] {p14} , new GameObject[] { p10 }, new GameObject[] { p1 },
+		AddNavButton(packItem4, new GameObject[] { backGO }, new GameObject[] {packItem5} , new GameObject[] { packItem1 }, new GameObject[] { backGO },
 		             "OnBuyItem4",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p14, new GameObject[] { p13 }, new GameObject[] {p15} , new GameObject[] {p11}, new GameObject[] { p1 },
+		AddNavButton(packItem5, new GameObject[] { packItem4 }, new GameObject[] {packItem6} , new GameObject[] {packItem2}, new GameObject[] { backGO },
 		             "OnBuyItem5",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(p15, new GameObject[] { p14 }, null , new GameObject[] {p12} , new GameObject[] { p1 },
+		AddNavButton(packItem6, new GameObject[] { packItem5 }, null , new GameObject[] {packItem3} , new GameObject[] { backGO },
 		             "OnBuyItem6",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		
-		AddNavButton(p18, new GameObject[]{p17}, null , null, new GameObject[]{p16,p12,p5},
+		AddNavButton(itemTabGO, new GameObject[]{expTabGO}, null , null, new GameObject[]{freeExpGO,packItem3,packExp4},
 		             "OnItemTab",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		
-		AddNavButton(p17, null , new GameObject[]{p18}, null, new GameObject[]{p16,p5,p12},
+		AddNavButton(expTabGO, null , new GameObject[]{itemTabGO}, null, new GameObject[]{freeExpGO,packExp4,packItem3},
 		             "OnEXPTab",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		
-		AddNavButton(p16, null , null, new GameObject[]{p18,p17}, new GameObject[]{p5,p12},
+		AddNavButton(freeExpGO, null , null, new GameObject[]{itemTabGO,expTabGO}, new GameObject[]{packExp4,packItem3},
 		             "OnMoreExp",
 		             NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		// From l to r, top to bottom assignment
