@@ -135,10 +135,10 @@ public class SkateShopHandler : UIController {
 		// When mediation is present, the black top bar and the title are hidden, except on TV.
 		if(DorbeBex.DorbeBexs.GetInstance().MediationController.IsImplemented() && !isTV)
 		{
-			var blackTop = Utils.FindChildByName(prefabGO,"BLACK_TOP");
-			blackTop.SetActive(false);
-			blackTop = Utils.FindChildByName(prefabGO,"TITLE_TEXT");
-			blackTop.SetActive(false);
+			var topGO = Utils.FindChildByName(prefabGO,"BLACK_TOP");
+			topGO.SetActive(false);
+			topGO = Utils.FindChildByName(prefabGO,"TITLE_TEXT");
+			topGO.SetActive(false);
 
 		}
 	}
