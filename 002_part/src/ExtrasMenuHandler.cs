@@ -52,7 +52,7 @@ public class ExtrasMenuHandler : UIController
 
 	private string m_selectedURL = string.Empty;
 
-	private float xOffSet = 20f;
+	private float yOffSet = 20f;
 
 	private float simulationTime = 0.35f;
 
@@ -129,9 +129,9 @@ public class ExtrasMenuHandler : UIController
 
 	private void ExtrasSlideIn()
 	{
-		// xOffSet is applied to the y axis. The panel starts at local y 20 and springs back to its
+		// The panel starts at local y 20 and springs back to its
 		// stored y over simulationTime, which is 0.35 s.
-		partnerGO.transform.localPosition = new Vector3(partnerGO.transform.localPosition.x, xOffSet, partnerGO.transform.localPosition.z);
+		partnerGO.transform.localPosition = new Vector3(partnerGO.transform.localPosition.x, yOffSet, partnerGO.transform.localPosition.z);
 		iTween.MoveTo(partnerGO, iTween.Hash("y", partnerGOdefaultPos.y, "islocal", true, "time", simulationTime, "easeType", "spring"));
 	}
 
