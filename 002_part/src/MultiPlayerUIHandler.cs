@@ -706,24 +706,24 @@ public class MultiPlayerUIHandler : UIController
     /// Gives the minute count for the label and must stay in step with SyncTime; index 4 or above
     /// yields "10".
     /// </summary>
-    string GetTimeLimitTxt(int charaIndex)
+    string GetTimeLimitTxt(int timeIndex)
     {
-        if (charaIndex == 0)
+        if (timeIndex == 0)
             return "1";
-        else if (charaIndex == 1)
+        else if (timeIndex == 1)
             return "3";
-        else if (charaIndex == 2)
+        else if (timeIndex == 2)
             return "5";
-        else if (charaIndex == 3)
+        else if (timeIndex == 3)
             return "7";
         else
             return "10";
     }
 
-    string TimeLimitSuffix(int charaIndex)
+    string TimeLimitSuffix(int timeIndex)
     {
         // Only index 0 is one minute, so only it gets the singular suffix.
-        if (charaIndex == 0)
+        if (timeIndex == 0)
             return Language.Get("mm_min_text");
         else
             return Language.Get("mm_mins_text");
