@@ -317,11 +317,11 @@ public class LeaderBoardHandler : UIController {
 	}
 
 	private void PopulateLB(ArrayList list) {
-		GameObject smd = null;
-		GameObject gup1 = null;
-		GameObject gup2 = null;
-		GameObject gup3 = null;
-		GameObject gup4 = null;
+		GameObject rowGO = null;
+		GameObject placeGO = null;
+		GameObject nameGO = null;
+		GameObject scoreGO = null;
+		GameObject dateGO = null;
 		
 		
 		int length = list.Count;
@@ -333,29 +333,29 @@ public class LeaderBoardHandler : UIController {
 		for (int i = 0; i < length; i++) {
 			RecordTemplate template = (RecordTemplate)list[i];
 			
-			smd = Utils.FindChildByName(listGO, (i+1).ToString());
+			rowGO = Utils.FindChildByName(listGO, (i+1).ToString());
 			// Rows past the list length stay hidden from SyncWithIndex. An empty list therefore
 			// shows no rows.
-			smd.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
+			rowGO.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
 			
-			gup1 = Utils.FindChildByName(smd, "1_PLACE");
-			gup2 = Utils.FindChildByName(smd, "2_NAME");
-			gup3 = Utils.FindChildByName(smd, "3_HIGH_SCORE");
-			gup4 = Utils.FindChildByName(smd, "4_DATE");
+			placeGO = Utils.FindChildByName(rowGO, "1_PLACE");
+			nameGO = Utils.FindChildByName(rowGO, "2_NAME");
+			scoreGO = Utils.FindChildByName(rowGO, "3_HIGH_SCORE");
+			dateGO = Utils.FindChildByName(rowGO, "4_DATE");
 			
-			SpriteText txt_forUP_prefab = null;	//text in prefab
+			SpriteText cellText = null;	//text in prefab
 			
-			txt_forUP_prefab = (SpriteText)gup1.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = (i+1).ToString();
+			cellText = (SpriteText)placeGO.GetComponent("SpriteText");
+			cellText.Text = (i+1).ToString();
 			
-			txt_forUP_prefab = (SpriteText)gup2.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.name.ToString();
+			cellText = (SpriteText)nameGO.GetComponent("SpriteText");
+			cellText.Text = template.name.ToString();
 			
-			txt_forUP_prefab = (SpriteText)gup3.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.score.ToString("N0");
+			cellText = (SpriteText)scoreGO.GetComponent("SpriteText");
+			cellText.Text = template.score.ToString("N0");
 			
-			txt_forUP_prefab = (SpriteText)gup4.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.date;
+			cellText = (SpriteText)dateGO.GetComponent("SpriteText");
+			cellText.Text = template.date;
 		}
 
 		// userRank holds the rank from the last server response. In local mode the rank text is
