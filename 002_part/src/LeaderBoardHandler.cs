@@ -228,7 +228,7 @@ public class LeaderBoardHandler : UIController {
 		childBTN.touchScaleFactor = new Vector3(2.5f,2f,1f);
 		var rightArrowGO 				   = childGO;
 
-		GameObject GCorAmazonGC = null;
+		GameObject gameCenterGO = null;
 		// The Amazon variant is always disabled. The game network button shows only when the
 		// plugin database enables it.
 		childGO = Utils.FindChildByName(buttonsGO, "BTN_GAME_CENTER_AMAZON");
@@ -238,10 +238,10 @@ public class LeaderBoardHandler : UIController {
 		childBTN = childGO.GetComponent<UIButton>();
 		childBTN.scriptWithMethodToInvoke = this;
 		childBTN.methodToInvoke = "OnGameCenter";
-		GCorAmazonGC 			= childGO;
+		gameCenterGO 			= childGO;
 		if(!DorbeBex.PluginDatabase.Instance.GameNetworkEnabled)
 		{
-			GCorAmazonGC.SetActive(false);
+			gameCenterGO.SetActive(false);
 		}
 		
 		childGO = Utils.FindChildByName(buttonsGO,"TOGGLE_ONLINE");
@@ -273,9 +273,9 @@ public class LeaderBoardHandler : UIController {
 		AddNavButton(continueGO, new GameObject[] {buyPtsGO}, null, new GameObject[] {rightArrowGO}, null, "OnContinue", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(leftArrowGO, null, new GameObject[] {rightArrowGO}, null, new GameObject[] {backGO}, "OnPrevStage", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(rightArrowGO, new GameObject[] {leftArrowGO}, null, new GameObject[] {onlinbtGO}, new GameObject[] {buyPtsGO}, "OnNextStage", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(GCorAmazonGC, new GameObject[] {onlinbtGO, localbtGO}, null, null, new GameObject[] {rightArrowGO}, "OnGameCenter", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(onlinbtGO, new GameObject[] {localbtGO}, new GameObject[] {GCorAmazonGC}, null, new GameObject[] {rightArrowGO}, "OnOnline", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(localbtGO, null, new GameObject[] {onlinbtGO, GCorAmazonGC}, null, new GameObject[] {rightArrowGO}, "OnLocal", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(gameCenterGO, new GameObject[] {onlinbtGO, localbtGO}, null, null, new GameObject[] {rightArrowGO}, "OnGameCenter", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(onlinbtGO, new GameObject[] {localbtGO}, new GameObject[] {gameCenterGO}, null, new GameObject[] {rightArrowGO}, "OnOnline", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(localbtGO, null, new GameObject[] {onlinbtGO, gameCenterGO}, null, new GameObject[] {rightArrowGO}, "OnLocal", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(buyPtsGO, new GameObject[] {backGO}, new GameObject[] {continueGO}, new GameObject[] {rightArrowGO}, null, "OnBuyPts", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 	}
 
