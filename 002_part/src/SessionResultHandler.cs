@@ -71,7 +71,7 @@ public class SessionResultHandler:UIController {
 	 * Roll counter
 	 */ 
     private float m_increment;
-    private float m_timeLeft;
+    private float m_elapsedTime;
     private float m_currentValue;
 
     private bool m_isCalculating;
@@ -1310,7 +1310,7 @@ public class SessionResultHandler:UIController {
 	}
 	
 	private void RollCareerTotal() {
-        m_timeLeft = 0;
+        m_elapsedTime = 0;
         m_isCalculating = true;
         m_currentValue = currentProfile.CareerPTS;
 
@@ -1360,7 +1360,7 @@ public class SessionResultHandler:UIController {
         // SESSION_TIME_ROLLING_TIME, or the shown value reaches career plus session score.
         // FinishCalcualtion then writes the exact final total, so the last step's overshoot never
         // stays on screen.
-        if (this.m_timeLeft >= CONST.SESSION_TIME_ROLLING_TIME || this.m_currentValue >= currentProfile.CareerPTS + SkatingScore.TOTAL_SCORE.Data)
+        if (this.m_elapsedTime >= CONST.SESSION_TIME_ROLLING_TIME || this.m_currentValue >= currentProfile.CareerPTS + SkatingScore.TOTAL_SCORE.Data)
 		{
             this.m_isCalculating = false;
 			FinishCalcualtion();
@@ -1371,9 +1371,9 @@ public class SessionResultHandler:UIController {
 			careerText.Text = ((int) m_currentValue).ToString("N0");
 		}
 
-        // m_timeLeft counts elapsed seconds upward, and only RollCareerTotal resets it. Once
+        // Only RollCareerTotal resets m_elapsedTime. Once
         // m_isCalculating is false, the early return above stops it from changing.
-        this.m_timeLeft += Time.deltaTime;
+        this.m_elapsedTime += Time.deltaTime;
 
 	}
 
