@@ -1554,18 +1554,18 @@ public class OptionMenuHandler : UIController
 	public void VideoLeft()
 	{
 		PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
-		int qLevel = PlayerPrefsExt.GetInt(CONST.KEY_VIDEO_RECORD , 1);
+		int video = PlayerPrefsExt.GetInt(CONST.KEY_VIDEO_RECORD , 1);
 		// Flips between 0 and 1; any other stored value becomes 1.
-		qLevel = qLevel == 1 ? 0 : 1;
-		SetVideo( (ToggleValue) qLevel );
+		video = video == 1 ? 0 : 1;
+		SetVideo( (ToggleValue) video );
 	}
 
 	public void VideoRight()
 	{
 		PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
-		int qLevel = PlayerPrefsExt.GetInt( CONST.KEY_VIDEO_RECORD , 1 );
-		qLevel = qLevel == 1 ? 0 : 1;
-		SetVideo( (ToggleValue) qLevel );
+		int video = PlayerPrefsExt.GetInt( CONST.KEY_VIDEO_RECORD , 1 );
+		video = video == 1 ? 0 : 1;
+		SetVideo( (ToggleValue) video );
 	}
 
 	private void SetVideo( ToggleValue value )
