@@ -2043,9 +2043,9 @@ public class OptionMenuHandler : UIController
 		// language buttons, keep their state.
 		if ( CanUseCaurrentNav )
 		{
-			UIStateToggleBtn UISTB = currentNav.owner.GetComponent<UIStateToggleBtn>();
+			UIStateToggleBtn toggle = currentNav.owner.GetComponent<UIStateToggleBtn>();
 
-			if( UISTB == null )
+			if( toggle == null )
 			{
 				base.OnGamePadClose();
 				return;
@@ -2054,7 +2054,7 @@ public class OptionMenuHandler : UIController
 			if( m_selectedTab != null && currentNav.owner == m_selectedTab )
 			{
 				base.OnGamePadClose();
-				UISTB.SetToggleState("ON");
+				toggle.SetToggleState("ON");
 			}
 		}
 	}
