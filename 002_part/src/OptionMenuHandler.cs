@@ -1889,8 +1889,7 @@ public class OptionMenuHandler : UIController
         }
 
         print("Email: " + email);
-        bool isValid = GameUtil.IsValidEmail(email);
-        if (isValid)
+        if (GameUtil.IsValidEmail(email))
         {
             // Lower-cased for the server, upper-cased for display, and stored in the profile as
             // entered. The label and profile are updated without waiting for the server reply;
@@ -1965,8 +1964,7 @@ public class OptionMenuHandler : UIController
         WWW response = serverResp.m_requestedWWW;
         if (response.error == null || response.error == string.Empty)
         {
-            string text = response.text;
-            Debug.Log(text);
+            Debug.Log(response.text);
         }
         else
         {
