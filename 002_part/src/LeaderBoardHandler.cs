@@ -228,7 +228,7 @@ public class LeaderBoardHandler : UIController {
 		childBTN.touchScaleFactor = new Vector3(2.5f,2f,1f);
 		var rightArrowGO 				   = childGO;
 
-		GameObject GCorAmazonGC = null;
+		GameObject gameCenterGO = null;
 		// The Amazon variant is always disabled. The game network button shows only when the
 		// plugin database enables it.
 		childGO = Utils.FindChildByName(buttonsGO, "BTN_GAME_CENTER_AMAZON");
@@ -238,10 +238,10 @@ public class LeaderBoardHandler : UIController {
 		childBTN = childGO.GetComponent<UIButton>();
 		childBTN.scriptWithMethodToInvoke = this;
 		childBTN.methodToInvoke = "OnGameCenter";
-		GCorAmazonGC 			= childGO;
+		gameCenterGO 			= childGO;
 		if(!DorbeBex.PluginDatabase.Instance.GameNetworkEnabled)
 		{
-			GCorAmazonGC.SetActive(false);
+			gameCenterGO.SetActive(false);
 		}
 		
 		childGO = Utils.FindChildByName(buttonsGO,"TOGGLE_ONLINE");
@@ -273,9 +273,9 @@ public class LeaderBoardHandler : UIController {
 		AddNavButton(continueGO, new GameObject[] {buyPtsGO}, null, new GameObject[] {rightArrowGO}, null, "OnContinue", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(leftArrowGO, null, new GameObject[] {rightArrowGO}, null, new GameObject[] {backGO}, "OnPrevStage", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(rightArrowGO, new GameObject[] {leftArrowGO}, null, new GameObject[] {onlinbtGO}, new GameObject[] {buyPtsGO}, "OnNextStage", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(GCorAmazonGC, new GameObject[] {onlinbtGO, localbtGO}, null, null, new GameObject[] {rightArrowGO}, "OnGameCenter", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(onlinbtGO, new GameObject[] {localbtGO}, new GameObject[] {GCorAmazonGC}, null, new GameObject[] {rightArrowGO}, "OnOnline", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
-		AddNavButton(localbtGO, null, new GameObject[] {onlinbtGO, GCorAmazonGC}, null, new GameObject[] {rightArrowGO}, "OnLocal", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(gameCenterGO, new GameObject[] {onlinbtGO, localbtGO}, null, null, new GameObject[] {rightArrowGO}, "OnGameCenter", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(onlinbtGO, new GameObject[] {localbtGO}, new GameObject[] {gameCenterGO}, null, new GameObject[] {rightArrowGO}, "OnOnline", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
+		AddNavButton(localbtGO, null, new GameObject[] {onlinbtGO, gameCenterGO}, null, new GameObject[] {rightArrowGO}, "OnLocal", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 		AddNavButton(buyPtsGO, new GameObject[] {backGO}, new GameObject[] {continueGO}, new GameObject[] {rightArrowGO}, null, "OnBuyPts", NavigationAction.HighLightItem, NavigationAction.HighLightItem);
 	}
 
@@ -317,11 +317,11 @@ public class LeaderBoardHandler : UIController {
 	}
 
 	private void PopulateLB(ArrayList list) {
-		GameObject smd = null;
-		GameObject gup1 = null;
-		GameObject gup2 = null;
-		GameObject gup3 = null;
-		GameObject gup4 = null;
+		GameObject rowGO = null;
+		GameObject placeGO = null;
+		GameObject nameGO = null;
+		GameObject scoreGO = null;
+		GameObject dateGO = null;
 		
 		
 		int length = list.Count;
@@ -333,29 +333,29 @@ public class LeaderBoardHandler : UIController {
 		for (int i = 0; i < length; i++) {
 			RecordTemplate template = (RecordTemplate)list[i];
 			
-			smd = Utils.FindChildByName(listGO, (i+1).ToString());
+			rowGO = Utils.FindChildByName(listGO, (i+1).ToString());
 			// Rows past the list length stay hidden from SyncWithIndex. An empty list therefore
 			// shows no rows.
-			smd.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
+			rowGO.BroadcastMessage("Hide", false, SendMessageOptions.DontRequireReceiver);
 			
-			gup1 = Utils.FindChildByName(smd, "1_PLACE");
-			gup2 = Utils.FindChildByName(smd, "2_NAME");
-			gup3 = Utils.FindChildByName(smd, "3_HIGH_SCORE");
-			gup4 = Utils.FindChildByName(smd, "4_DATE");
+			placeGO = Utils.FindChildByName(rowGO, "1_PLACE");
+			nameGO = Utils.FindChildByName(rowGO, "2_NAME");
+			scoreGO = Utils.FindChildByName(rowGO, "3_HIGH_SCORE");
+			dateGO = Utils.FindChildByName(rowGO, "4_DATE");
 			
-			SpriteText txt_forUP_prefab = null;	//text in prefab
+			SpriteText cellText = null;	//text in prefab
 			
-			txt_forUP_prefab = (SpriteText)gup1.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = (i+1).ToString();
+			cellText = (SpriteText)placeGO.GetComponent("SpriteText");
+			cellText.Text = (i+1).ToString();
 			
-			txt_forUP_prefab = (SpriteText)gup2.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.name.ToString();
+			cellText = (SpriteText)nameGO.GetComponent("SpriteText");
+			cellText.Text = template.name.ToString();
 			
-			txt_forUP_prefab = (SpriteText)gup3.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.score.ToString("N0");
+			cellText = (SpriteText)scoreGO.GetComponent("SpriteText");
+			cellText.Text = template.score.ToString("N0");
 			
-			txt_forUP_prefab = (SpriteText)gup4.GetComponent("SpriteText");
-			txt_forUP_prefab.Text = template.date;
+			cellText = (SpriteText)dateGO.GetComponent("SpriteText");
+			cellText.Text = template.date;
 		}
 
 		// userRank holds the rank from the last server response. In local mode the rank text is

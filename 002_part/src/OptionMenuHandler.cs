@@ -1554,18 +1554,18 @@ public class OptionMenuHandler : UIController
 	public void VideoLeft()
 	{
 		PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
-		int qLevel = PlayerPrefsExt.GetInt(CONST.KEY_VIDEO_RECORD , 1);
+		int video = PlayerPrefsExt.GetInt(CONST.KEY_VIDEO_RECORD , 1);
 		// Flips between 0 and 1; any other stored value becomes 1.
-		qLevel = qLevel == 1 ? 0 : 1;
-		SetVideo( (ToggleValue) qLevel );
+		video = video == 1 ? 0 : 1;
+		SetVideo( (ToggleValue) video );
 	}
 
 	public void VideoRight()
 	{
 		PlaySoundById(UISound.CHANGE_SELECTION_SOUND);
-		int qLevel = PlayerPrefsExt.GetInt( CONST.KEY_VIDEO_RECORD , 1 );
-		qLevel = qLevel == 1 ? 0 : 1;
-		SetVideo( (ToggleValue) qLevel );
+		int video = PlayerPrefsExt.GetInt( CONST.KEY_VIDEO_RECORD , 1 );
+		video = video == 1 ? 0 : 1;
+		SetVideo( (ToggleValue) video );
 	}
 
 	private void SetVideo( ToggleValue value )
@@ -1889,8 +1889,7 @@ public class OptionMenuHandler : UIController
         }
 
         print("Email: " + email);
-        bool isValid = GameUtil.IsValidEmail(email);
-        if (isValid)
+        if (GameUtil.IsValidEmail(email))
         {
             // Lower-cased for the server, upper-cased for display, and stored in the profile as
             // entered. The label and profile are updated without waiting for the server reply;
@@ -1965,8 +1964,7 @@ public class OptionMenuHandler : UIController
         WWW response = serverResp.m_requestedWWW;
         if (response.error == null || response.error == string.Empty)
         {
-            string text = response.text;
-            Debug.Log(text);
+            Debug.Log(response.text);
         }
         else
         {
@@ -2043,9 +2041,9 @@ public class OptionMenuHandler : UIController
 		// language buttons, keep their state.
 		if ( CanUseCaurrentNav )
 		{
-			UIStateToggleBtn UISTB = currentNav.owner.GetComponent<UIStateToggleBtn>();
+			UIStateToggleBtn toggle = currentNav.owner.GetComponent<UIStateToggleBtn>();
 
-			if( UISTB == null )
+			if( toggle == null )
 			{
 				base.OnGamePadClose();
 				return;
@@ -2054,7 +2052,7 @@ public class OptionMenuHandler : UIController
 			if( m_selectedTab != null && currentNav.owner == m_selectedTab )
 			{
 				base.OnGamePadClose();
-				UISTB.SetToggleState("ON");
+				toggle.SetToggleState("ON");
 			}
 		}
 	}
