@@ -233,7 +233,7 @@ public abstract class BaseDeviceQuality
 			qual = (eFolderQuality)((int)qual + 1);
 			if((int)qual >= 4)
 			{
-				qual = (eFolderQuality)(int)(eFolderQuality.Small);
+				qual = eFolderQuality.Small;
 			}
 		}
 	}
@@ -248,7 +248,7 @@ public abstract class BaseDeviceQuality
 			qual = (SkinQuality)((int)qual + 1);
 			if((int)qual > (int)SkinQuality.Bone4)
 			{
-				qual = (SkinQuality)(int)(SkinQuality.Auto);
+				qual = SkinQuality.Auto;
 			}
 		}
 	}
