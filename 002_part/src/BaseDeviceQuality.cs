@@ -231,7 +231,7 @@ public abstract class BaseDeviceQuality
 		if(GUILayout.Button(name + "=" + qual, new GUILayoutOption[0]))
 		{
 			qual = (eFolderQuality)((int)qual + 1);
-			if((int)qual >= 4)
+			if((int)qual >= (int)eFolderQuality.qty)
 			{
 				qual = eFolderQuality.Small;
 			}
