@@ -323,7 +323,7 @@ public class PLAYER_CONST
 		// The ints 0 to 8 are cast straight to eCharType, so the enum must have values 0 to 8 and
 		// all nine must be in PrefabNames. Otherwise InitCharacterProfile throws, or returns null
 		// and null is stored.
-		for ( int i = 0; i < 9; i++ )
+		for ( int i = 0; i < (int)eCharType.qty; i++ )
 		{
 			CharacterProfile profile = new CharacterProfile();
 			Profiles.Add((eCharType)i, InitCharacterProfile((eCharType)i, profile));
@@ -419,12 +419,12 @@ public class PLAYER_CONST
 	}
 
 	/// <summary>
-	/// The limit 9 must match the length of a_CharOrder. An index that is too high logs an error
+	/// The limit eCharType.qty must match the length of a_CharOrder. An index that is too high logs an error
 	/// and returns the first character. A negative index throws.
 	/// </summary>
 	public static eCharType GetCharUnlockOrder(int index)
 	{
-		if (index >= 9) {
+		if (index >= (int)eCharType.qty) {
 			Debug.LogError("Out of index!");
 			return a_CharOrder[0];
 		}
@@ -433,12 +433,12 @@ public class PLAYER_CONST
 	}
 
 	/// <summary>
-	/// The limit 8 must match the length of a_TrackOrder. An index that is too high falls back to
+	/// The limit eTrackType.qty must match the length of a_TrackOrder. An index that is too high falls back to
 	/// the first track.
 	/// </summary>
 	public static eTrackType GetTrackUnlockOrder(int index)
 	{
-		if (index >= 8) {
+		if (index >= (int)eTrackType.qty) {
 			Debug.LogError("Out of Index!");
 			return a_TrackOrder[0];
 		}
@@ -451,7 +451,7 @@ public class PLAYER_CONST
 	/// </summary>
 	public static int GetTrackUnlockIndex(eTrackType track)
 	{
-		for (int i = 0; i < 8; i++) 
+		for (int i = 0; i < (int)eTrackType.qty; i++) 
 		{
 			if (a_TrackOrder[i] == track) {
 				return i;
