@@ -17,8 +17,8 @@ public class DummyLoader : MonoBehaviour {
             // Set at once so later frames never start a second load.
             isLoading = true;
 
-            string prevScene = PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, CONST.MAIN_MENU);
-            StartCoroutine(LoadLevelByName(prevScene));
+            string currentScene = PlayerPrefsExt.GetString(CONST.KEY_CURRENT_SCENE, CONST.MAIN_MENU);
+            StartCoroutine(LoadLevelByName(currentScene));
         }
     }
 
