@@ -231,9 +231,9 @@ public abstract class BaseDeviceQuality
 		if(GUILayout.Button(name + "=" + qual, new GUILayoutOption[0]))
 		{
 			qual = (eFolderQuality)((int)qual + 1);
-			if((int)qual >= 4)
+			if((int)qual >= (int)eFolderQuality.qty)
 			{
-				qual = (eFolderQuality)(int)(eFolderQuality.Small);
+				qual = eFolderQuality.Small;
 			}
 		}
 	}
@@ -248,7 +248,7 @@ public abstract class BaseDeviceQuality
 			qual = (SkinQuality)((int)qual + 1);
 			if((int)qual > (int)SkinQuality.Bone4)
 			{
-				qual = (SkinQuality)(int)(SkinQuality.Auto);
+				qual = SkinQuality.Auto;
 			}
 		}
 	}
