@@ -73,8 +73,7 @@ namespace DorbeBex
 				// Read by sessionOpenedEvent to request the session permissions once the login
 				// finishes.
 				isLogging = true;
-				string[] publishPermissions = new string[] { "email" };
-				FacebookAndroid.loginWithReadPermissions(publishPermissions);
+				FacebookAndroid.loginWithReadPermissions(new string[] { "email" });
 			}
 		}
 		
