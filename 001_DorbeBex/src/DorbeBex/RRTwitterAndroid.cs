@@ -57,8 +57,8 @@ namespace DorbeBex
 		{
 			// The whole image file is read into memory before posting; a missing or unreadable
 			// path throws here and no post is made.
-			byte[] props = File.ReadAllBytes(aImagePath);
-			TwitterAndroid.postStatusUpdate(aMessage, props);
+			byte[] imageBytes = File.ReadAllBytes(aImagePath);
+			TwitterAndroid.postStatusUpdate(aMessage, imageBytes);
 		}
 		#endregion
 
