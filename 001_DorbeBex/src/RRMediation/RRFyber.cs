@@ -149,8 +149,7 @@ public class RRFyber : MonoBehaviour, IRRMediation
 		}
 
 		//Request the delta() of coins from the API
-		VirtualCurrencyRequester requester = VirtualCurrencyRequester.Create();
-		requester.Request();
+		VirtualCurrencyRequester.Create().Request();
 	}
 
 	public void OnCurrencyResponse(VirtualCurrencyResponse response)
@@ -331,9 +330,9 @@ public class RRFyber : MonoBehaviour, IRRMediation
 	{
 		// Each request replaces the offer wall ad that OnAdAvailable stores. An ad already held is
 		// not reused.
-		OfferWallRequester requester = OfferWallRequester.Create()
-			.CloseOnRedirect(true);
-		requester.Request();
+		OfferWallRequester.Create()
+			.CloseOnRedirect(true)
+			.Request();
 	}
 
 	public bool	PresentOffer()
