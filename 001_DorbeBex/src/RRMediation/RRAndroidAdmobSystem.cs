@@ -89,11 +89,11 @@ namespace RRMediation
             }
         }
 
-        void HandleinterstitialFailedToReceiveAdEvent(string obj)
+        void HandleinterstitialFailedToReceiveAdEvent(string error)
         {
             if (m_isInterstitialActive)
             {
-                Debug.Log("HandleinterstitialReceivedAdEvent: " + obj);
+                Debug.Log("HandleinterstitialReceivedAdEvent: " + error);
 
                 if (interstitialAdFailedEvent != null)
                 {
@@ -150,13 +150,13 @@ namespace RRMediation
             }
         }
 
-        void HandlefailedToReceiveAdEvent(string obj)
+        void HandlefailedToReceiveAdEvent(string error)
         {
             PendingRequestComplete();
 
             if (IsActive(m_requestedType))
             {
-                Debug.Log("HandlefailedToReceiveAdEvent: " + obj);
+                Debug.Log("HandlefailedToReceiveAdEvent: " + error);
 
                 // A smaller size is still left, so another request is made before reporting a
                 // failure. An extra-large screen tries 728x90, then 468x60, then 320x50. A phone
