@@ -83,11 +83,11 @@ namespace RRMediation
             }
         }
 
-        void HandleinterstitialFailedToReceiveAdEvent(string obj)
+        void HandleinterstitialFailedToReceiveAdEvent(string error)
         {
             if (m_isInterstitialActive)
             {
-                Debug.Log("HandleinterstitialReceivedAdEvent: " + obj);
+                Debug.Log("HandleinterstitialReceivedAdEvent: " + error);
 
                 if (interstitialAdFailedEvent != null)
                 {
@@ -137,13 +137,13 @@ namespace RRMediation
             }
         }
 
-        void HandlefailedToReceiveAdEvent(string obj)
+        void HandlefailedToReceiveAdEvent(string error)
         {
             PendingRequestComplete();
 
             if (IsActive(m_requestedType))
             {
-                Debug.Log("HandlefailedToReceiveAdEvent: " + obj);
+                Debug.Log("HandlefailedToReceiveAdEvent: " + error);
 
                 // Retries with the next smaller size before reporting a failure to the mediator.
                 if (m_fallBackAd != AdMobAndroidAd.smartBanner)
