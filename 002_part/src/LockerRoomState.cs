@@ -1,6 +1,5 @@
 /// <summary>
-/// The locker room's panels, in tab order. Stored as an int in prefs: BoardSelection must be 3, the
-/// value CharacterRoomHandler.ForceBoardState writes.
+/// The locker room's panels, in tab order. Stored as an int in prefs, so the values stay as they are.
 /// </summary>
 public enum LockerRoomState
 {
