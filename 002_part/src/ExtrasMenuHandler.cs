@@ -129,8 +129,8 @@ public class ExtrasMenuHandler : UIController
 
 	private void ExtrasSlideIn()
 	{
-		// The panel starts at local y 20 and springs back to its
-		// stored y over simulationTime, which is 0.35 s.
+		// The panel starts at local y 20 and springs back to its stored y over simulationTime,
+		// which is 0.35 s.
 		partnerGO.transform.localPosition = new Vector3(partnerGO.transform.localPosition.x, yOffSet, partnerGO.transform.localPosition.z);
 		iTween.MoveTo(partnerGO, iTween.Hash("y", partnerGOdefaultPos.y, "islocal", true, "time", simulationTime, "easeType", "spring"));
 	}

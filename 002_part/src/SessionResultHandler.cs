@@ -1371,8 +1371,8 @@ public class SessionResultHandler:UIController {
 			careerText.Text = ((int) m_currentValue).ToString("N0");
 		}
 
-        // Only RollCareerTotal resets m_elapsedTime. Once
-        // m_isCalculating is false, the early return above stops it from changing.
+        // Only RollCareerTotal resets m_elapsedTime. Once m_isCalculating is false, the early
+        // return above stops it from changing.
         this.m_elapsedTime += Time.deltaTime;
 
 	}
