@@ -96,9 +96,10 @@ public class RRFyber : MonoBehaviour, IRRMediation
 		switch (adFormat)
 		{
 
-          // A missing offer wall clears the stored ad but raises no event, unlike a missing video.
+          // A missing offer wall clears the stored ad and is reported, like a missing video.
           case AdFormat.OFFER_WALL:
             ofwAd = null;
+            if (offerRequestAdFailedEvent != null) offerRequestAdFailedEvent(this);
             break;
 
           case AdFormat.VIDEO:
